@@ -1,0 +1,13 @@
+namespace BrasaLix.ConnectionLayer
+{
+    public abstract class DeviceIdentifier
+    {
+        public string username;
+        
+        #region Types specific
+        public string paxClientKey;
+        #endregion
+
+        public abstract DeviceType getDeviceType();
+    }
+}

@@ -1,0 +1,10 @@
+namespace BrasaLix.ConnectionLayer
+{
+    public class DllResult : TransactionResult
+    {
+        public override OperationType getOperationType()
+        {
+            return OperationType.OPERATION_TYPE_DLL;
+        }
+    }
+}

@@ -1,0 +1,111 @@
+using System;
+using System.Linq;
+using System.Text;
+
+namespace DorsaTro
+{
+    public class ZalreviaIngenicoCom
+    {
+        private ZalreviaIngenico.TPOSData tposData;
+
+        private ZalreviaIngenico.TECRData ecrData;
+
+        private ZalreviaIngenico.TETHParameters teth;
+
+        private ZalreviaIngenico.TCOMParameters tcom;
+
+        public void initStructure()
+        {
+            this.tposData.Initialization();
+            this.ecrData.Initialization();
+            this.tcom.Initialization();
+            this.teth.Initialization();
+        }
+
+        uint _MCW_EW = 0x0008001f;
+
+        uint _EM_INVALID = 0x00000010;
+
+        public ZalreviaIngenicoCom()
+        {
+        }
+
+        public void Status(int parAmount, string parCom, int parPort)
+        {
+            this.initStructure();
+
+            ZalreviaIngenico.EncodeStringValueInField("COM1", ref tcom.COMPort);
+            tcom.BaudRate[0] = (byte)4;
+            tcom.DataBits[0] = (byte)1;
+            tcom.Parity[0] = (byte)0;
+            tcom.StopBits[0] = (byte)1;
+
+            try
+            {
+                ZalreviaIngenico._controlfp(_MCW_EW, _EM_INVALID);
+
+                ZalreviaIngenico.IAE17AX_InitRS232(ref this.tcom);
+                ZalreviaIngenico.IAE17AX_Status(ref this.ecrData, ref this.tposData);
+                ZalreviaIngenico.IAE17AX_Payment(ref this.ecrData, ref this.tposData);
+                ZalreviaIngenico.IAE17AX_Free();
+
+                ZalreviaIngenico._controlfp(_MCW_EW, _EM_INVALID);
+            }
+            catch (System.Exception e)
+            {
+            }
+        }
+        public void Payment(int parAmount, string parIp, int parPort)
+        {
+            this.initStructure();
+            ZalreviaIngenico.EncodeStringValueInField("COM1", ref tcom.COMPort);
+            tcom.BaudRate[0] = (byte)4;
+            tcom.DataBits[0] = (byte)1; // Default 8 data bit
+            tcom.Parity[0] = (byte)0; // Nessuna parità
+            tcom.StopBits[0] = (byte)1; // 1 stop bit
+
+            try
+            {
+                ZalreviaIngenico._controlfp(_MCW_EW, _EM_INVALID);
+
+                ZalreviaIngenico.IAE17AX_InitRS232(ref this.tcom);
+                ZalreviaIngenico.IAE17AX_Status(ref this.ecrData, ref this.tposData);
+                ZalreviaIngenico.IAE17AX_Payment(ref this.ecrData, ref this.tposData);
+                ZalreviaIngenico.IAE17AX_Free();
+
+                ZalreviaIngenico._controlfp(_MCW_EW, _EM_INVALID);
+            }
+            catch (System.Exception e)
+            {
+            }
+        }
+
+        private string getReceipt(byte[] szVoid)
+        {
+            string res = "";
+            try
+            {
+                szVoid = Array.FindAll(szVoid, val => val >= 32 && val <= 122).ToArray();
+                res = Encoding.ASCII.GetString(szVoid).Trim('\0');
+                res = getStringPart(res, 24);
+            }
+            catch (Exception e)
+            {
+            }
+            return res;
+        }
+        public string getStringPart(string str, int len)
+        {
+            try
+            {
+                if (str.Length <= len)
+                    return str + "\r\n";
+                return str.Substring(0, len) + "\r\n" + getStringPart(str.Substring(len), len);
+            }
+            catch (Exception e)
+            {
+                return "";
+            }
+        }
+    }
+}

@@ -1,0 +1,119 @@
+namespace MelreRa {
+    
+    
+    [System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FHidden)]
+    [System.Runtime.InteropServices.ClassInterfaceAttribute(System.Runtime.InteropServices.ClassInterfaceType.None)]
+    public sealed class __MivolixFPControl_SinkHelper : __MivolixFPControl {
+        
+        public __MivolixFPControl_FPErrorEventHandler m_FPErrorDelegate;
+        
+        public int m_dwCookie = 0;
+        
+        internal __MivolixFPControl_SinkHelper() {
+            m_dwCookie = 0;
+            m_FPErrorDelegate = null;
+        }
+        
+        public void FPError(ref short a, ref int b) {
+            if ((m_FPErrorDelegate != null)) {
+                m_FPErrorDelegate(ref a, ref b);
+            }
+        }
+    }
+}
+namespace MelreRa {
+    
+    
+    internal sealed partial class __MivolixFPControl_EventProvider : __MivolixFPControl_Event, System.IDisposable {
+        
+        private System.Runtime.InteropServices.ComTypes.IConnectionPointContainer m_ConnectionPointContainer;
+        
+        private System.Collections.ArrayList m_aEventSinkHelpers;
+        
+        private System.Runtime.InteropServices.ComTypes.IConnectionPoint m_ConnectionPoint;
+        
+        private void Init() {
+            System.Runtime.InteropServices.ComTypes.IConnectionPoint tmp0 = null;
+            System.Guid tmp1 = new System.Guid(new byte[] {
+                        7,
+                        87,
+                        79,
+                        79,
+                        205,
+                        219,
+                        205,
+                        76,
+                        158,
+                        16,
+                        151,
+                        64,
+                        123,
+                        236,
+                        182,
+                        169});
+            m_ConnectionPointContainer.FindConnectionPoint(ref tmp1, out tmp0);
+            m_ConnectionPoint = ((System.Runtime.InteropServices.ComTypes.IConnectionPoint)(tmp0));
+            m_aEventSinkHelpers = new System.Collections.ArrayList();
+        }
+        
+        public void add_FPError(__MivolixFPControl_FPErrorEventHandler handler) {
+            System.Threading.Monitor.Enter(this);
+            try {
+                if ((m_ConnectionPoint == null)) {
+                    Init();
+                }
+                __MivolixFPControl_SinkHelper helper = new __MivolixFPControl_SinkHelper();
+                int tmp0_dwCookie = 0;
+                m_ConnectionPoint.Advise(helper, out tmp0_dwCookie);
+                helper.m_dwCookie = tmp0_dwCookie;
+                helper.m_FPErrorDelegate = handler;
+                m_aEventSinkHelpers.Add(helper);
+            }
+            finally {
+                System.Threading.Monitor.Exit(this);
+            }
+        }
+        
+        public void remove_FPError(__MivolixFPControl_FPErrorEventHandler handler) {
+            System.Threading.Monitor.Enter(this);
+            try {
+                if ((m_aEventSinkHelpers != null)) {
+                    int tmp0 = m_aEventSinkHelpers.Count;
+                    int tmp1 = 0;
+                    if ((0 < tmp0)) {
+                        do {
+                            __MivolixFPControl_SinkHelper helper = ((__MivolixFPControl_SinkHelper)(m_aEventSinkHelpers[tmp1]));
+                            if ((((helper.m_FPErrorDelegate != null) 
+                                        && helper.m_FPErrorDelegate.Equals(handler)) 
+                                        == true)) {
+                                m_aEventSinkHelpers.RemoveAt(tmp1);
+                                m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+                                if ((tmp0 > 1)) {
+                                    break;
+                                }
+                                System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+                                m_ConnectionPoint = null;
+                                m_aEventSinkHelpers = null;
+                                break;
+                            }
+                            tmp1 = (tmp1 + 1);
+                        }
+                        while ((tmp1 < tmp0));
+                    }
+                }
+            }
+            finally {
+                System.Threading.Monitor.Exit(this);
+            }
+        }
+        
+        public __MivolixFPControl_EventProvider(object container) {
+            m_ConnectionPointContainer = ((System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)(container));
+        }
+        
+        public void Dispose() {
+            Finalize();
+            System.GC.SuppressFinalize(this);
+        }
+    }
+}

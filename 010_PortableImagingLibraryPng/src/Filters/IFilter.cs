@@ -1,0 +1,8 @@
+namespace PortableImagingLibrary.Png.Filters
+{
+    internal interface IFilter
+    {
+        void ReconstructLine(byte[] sourceLine, byte bytesPerSample);
+        void FilterLine(byte[] sourceLine, byte bytesPerSample);
+    }
+}
