@@ -236,13 +236,22 @@ namespace AxMelreRa
 			catch(Exception) {}
 		}
 
+		public virtual void AttachOcx(object control)
+		{
+			// Attach a control object made outside AxHost (where AxHost cannot create the ActiveX
+			// control) and connect its events to this wrapper.
+			ocx = (MelreRa._MivolixFPControl) control;
+			eventMulticaster = new AxMivolixFPControlEventMulticaster(this);
+			((MelreRa.__MivolixFPControl_Event) control).FPError += eventMulticaster.FPError;
+		}
+
 		#region MivolixFPControl Events
 
 		internal void RaiseOnFPError(object sender, __MivolixFPControl_FPErrorEvent e)
 		{
-			if (a != null)
+			if (fpErrorHandler != null)
 			{
-				a(sender, e);
+				fpErrorHandler(sender, e);
 			}
 		}
 		#endregion

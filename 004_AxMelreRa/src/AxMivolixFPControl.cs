@@ -18,12 +18,12 @@ namespace AxMelreRa
             [MethodImpl(MethodImplOptions.Synchronized)]
             add
             {
-                this.a = (__MivolixFPControl_FPErrorEventHandler) Delegate.Combine(this.a, value);
+                this.fpErrorHandler = (__MivolixFPControl_FPErrorEventHandler) Delegate.Combine(this.fpErrorHandler, value);
             }
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove
             {
-                this.a = (__MivolixFPControl_FPErrorEventHandler) Delegate.Remove(this.a, value);
+                this.fpErrorHandler = (__MivolixFPControl_FPErrorEventHandler) Delegate.Remove(this.fpErrorHandler, value);
             }
         }
 

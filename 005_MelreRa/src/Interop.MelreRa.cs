@@ -106,13 +106,14 @@ namespace MelreRa {
                 System.Threading.Monitor.Exit(this);
             }
         }
+        event __MivolixFPControl_FPErrorEventHandler __MivolixFPControl_Event.FPError { add { add_FPError(value); } remove { remove_FPError(value); } }
         
         public __MivolixFPControl_EventProvider(object container) {
             m_ConnectionPointContainer = ((System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)(container));
         }
         
         public void Dispose() {
-            Finalize();
+            if ((m_ConnectionPoint != null)) { foreach (__MivolixFPControl_SinkHelper helper in m_aEventSinkHelpers) m_ConnectionPoint.Unadvise(helper.m_dwCookie); System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint); m_ConnectionPoint = null; m_aEventSinkHelpers = null; }
             System.GC.SuppressFinalize(this);
         }
     }
