@@ -43,7 +43,7 @@ namespace PortableImagingLibrary.Png
                     var elements = _header.ColorType.ElementsPerSample();
                     decompressor.BytesPerLine = _header.BitDepth >= 8
                         ? 1 + _header.Width*_header.BitDepth*elements/8
-                        : 1 + (int) Math.Floor(0.5f + _header.Width*_header.BitDepth*elements/8f);
+                        : 1 + (int) Math.Ceiling(_header.Width*_header.BitDepth*elements/8d);
                     var filter = FilterFactory.CreateFilter(_header.FilterType);
                     while (!br.EndOfStream)
                     {

@@ -112,7 +112,10 @@ namespace PortableImagingLibrary.Png
                 {
                     var argbColor = argbArray[i * header.Width + j];
                     int lineIndex = 1 + j * elementsPerSample;
-                    line[lineIndex + 3] = ByteConvertor.GetByte(argbColor, 3);
+                    if (elementsPerSample == 4)
+                    {
+                        line[lineIndex + 3] = ByteConvertor.GetByte(argbColor, 3);
+                    }
                     line[lineIndex] = ByteConvertor.GetByte(argbColor, 2);
                     line[lineIndex + 1] = ByteConvertor.GetByte(argbColor, 1);
                     line[lineIndex + 2] = ByteConvertor.GetByte(argbColor, 0);

@@ -20,8 +20,7 @@ namespace PortableImagingLibrary.Png.Compressors {
         /// </summary>
         public DeflateCompressor() {
             _memoryStream = new MemoryStream();
-            // Sync flushing makes each write emit its compressed bytes into the memory stream, so
-            // GetChunkData sees every added line without closing the zlib stream.
+            // Sync flushing makes each write emit its compressed bytes into the memory stream.
             _zlibStream = new ZlibStream(_memoryStream, CompressionMode.Compress, CompressionLevel.BestCompression) 
             { FlushMode = FlushType.Sync };
 
@@ -45,11 +44,13 @@ namespace PortableImagingLibrary.Png.Compressors {
 
         /// <summary>
         /// Retrieves the complete chunk (block) of compressed data
+        /// <para>Finishes the zlib stream (final block and Adler-32): no line can be added after it</para>
         /// </summary>
         public byte[] GetChunkData() {
             if (_disposed)
                 throw new ObjectDisposedException("DeflateCompressor");
 
+            _zlibStream.Close();
             var returnValue = _memoryStream.ToArray();
             return returnValue;
         }
