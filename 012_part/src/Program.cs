@@ -1,14 +1,12 @@
 using System;
 using System.Collections.Generic;
+using System.Configuration;
 using System.Net;
 using System.Reflection;
 using System.Diagnostics;
 using System.IO;
-using Windows.ApplicationModel;
 using Windows.Management.Deployment;
 using Windows.Foundation;
-using Windows.System;
-using Windows.UI.Popups;
 using System.Threading;
 using System.IO.Compression;
 using Newtonsoft.Json;
@@ -18,7 +16,8 @@ class AddPackageSample
 	static int Main(string[] args)
 	{
 		int nRet = 0;
-		Uri FileUrl = new  Uri("http://updates.example/api/version/getfile");
+		String strServerUrl = ConfigurationManager.AppSettings["UpdateServerUrl"];
+		Uri FileUrl = new  Uri(strServerUrl + "getfile");
 		String version = null;
 		String document_name = null;
 		{
@@ -26,7 +25,7 @@ class AddPackageSample
 			String strJson;
 			using (WebClient webClient = new WebClient())
 			{
-				strJson = webClient.DownloadString("http://updates.example/api/version/");
+				strJson = webClient.DownloadString(strServerUrl);
 				WriteLog(strJson.ToString());
 				myDictionary = JsonConvert.DeserializeObject<Dictionary<string, string>>(strJson);
 				if(myDictionary.ContainsKey("version"))
@@ -57,7 +56,7 @@ class AddPackageSample
 					{
 						String strAssemblyLocation = Assembly.GetExecutingAssembly().Location;
 						String strAssemblyLocationFolder = Path.GetDirectoryName(strAssemblyLocation);
-						String strDestinationFilePath = Path.GetFullPath(strAssemblyLocationFolder + "\\" + document_name);
+						String strDestinationFilePath = Path.GetFullPath(strAssemblyLocationFolder + Path.DirectorySeparatorChar + document_name);
 						String strBaseFolder = Path.GetFullPath(strAssemblyLocationFolder).TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
 						if (!strDestinationFilePath.StartsWith(strBaseFolder, StringComparison.OrdinalIgnoreCase))
 						{
