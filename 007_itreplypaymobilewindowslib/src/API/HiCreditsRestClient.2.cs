@@ -3,8 +3,6 @@ using System.Threading.Tasks;
 using it.reply.pay.mobile.windows.lib.Common;
 using it.reply.pay.mobile.windows.lib.Data;
 using it.reply.pay.mobile.windows.lib.Enums;
-using it.reply.pay.mobile.windows.lib.Interfaces;
-using it.reply.pay.mobile.windows.lib.iso8583;
 using it.reply.pay.mobile.windows.lib.Rest;
 using RestSharp;
 
@@ -127,7 +125,6 @@ namespace it.reply.pay.mobile.windows.lib.API
             this.AddAuthentication(userid, password);
             call.Method = RestSharp.Method.GET;
             call.ForceResource(this.AddOptionalParameters(Consts.POS_SETTING_PATH));
-            call.AddBody(call);
 
             respData = await this.ExecuteAsync<dtoPosSettingsResponse>(call).ConfigureAwait(false);
             

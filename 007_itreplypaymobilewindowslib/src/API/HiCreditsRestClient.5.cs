@@ -6,12 +6,9 @@ using System.Security.Cryptography;
 using System.Threading.Tasks;
 using Newtonsoft.Json;
 using RestSharp;
-using RestSharp.Portable;
-using RestSharp.Portable.Authenticators;
 using it.reply.pay.mobile.windows.lib.Data;
 using it.reply.pay.mobile.windows.lib.Rest;
 using it.reply.pay.mobile.windows.lib.Common;
-using RestSharp.Portable.HttpClient;
 using System.Net.Http.Headers;
 
 namespace it.reply.pay.mobile.windows.lib.API
@@ -61,7 +58,7 @@ namespace it.reply.pay.mobile.windows.lib.API
                 request.AddParameter("date-to", date_to.ToString("yyyyMMdd"), ParameterType.UrlSegment);
             }
 
-            var response = await base.ExecuteAsync<dtoMposTransactionsResponse>(request).ConfigureAwait(false);
+            var response = await this.ExecuteAsync<dtoMposTransactionsResponse>(request).ConfigureAwait(false);
             return response != null ? response.Data : null;
         }
 
@@ -77,7 +74,7 @@ namespace it.reply.pay.mobile.windows.lib.API
             request.Method = Method.POST;
             request.ForceResource(AddOptionalParameters(Consts.TRANSACTIONS_PATH));
             request.AddBody(reqNewTrans);
-            var response = await base.ExecuteAsync<dtoMposNewTransactionResponse>(request).ConfigureAwait(false);
+            var response = await this.ExecuteAsync<dtoMposNewTransactionResponse>(request).ConfigureAwait(false);
             return response != null ? response.Data : null;
         }
 
@@ -100,7 +97,7 @@ namespace it.reply.pay.mobile.windows.lib.API
             request.AddParameter("transId", transData.transactionId, ParameterType.UrlSegment);
             request.AddBody(transData);
 
-            var response = await base.ExecuteAsync<dtoStatus>(request).ConfigureAwait(false);            
+            var response = await this.ExecuteAsync<dtoStatus>(request).ConfigureAwait(false);            
             return response != null ? response.Data : null;
         }
 
@@ -130,7 +127,7 @@ namespace it.reply.pay.mobile.windows.lib.API
                 }
             };
 
-            var response = await base.ExecuteAsync<dtoMposTransactionsResponse>(request).ConfigureAwait(false);
+            var response = await this.ExecuteAsync<dtoMposTransactionsResponse>(request).ConfigureAwait(false);
             return (response != null && response.Data != null) ? response.Data.transaction.FirstOrDefault<dtoMposTransactionResponse>() : null;                
         }
 
@@ -152,7 +149,7 @@ namespace it.reply.pay.mobile.windows.lib.API
             request.ForceResource(AddOptionalParameters(Consts.REVERSE_TRANSACTIONS_PATH));
             request.AddBody(transData);
 
-            var response = await base.ExecuteAsync<dtoStatus>(request).ConfigureAwait(false);
+            var response = await this.ExecuteAsync<dtoStatus>(request).ConfigureAwait(false);
             return response != null ? response.Data : null;
         }
 
@@ -180,7 +177,7 @@ namespace it.reply.pay.mobile.windows.lib.API
             {
                 request.ForceResource(Consts.TRANSACTIONS_REPORT_PATH + "?timestamp=" + DateTime.Now.Ticks);
             }
-            var response = await base.ExecuteAsync<dtoTransactionsReportResponse>(request).ConfigureAwait(false);
+            var response = await this.ExecuteAsync<dtoTransactionsReportResponse>(request).ConfigureAwait(false);
             return response != null ? response.Data : null;
         }
         #endregion

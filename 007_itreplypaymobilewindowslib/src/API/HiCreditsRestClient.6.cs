@@ -7,6 +7,7 @@ using it.reply.pay.mobile.windows.lib.DataQr;
 using it.reply.pay.mobile.windows.lib.Rest;
 using MobilePosQRLibUniversal.Common;
 using RestSharp;
+using RestSharp.Authenticators;
 using RestSharp.Validation;
 
 namespace it.reply.pay.mobile.windows.lib.API

@@ -6,9 +6,8 @@ using it.reply.pay.mobile.windows.lib.JSON;
 using it.reply.pay.mobile.windows.lib.Text;
 using it.reply.pay.mobile.windows.lib.XML;
 using RestSharp;
+using RestSharp.Authenticators;
 using RestSharp.Deserializers;
-using RestSharp.Portable;
-using RestSharp.Portable.HttpClient;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -18,7 +17,7 @@ using Windows.Security.ExchangeActiveSyncProvisioning;
 
 namespace it.reply.pay.mobile.windows.lib.API
 {
-    public sealed partial class RendaVioRestClient
+    public sealed partial class HiCreditsRestClient
     {
         EasClientDeviceInformation myDevInfo = new EasClientDeviceInformation();
         public RestClient Client
@@ -35,10 +34,10 @@ namespace it.reply.pay.mobile.windows.lib.API
         public string AppVersion { get; set; }
         public event RestResponseEventHandler RestResponseEvent;
         RestClient _client;
-        dtoMposInitResponse _accessRendaVio = new dtoMposInitResponse();
+        dtoMposInitResponse _accessHiCredits = new dtoMposInitResponse();
 
 
-        public RendaVioRestClient(int req_timeout_millis)
+        public HiCreditsRestClient(int req_timeout_millis)
         {
             CookieDict = new Dictionary<string, RestResponseCookie>();
             _client = NewRestClient();
@@ -49,7 +48,7 @@ namespace it.reply.pay.mobile.windows.lib.API
         public RestClient NewRestClient(bool ignoreHandlers = false)
         {
             RestClient clienttMP = new RestClient();
-            clienttMP.BaseUrl = Consts.baseIP;
+            clienttMP.BaseUrl = new Uri(Consts.baseIP);
             clienttMP.AddDefaultHeader("Accept-Charset", "utf-8");
             clienttMP.ClearHandlers();
 
@@ -86,23 +85,6 @@ namespace it.reply.pay.mobile.windows.lib.API
             return res;
         }
 
-        #region Gestione perdita login
-        public async Task<IRestResponse<T>> ExecuteAsync<T>(IRestRequest request) where T : new()
-        {
-             
-                IRestResponse<T> resp = await _client.Execute<T>(request);
-                return resp;
-            
-        }
-
-        public async Task<IRestResponse> ExecuteAsync(IRestRequest request)
-        {
-            
-                IRestResponse resp = await _client.Execute(request);
-                return resp;
-            
-        }
-        #endregion
 
         
 
@@ -124,6 +106,31 @@ namespace it.reply.pay.mobile.windows.lib.API
             return await GetAccessAsync(Consts.baseIPInitAccess, username, password);
         }
 
+        /// <summary>
+        /// Logs in at the back-end and keeps the session's access data; a refusal comes back with its error code
+        /// </summary>
+        public async Task<dtoMposInitResponse> GetAccessAsync(string baseUrl, string username, string password)
+        {
+            var request = new RestRequest(baseUrl + "api.php/mposLogin", Method.POST)
+            {
+                RequestFormat = DataFormat.Json,
+                JsonSerializer = new Serializers.JSON()
+            };
+            _client.Authenticator = null;
+            request.AddParameter("username", username);
+            request.AddParameter("password", password);
+
+            var resp = await _client.ExecuteAsync(request);
+            if (CheckResponse(resp) && !string.IsNullOrEmpty(resp.Content))
+            {
+                var access = SimpleJson.DeserializeObject<dtoMposInitResponse>(resp.Content);
+                if (!access.IsError())
+                    _accessHiCredits = access;
+                return access;
+            }
+            return null;
+        }
+
         public async Task<dtoStatus> CloseAccess(string userId,string password, dtoMposLogoutRequest logoutRequest = null )
         {
             var url = "api.php/mposLogout";
@@ -133,10 +140,10 @@ namespace it.reply.pay.mobile.windows.lib.API
                 RequestFormat = DataFormat.Json,
                 JsonSerializer = new Serializers.JSON()
             };
-            request.AddHeader("Authorization", "Basic " + userId + ":" + password);
+            AddAuthentication(userId, password);
             dtoStatus info;
 
-            var resp = await _client.Execute(request);
+            var resp = await _client.ExecuteAsync(request);
             System.Diagnostics.Debug.WriteLine("CloseAccess" + resp.Content);
             if (CheckResponse(resp))
             {
@@ -158,12 +165,12 @@ namespace it.reply.pay.mobile.windows.lib.API
                 JsonSerializer = new Serializers.JSON()
             };
 
-            request.AddHeader("Authorization", "Basic " + userid + ":" + password);
+            AddAuthentication(userid, password);
             
-            var resp = await _client.Execute<dtoPosSettingsResponse>(request);
+            var resp = await _client.ExecuteAsync<dtoPosSettingsResponse>(request);
             if (resp.ResponseStatus != ResponseStatus.Aborted)
             {
-                if (CheckResponse(resp.Response))
+                if (CheckResponse(resp))
                 {
                     try
                     {
@@ -195,9 +202,9 @@ namespace it.reply.pay.mobile.windows.lib.API
                 JsonSerializer = new Serializers.JSON()
             };
             
-            request.AddHeader("Authorization", "Basic " + userId + ":" + password);
+            AddAuthentication(userId, password);
 
-            var resp = await _client.Execute<dtoDetailMerchantResponse>(request);
+            var resp = await _client.ExecuteAsync<dtoDetailMerchantResponse>(request);
             if (CheckResponse(resp))
             {
                 try
@@ -227,9 +234,9 @@ namespace it.reply.pay.mobile.windows.lib.API
                 RequestFormat = DataFormat.Json,
                 JsonSerializer = new Serializers.JSON()
             };
-            request.AddHeader("Authorization", "Basic " + userId + ":" + password);
+            AddAuthentication(userId, password);
 
-            var resp = await _client.Execute(request);
+            var resp = await _client.ExecuteAsync(request);
             if (CheckResponse(resp) && resp.RawBytes != null)
             {
                 var y = SimpleJson.DeserializeObject<dtoReturnData>(resp.Content);
@@ -252,9 +259,9 @@ namespace it.reply.pay.mobile.windows.lib.API
                 RequestFormat = DataFormat.Json,
                 JsonSerializer = new Serializers.JSON()
             };
-            request.AddHeader("Authorization", "Basic " + userId + ":" + password);
+            AddAuthentication(userId, password);
 
-            var resp = await _client.Execute(request);
+            var resp = await _client.ExecuteAsync(request);
             if (CheckResponse(resp))
             {
                 var y = SimpleJson.DeserializeObject<dtoStatus>(resp.Content);
@@ -277,9 +284,9 @@ namespace it.reply.pay.mobile.windows.lib.API
                 RequestFormat = DataFormat.Json,
                 JsonSerializer = new Serializers.JSON()
             };
-            request.AddHeader("Authorization", "Basic " + userId + ":" + password);
+            AddAuthentication(userId, password);
 
-            var resp = await _client.Execute<dtoMerchantScenEnabledListResponse>(request);
+            var resp = await _client.ExecuteAsync<dtoMerchantScenEnabledListResponse>(request);
             if (CheckResponse(resp))
             {
                 var res = resp.Content;
@@ -313,9 +320,9 @@ namespace it.reply.pay.mobile.windows.lib.API
                 RequestFormat = DataFormat.Json,
                 JsonSerializer = new Serializers.JSON()
             };
-            request.AddHeader("Authorization", "Basic " + userId + ":" + password);
+            AddAuthentication(userId, password);
 
-            var resp = await _client.Execute<dtoMsgPromoResponse>(request);
+            var resp = await _client.ExecuteAsync<dtoMsgPromoResponse>(request);
             if (CheckResponse(resp))
             {
                 var res = resp.Content;
@@ -348,10 +355,10 @@ namespace it.reply.pay.mobile.windows.lib.API
                 RequestFormat = DataFormat.Json,
                 JsonSerializer = new Serializers.JSON()
             };
-            request.AddHeader("Authorization", "Basic " + userId + ":" + password);
+            AddAuthentication(userId, password);
 
 
-            var resp = await _client.Execute(request);
+            var resp = await _client.ExecuteAsync(request);
             if (CheckResponse(resp))
             {
                 var y = SimpleJson.DeserializeObject<dtoReturnData>(resp.Content);
@@ -373,11 +380,11 @@ namespace it.reply.pay.mobile.windows.lib.API
                 RequestFormat = DataFormat.Json,
                 JsonSerializer = new Serializers.JSON()
             };
-            request.AddHeader("Authorization", "Basic " + userId + ":" + password);
+            AddAuthentication(userId, password);
             request.AddParameter("passportMessage", reqMsgPromo.passportMessage);
             request.AddParameter("posId", reqMsgPromo.posId);
 
-            var resp = await _client.Execute(request);
+            var resp = await _client.ExecuteAsync(request);
             if (CheckResponse(resp))
             {
                 var y = SimpleJson.DeserializeObject<dtoStatus>(resp.Content);
@@ -399,11 +406,11 @@ namespace it.reply.pay.mobile.windows.lib.API
                 RequestFormat = DataFormat.Json,
                 JsonSerializer = new Serializers.JSON()
             };
-            request.AddHeader("Authorization", "Basic " + userId + ":" + password);
+            AddAuthentication(userId, password);
             request.AddParameter("type", "promo");
             request.AddFile("picture",image, "", "application/octet-stream");
 
-            var resp = await _client.Execute(request);
+            var resp = await _client.ExecuteAsync(request);
             if (CheckResponse(resp))
             {
                 var y = SimpleJson.DeserializeObject<dtoStatus>(resp.Content);
@@ -426,13 +433,13 @@ namespace it.reply.pay.mobile.windows.lib.API
                 RequestFormat = DataFormat.Json,
                 JsonSerializer = new Serializers.JSON()
             };
-            request.AddHeader("Authorization", "Basic " + userId + ":" + password);
+            AddAuthentication(userId, password);
             request.AddParameter("customer_email", customer_email);
             request.AddParameter("customer_sms", customer_sms);
             
             request.AddParameter("transid", transId);
 
-            var resp = await _client.Execute(request);
+            var resp = await _client.ExecuteAsync(request);
             if (CheckResponse(resp))
             {
                 var y = SimpleJson.DeserializeObject<dtoStatus>(resp.Content);
@@ -456,10 +463,10 @@ namespace it.reply.pay.mobile.windows.lib.API
                 RequestFormat = DataFormat.Json,
                 JsonSerializer = new Serializers.JSON()
             };
-            request.AddHeader("Authorization", "Basic " + userId + ":" + password);
+            AddAuthentication(userId, password);
             request.AddParameter("transid", transId);
 
-            var resp = await _client.Execute(request);
+            var resp = await _client.ExecuteAsync(request);
 
             if (CheckResponse(resp) && resp.RawBytes != null)
             {
@@ -482,10 +489,10 @@ namespace it.reply.pay.mobile.windows.lib.API
                 RequestFormat = DataFormat.Json,
                 JsonSerializer = new Serializers.JSON()
             };
-            request.AddHeader("Authorization", "Basic " + userId + ":" + password);
+            AddAuthentication(userId, password);
             request.AddBody(receipt);
 
-            var resp = await _client.Execute(request);
+            var resp = await _client.ExecuteAsync(request);
             if (CheckResponse(resp))
             {
                 var y = SimpleJson.DeserializeObject<dtoStatus>(resp.Content);
@@ -508,11 +515,11 @@ namespace it.reply.pay.mobile.windows.lib.API
                 RequestFormat = DataFormat.Json,
                 JsonSerializer = new Serializers.JSON()
             };
-            request.AddHeader("Authorization", "Basic " + userId + ":" + password);
+            AddAuthentication(userId, password);
             request.AddParameter("transId", transId);
             request.AddFile("picture", imageBytes, "", "application/octet-stream");
 
-            var resp = await _client.Execute(request);
+            var resp = await _client.ExecuteAsync(request);
             if (CheckResponse(resp))
             {
                 var y = SimpleJson.DeserializeObject<dtoStatus>(resp.Content);
@@ -534,10 +541,10 @@ namespace it.reply.pay.mobile.windows.lib.API
                 RequestFormat = DataFormat.Json,
                 JsonSerializer = new Serializers.JSON()
             };
-            request.AddHeader("Authorization", "Basic " + userId + ":" + password);
+            AddAuthentication(userId, password);
             request.AddParameter("transId", transId);
 
-            var resp = await _client.Execute(request);
+            var resp = await _client.ExecuteAsync(request);
             if (CheckResponse(resp) && resp.RawBytes != null)
             {
                 var y = SimpleJson.DeserializeObject<dtoReturnData>(resp.Content);
@@ -559,7 +566,7 @@ namespace it.reply.pay.mobile.windows.lib.API
                 RequestFormat = DataFormat.Json,
                 JsonSerializer = new Serializers.JSON()
             };
-            request.AddHeader("Authorization", "Basic " + userId + ":" + password);
+            AddAuthentication(userId, password);
             request.AddParameter("id_category", supportReq.id_category);
             request.AddParameter("customer_email", supportReq.customer_email);
             request.AddParameter("customer_sms", supportReq.customer_sms);
@@ -568,7 +575,7 @@ namespace it.reply.pay.mobile.windows.lib.API
             request.AddParameter("comments", supportReq.comments);
             request.AddParameter("appVer", supportReq.appVer);
 
-            var resp = await _client.Execute(request);
+            var resp = await _client.ExecuteAsync(request);
             if (CheckResponse(resp))
             {
                 var y = SimpleJson.DeserializeObject<dtoStatus>(resp.Content);
@@ -590,9 +597,9 @@ namespace it.reply.pay.mobile.windows.lib.API
                 RequestFormat = DataFormat.Json,
                 JsonSerializer = new Serializers.JSON()
             };
-            request.AddHeader("Authorization", "Basic " + userId + ":" + password);
+            AddAuthentication(userId, password);
 
-            var resp = await _client.Execute<dtoQuestionsListResponse>(request);
+            var resp = await _client.ExecuteAsync<dtoQuestionsListResponse>(request);
             if (CheckResponse(resp))
             {
                 var res = resp.Content;
@@ -621,12 +628,12 @@ namespace it.reply.pay.mobile.windows.lib.API
                 RequestFormat = DataFormat.Json,
                 JsonSerializer = new Serializers.JSON()
             };
-            request.AddHeader("Authorization", "Basic " + userId + ":" + password);
+            AddAuthentication(userId, password);
             request.AddParameter("page", page);
             request.AddParameter("page_size", page_size);
             request.AddParameter("date_from", String.Format("{0:yyyy-MM-dd HH:mm:ss}", date_from));
             request.AddParameter("date_to", String.Format("{0:yyyy-MM-dd HH:mm:ss}", date_to));
-            var resp = await _client.Execute(request);
+            var resp = await _client.ExecuteAsync(request);
             if (CheckResponse(resp))
             {
                 var y = SimpleJson.DeserializeObject<dtoMposTransactionsResponse>(resp.Content);

@@ -12,6 +12,7 @@ namespace MobilePosQRLibUniversal.Common
       public static string MOVE_TRANSACTION_PATH = "CampServerWLWeb/jaxrs/transactions/merchant/move";
       public static string CANCEL_TRANSACTION_PATH = "CampServerWLWeb/jaxrs/transactions/merchant/cancel";
       public static string REVERT_TRANSACTION_PATH = "CampServerWLWeb/jaxrs/transactions/merchant/revert";
+      public static string UPDATE_TRANCTION_PATH = "CampServerWLWeb/jaxrs/transactions/merchant/update";
 
    }
 }
