@@ -5,6 +5,7 @@ using it.reply.pay.mobile.windows.lib.Enums;
 using it.reply.pay.mobile.windows.lib.JSON;
 using it.reply.pay.mobile.windows.lib.Text;
 using it.reply.pay.mobile.windows.lib.XML;
+using Newtonsoft.Json;
 using RestSharp;
 using RestSharp.Authenticators;
 using RestSharp.Deserializers;
@@ -120,13 +121,12 @@ namespace it.reply.pay.mobile.windows.lib.API
             request.AddParameter("username", username);
             request.AddParameter("password", password);
 
-            var resp = await _client.ExecuteAsync(request);
-            if (CheckResponse(resp) && !string.IsNullOrEmpty(resp.Content))
+            var resp = await _client.ExecuteAsync<dtoMposInitResponse>(request);
+            if (CheckResponse(resp) && resp.Data != null)
             {
-                var access = SimpleJson.DeserializeObject<dtoMposInitResponse>(resp.Content);
-                if (!access.IsError())
-                    _accessHiCredits = access;
-                return access;
+                if (!resp.Data.IsError())
+                    _accessHiCredits = resp.Data;
+                return resp.Data;
             }
             return null;
         }
@@ -636,7 +636,7 @@ namespace it.reply.pay.mobile.windows.lib.API
             var resp = await _client.ExecuteAsync(request);
             if (CheckResponse(resp))
             {
-                var y = SimpleJson.DeserializeObject<dtoMposTransactionsResponse>(resp.Content);
+                var y = JsonConvert.DeserializeObject<dtoMposTransactionsResponse>(resp.Content);
                 dtoMposTransactionsResponse content = new dtoMposTransactionsResponse(y);
 
                 return content;
