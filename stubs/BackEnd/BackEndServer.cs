@@ -11,7 +11,6 @@ using System.IO.Compression;
 using System.Linq;
 using System.Net;
 using System.Text;
-using System.Threading;
 using System.Xml.Linq;
 using Newtonsoft.Json.Linq;
 
@@ -71,21 +70,22 @@ namespace BackEnd
             }
         }
 
-        /// <summary>Listens on http://127.0.0.1:port/ and answers each request on the thread pool.</summary>
+        /// <summary>Listens on http://127.0.0.1:port/ and answers each request as it comes.</summary>
         public string Start(int port)
         {
             listener = new HttpListener();
             listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
             listener.Start();
-            new Thread(() =>
-            {
-                while (listener.IsListening)
-                {
-                    try { var ctx = listener.GetContext(); ThreadPool.QueueUserWorkItem(_ => Serve(ctx)); }
-                    catch (Exception) { }
-                }
-            }) { IsBackground = true }.Start();
+            listener.BeginGetContext(Accept, null);
             return "http://127.0.0.1:" + port + "/";
+        }
+
+        void Accept(IAsyncResult ar)
+        {
+            HttpListenerContext ctx;
+            try { ctx = listener.EndGetContext(ar); listener.BeginGetContext(Accept, null); }
+            catch (Exception) { return; }
+            Serve(ctx);
         }
 
         public void Dispose()
