@@ -266,11 +266,7 @@ namespace BackEnd
             return Xml(200, "dtoMposTransactionResponse", Fields(user, last));
         }
 
-        bool Reversible(Dictionary<string, string> t)
-        {
-            return Payments.Contains(V(t, "operationType")) && Approved.Contains(V(t, "transactionStatus"))
-                && !Mine(users[t["user"]]).Any(o => o.ContainsKey("stored") && Reversals.Contains(V(o, "operationType")) && Seq(o) > Seq(t));
-        }
+        bool Reversible(Dictionary<string, string> t) => Payments.Contains(V(t, "operationType")) && Approved.Contains(V(t, "transactionStatus")) && !Mine(users[t["user"]]).Any(o => o.ContainsKey("stored") && Reversals.Contains(V(o, "operationType")) && Seq(o) > Seq(t));
 
         Reply Report(User user, DateTime from, DateTime to)
         {
@@ -351,10 +347,7 @@ namespace BackEnd
             return Error(404, "dtoStatus", "9001", "Unknown operation " + p);
         }
 
-        static XElement QrXml(Dictionary<string, string> t)
-        {
-            return new XElement("dtoTransaction", new[] { "trans_id", "qrCode", "price", "currency", "status" }.Select(n => new XElement(n, t[n])));
-        }
+        static XElement QrXml(Dictionary<string, string> t) => new XElement("dtoTransaction", new[] { "trans_id", "qrCode", "price", "currency", "status" }.Select(n => new XElement(n, t[n])));
 
         // ---- api.php / app_api.php (JSON; forms and multipart uploads) ----
 
@@ -414,44 +407,28 @@ namespace BackEnd
 
         // ---- the data the back-end gives back ----
 
-        JObject Access(User u)
+        // The answer to a login: the credentials of the session (the user's), the scenarios and the enabled terminals.
+        JObject Access(User u) => new JObject
         {
-            return new JObject
-            {
-                ["statusCode"] = "200", ["userid"] = u.Id, ["username"] = u.Name, ["password"] = u.Password, ["status"] = "REGISTERED",
-                ["merchantScenEnableList"] = ScenariosJson(u),
-                ["enabledTerminal"] = new JArray(u.Terminals.Select(t => new JObject { ["posId"] = t[0], ["terminalId"] = t[1], ["autenticazionepax"] = t[2] }))
-            };
-        }
+            ["statusCode"] = "200", ["userid"] = u.Id, ["username"] = u.Name, ["password"] = u.Password, ["status"] = "REGISTERED",
+            ["merchantScenEnableList"] = ScenariosJson(u),
+            ["enabledTerminal"] = new JArray(u.Terminals.Select(t => new JObject { ["posId"] = t[0], ["terminalId"] = t[1], ["autenticazionepax"] = t[2] }))
+        };
 
-        JObject Settings(User u)
+        JObject Settings(User u) => new JObject
         {
-            return new JObject
-            {
-                ["statusCode"] = "200", ["paxClientKey"] = u.Terminals.Select(t => t[2]).FirstOrDefault(),
-                ["merchantScenEnableList"] = ScenariosJson(u), ["merchant_scenarios"] = ScenariosJson(u)
-            };
-        }
+            ["statusCode"] = "200", ["paxClientKey"] = u.Terminals.Select(t => t[2]).FirstOrDefault(),
+            ["merchantScenEnableList"] = ScenariosJson(u), ["merchant_scenarios"] = ScenariosJson(u)
+        };
 
-        static JObject Profile(User u)
-        {
-            return new JObject { ["statusCode"] = "200", ["username"] = u.Name, ["businessName"] = u.Business, ["email"] = u.Email };
-        }
+        static JObject Profile(User u) => new JObject { ["statusCode"] = "200", ["username"] = u.Name, ["businessName"] = u.Business, ["email"] = u.Email };
 
-        static JArray ScenariosJson(User u)
-        {
-            return new JArray(u.Scenarios.Select(s => new JObject { ["code"] = s[0], ["typename"] = s[1] }));
-        }
+        static JArray ScenariosJson(User u) => new JArray(u.Scenarios.Select(s => new JObject { ["code"] = s[0], ["typename"] = s[1] }));
 
-        static XElement Scenario(string name, string[] s)
-        {
-            return new XElement(name, new XElement("code", s[0]), new XElement("typename", s[1]));
-        }
+        static XElement Scenario(string name, string[] s) => new XElement(name, new XElement("code", s[0]), new XElement("typename", s[1]));
 
-        IEnumerable<XElement> Fields(User user, Dictionary<string, string> t)
-        {
-            return TransactionFields.Where(t.ContainsKey).Select(n => new XElement(n, t[n])).Concat(new[] { new XElement("isReversible", Reversible(t) ? "true" : "false") });
-        }
+        IEnumerable<XElement> Fields(User user, Dictionary<string, string> t) =>
+            TransactionFields.Where(t.ContainsKey).Select(n => new XElement(n, t[n])).Concat(new[] { new XElement("isReversible", Reversible(t) ? "true" : "false") });
 
         JObject TransactionJson(User user, Dictionary<string, string> t)
         {
@@ -473,56 +450,26 @@ namespace BackEnd
             return id;
         }
 
-        Dictionary<string, string> Transaction(User user, string id)
-        {
-            return id != null && transactions.TryGetValue(id, out var t) && t["user"] == user.Id ? t : null;
-        }
+        Dictionary<string, string> Transaction(User user, string id) => id != null && transactions.TryGetValue(id, out var t) && t["user"] == user.Id ? t : null;
 
-        IEnumerable<Dictionary<string, string>> Mine(User user)
-        {
-            return transactions.Values.Where(t => t["user"] == user.Id);
-        }
+        IEnumerable<Dictionary<string, string>> Mine(User user) => transactions.Values.Where(t => t["user"] == user.Id);
 
-        static int Seq(Dictionary<string, string> t)
-        {
-            return int.Parse(t["seq"]);
-        }
+        static int Seq(Dictionary<string, string> t) => int.Parse(t["seq"]);
 
-        static DateTime Time(Dictionary<string, string> t)
-        {
-            return D(t.TryGetValue("transactionTime", out var v) ? v : t["created"]);
-        }
+        static DateTime Time(Dictionary<string, string> t) => D(t.TryGetValue("transactionTime", out var v) ? v : t["created"]);
 
-        static decimal Total(Dictionary<string, string> t)
-        {
-            return decimal.Parse(V(t, "total") ?? "0", CultureInfo.InvariantCulture);
-        }
+        static decimal Total(Dictionary<string, string> t) => decimal.Parse(V(t, "total") ?? "0", CultureInfo.InvariantCulture);
 
-        static string V(Dictionary<string, string> t, string k)
-        {
-            return t.TryGetValue(k, out var v) ? v : null;
-        }
+        static string V(Dictionary<string, string> t, string k) => t.TryGetValue(k, out var v) ? v : null;
 
-        static DateTime D(string s)
-        {
-            return DateTime.Parse(s, CultureInfo.InvariantCulture, DateTimeStyles.RoundtripKind);
-        }
+        static DateTime D(string s) => DateTime.Parse(s, CultureInfo.InvariantCulture, DateTimeStyles.RoundtripKind);
 
-        static DateTime Day(string s)
-        {
-            return string.IsNullOrEmpty(s) ? DateTime.MinValue : DateTime.ParseExact(s, "yyyyMMdd", CultureInfo.InvariantCulture);
-        }
+        static DateTime Day(string s) => string.IsNullOrEmpty(s) ? DateTime.MinValue : DateTime.ParseExact(s, "yyyyMMdd", CultureInfo.InvariantCulture);
 
         // The end of a period that ends on the given day (no day: no end).
-        static DateTime Until(DateTime day)
-        {
-            return day == DateTime.MinValue ? DateTime.MaxValue : day.Date.AddDays(1);
-        }
+        static DateTime Until(DateTime day) => day == DateTime.MinValue ? DateTime.MaxValue : day.Date.AddDays(1);
 
-        static string G(Dictionary<string, string> d, string k)
-        {
-            return d.TryGetValue(k, out var v) ? v : null;
-        }
+        static string G(Dictionary<string, string> d, string k) => d.TryGetValue(k, out var v) ? v : null;
 
         User Authenticate(HttpListenerRequest req)
         {
@@ -554,10 +501,10 @@ namespace BackEnd
             return x == null || x.Attribute(Nil) != null ? null : x.Value;
         }
 
-        static IEnumerable<XElement> Elements(JProperty p)
-        {
-            return p.Value is JArray a ? a.Select(x => new XElement(p.Name, ((JObject)x).Properties().Select(q => new XElement(q.Name, (string)q.Value)))) : new[] { new XElement(p.Name, (string)p.Value) };
-        }
+        // A JSON member as XML elements: an array of objects gives one element per object.
+        static IEnumerable<XElement> Elements(JProperty p) => p.Value is JArray a
+            ? a.Select(x => new XElement(p.Name, ((JObject)x).Properties().Select(q => new XElement(q.Name, (string)q.Value))))
+            : new[] { new XElement(p.Name, (string)p.Value) };
 
         static Reply Xml(int status, string root, params object[] content)
         {
@@ -566,10 +513,8 @@ namespace BackEnd
             return new Reply { Status = status, Type = "application/xml", Body = Encoding.UTF8.GetBytes(e.ToString(SaveOptions.DisableFormatting)) };
         }
 
-        static Reply Error(int status, string root, string code, string description)
-        {
-            return Xml(status, root, new XElement("statusCode", status.ToString()), new XElement("errorCode", code), new XElement("errorDescription", description));
-        }
+        static Reply Error(int status, string root, string code, string description) =>
+            Xml(status, root, new XElement("statusCode", status.ToString()), new XElement("errorCode", code), new XElement("errorDescription", description));
 
         static Reply Json(int status, JObject o)
         {
@@ -661,9 +606,6 @@ namespace BackEnd
             s.Write(BigEndian(crc ^ 0xFFFFFFFF), 0, 4);
         }
 
-        static byte[] BigEndian(uint v)
-        {
-            return new[] { (byte)(v >> 24), (byte)(v >> 16), (byte)(v >> 8), (byte)v };
-        }
+        static byte[] BigEndian(uint v) => new[] { (byte)(v >> 24), (byte)(v >> 16), (byte)(v >> 8), (byte)v };
     }
 }

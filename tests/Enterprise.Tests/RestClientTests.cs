@@ -79,6 +79,8 @@ namespace Enterprise.Tests
             var settings = await client.posSettingRequest(access.userid, access.password);
             Assert.Equal("A1B2C3D4", settings.paxClientKey);
             Assert.Equal(new[] { codeScenarioType.CHIP, codeScenarioType.QR }, settings.merchantScenEnableList.Select(s => s.code).ToArray());
+            Assert.Equal("A1B2C3D4", (await client.GetPosSettingAsync(access.userid, access.password)).paxClientKey);
+            Assert.Equal("1001", (await client.InitAisync("demo", "demo1234")).userid);
             Assert.Equal("Demo Shop", (await client.GetProfileMerchant(access.userid, access.password)).businessName);
             Assert.False((await client.CloseAccess(access.userid, access.password)).IsError());
 
