@@ -1,4 +1,4 @@
-namespace BrasaLix.ConnectionLayer
+namespace MPos.ConnectionLayer
 {
     public abstract class DeviceIdentifier
     {

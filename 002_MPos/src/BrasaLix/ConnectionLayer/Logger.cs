@@ -1,9 +1,7 @@
 using System;
 using System.Diagnostics.Tracing;
-using Windows.Foundation.Diagnostics;
-using Windows.System;
 
-namespace BrasaLix.ConnectionLayer
+namespace MPos.ConnectionLayer
 {
     public class Logger
     {

@@ -1,7 +1,6 @@
 using System.Diagnostics.Tracing;
-using Windows.Foundation.Diagnostics;
 
-namespace BrasaLix.ConnectionLayer
+namespace MPos.ConnectionLayer
 {
     public class LoggerEventSource : EventSource
     {

@@ -2,8 +2,6 @@ using MPos.ConnectionLayer.Delegates;
 using System;
 using System.Threading.Tasks;
 using Windows.ApplicationModel.Background;
-using Windows.UI.Xaml.Controls;
-using Windows.Foundation.Collections;
 
 namespace MPos.ConnectionLayer
 {

@@ -512,7 +512,7 @@ namespace MPos.ConnectionLayer
 
             // Stub plugin for the stub device type, the message dispatcher otherwise
             //
-            if (currentDeviceIdentifier.getDeviceType() == DeviceType.STUB)
+            if (currentDeviceIdentifier.getDeviceType() == DeviceType.DEVICE_TYPE_STUB)
             {
                 posPlugin = new PosStubPlugin();
             }

@@ -1,0 +1,80 @@
+// Stand-in for the Windows Runtime namespaces Windows.Networking and Windows.Networking.Sockets:
+// a StreamSocket is a TCP connection made with System.Net.Sockets.
+using System;
+using System.Net.Sockets;
+using System.Threading;
+using System.Threading.Tasks;
+using Windows.Storage.Streams;
+
+namespace Windows.Networking
+{
+    public sealed partial class HostName
+    {
+        public HostName(string hostName) { RawName = hostName; }
+
+        public string RawName { get; }
+        public string CanonicalName => RawName;
+        public string DisplayName => RawName;
+    }
+}
+
+namespace Windows.Networking.Sockets
+{
+    public enum SocketProtectionLevel
+    {
+        PlainSocket, Ssl, SslAllowNullEncryption, BluetoothEncryptionAllowNullAuthentication,
+        BluetoothEncryptionWithAuthentication, Ssl3AllowWeakEncryption, Tls10, Tls11, Tls12, Unspecified
+    }
+
+    public sealed partial class StreamSocket : IDisposable
+    {
+        private TcpClient client;
+        private NetworkStream stream;
+
+        public IInputStream InputStream { get; }
+        public IOutputStream OutputStream { get; }
+
+        public StreamSocket()
+        {
+            var streams = new SocketStreams(this);
+            InputStream = streams;
+            OutputStream = streams;
+        }
+
+        // remoteServiceName is the TCP port. Only plain TCP is made, whatever the protection level.
+        public async Task ConnectAsync(HostName remoteHostName, string remoteServiceName,
+                                       SocketProtectionLevel protectionLevel = SocketProtectionLevel.PlainSocket)
+        {
+            var tcp = new TcpClient { NoDelay = true };
+            client = tcp;
+            await tcp.ConnectAsync(remoteHostName.RawName, int.Parse(remoteServiceName)).ConfigureAwait(false);
+            stream = tcp.GetStream();
+        }
+
+        public void Dispose()
+        {
+            client?.Close();
+        }
+
+        private sealed class SocketStreams : IInputStream, IOutputStream
+        {
+            private readonly StreamSocket owner;
+            private readonly SemaphoreSlim writeLock = new SemaphoreSlim(1);
+
+            internal SocketStreams(StreamSocket owner) { this.owner = owner; }
+
+            private NetworkStream Stream => owner.stream ?? throw new InvalidOperationException("socket not connected");
+
+            public Task<int> ReadAsync(byte[] buffer, int offset, int count) => Stream.ReadAsync(buffer, offset, count);
+
+            public async Task WriteAsync(byte[] buffer, int offset, int count)
+            {
+                await writeLock.WaitAsync().ConfigureAwait(false);
+                try { await Stream.WriteAsync(buffer, offset, count).ConfigureAwait(false); }
+                finally { writeLock.Release(); }
+            }
+
+            public void Dispose() => owner.Dispose();
+        }
+    }
+}

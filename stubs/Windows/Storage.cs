@@ -1,0 +1,121 @@
+// Stand-in for the Windows Runtime namespace Windows.Storage: the app's local folder is a folder of
+// this machine (the WINRT_LOCAL_FOLDER environment variable, by default ~/.local/share/winrt/LocalState),
+// its files are plain files there, and LocalSettings is held in memory for the life of the process.
+// Classes are partial so that other parts can add the members they call in files of their own.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Threading.Tasks;
+using Windows.Storage.Streams;
+
+namespace Windows.Storage
+{
+    public enum CreationCollisionOption { GenerateUniqueName, ReplaceExisting, FailIfExists, OpenIfExists }
+
+    public enum ApplicationDataCreateDisposition { Always, Existing }
+
+    public sealed partial class ApplicationData
+    {
+        public static ApplicationData Current { get; } = new ApplicationData();
+
+        public ApplicationDataContainer LocalSettings { get; } = new ApplicationDataContainer("LocalSettings");
+
+        // Read on each use, so that a program (or a test) may point it elsewhere before it looks.
+        public StorageFolder LocalFolder
+        {
+            get
+            {
+                string path = Environment.GetEnvironmentVariable("WINRT_LOCAL_FOLDER");
+                if (string.IsNullOrEmpty(path))
+                    path = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), ".local", "share", "winrt", "LocalState");
+                Directory.CreateDirectory(path);
+                return new StorageFolder(path);
+            }
+        }
+    }
+
+    public sealed partial class ApplicationDataContainer
+    {
+        private readonly Dictionary<string, ApplicationDataContainer> containers = new Dictionary<string, ApplicationDataContainer>();
+
+        internal ApplicationDataContainer(string name) { Name = name; }
+
+        public string Name { get; }
+        public IDictionary<string, object> Values { get; } = new Dictionary<string, object>();
+        public IReadOnlyDictionary<string, ApplicationDataContainer> Containers => containers;
+
+        public ApplicationDataContainer CreateContainer(string name, ApplicationDataCreateDisposition disposition)
+        {
+            lock (containers)
+            {
+                if (!containers.TryGetValue(name, out var container))
+                {
+                    if (disposition == ApplicationDataCreateDisposition.Existing)
+                        throw new KeyNotFoundException(name);
+                    containers[name] = container = new ApplicationDataContainer(name);
+                }
+                return container;
+            }
+        }
+    }
+
+    public interface IStorageItem
+    {
+        string Name { get; }
+        string Path { get; }
+    }
+
+    public interface IStorageFile : IStorageItem { }
+
+    public sealed partial class StorageFolder : IStorageItem
+    {
+        internal StorageFolder(string path) { Path = path; }
+
+        public string Name => System.IO.Path.GetFileName(Path);
+        public string Path { get; }
+
+        public Task<StorageFile> GetFileAsync(string name)
+        {
+            string path = System.IO.Path.Combine(Path, name);
+            if (!File.Exists(path))
+                return Task.FromException<StorageFile>(new FileNotFoundException("file not found", path));
+            return Task.FromResult(new StorageFile(path));
+        }
+
+        public Task<StorageFile> CreateFileAsync(string name, CreationCollisionOption option)
+        {
+            string path = System.IO.Path.Combine(Path, name);
+            if (File.Exists(path))
+            {
+                if (option == CreationCollisionOption.FailIfExists)
+                    return Task.FromException<StorageFile>(new IOException("file exists: " + path));
+                if (option == CreationCollisionOption.GenerateUniqueName)
+                {
+                    string stem = System.IO.Path.GetFileNameWithoutExtension(name), ext = System.IO.Path.GetExtension(name);
+                    for (int i = 2; File.Exists(path); i++)
+                        path = System.IO.Path.Combine(Path, stem + " (" + i + ")" + ext);
+                }
+            }
+            if (option != CreationCollisionOption.OpenIfExists || !File.Exists(path))
+                File.WriteAllBytes(path, new byte[0]);
+            return Task.FromResult(new StorageFile(path));
+        }
+    }
+
+    public sealed partial class StorageFile : IStorageFile
+    {
+        internal StorageFile(string path) { Path = path; }
+
+        public string Name => System.IO.Path.GetFileName(Path);
+        public string Path { get; }
+    }
+
+    public static partial class FileIO
+    {
+        public static Task<string> ReadTextAsync(IStorageFile file) => Task.Run(() => File.ReadAllText(file.Path));
+
+        public static Task WriteTextAsync(IStorageFile file, string contents) => Task.Run(() => File.WriteAllText(file.Path, contents));
+
+        public static Task<IBuffer> ReadBufferAsync(IStorageFile file) => Task.Run(() => (IBuffer)new ByteBuffer(File.ReadAllBytes(file.Path)));
+    }
+}
