@@ -2,7 +2,6 @@
 // a StreamSocket is a TCP connection made with System.Net.Sockets.
 using System;
 using System.Net.Sockets;
-using System.Threading;
 using System.Threading.Tasks;
 using Windows.Storage.Streams;
 
@@ -59,7 +58,6 @@ namespace Windows.Networking.Sockets
         private sealed class SocketStreams : IInputStream, IOutputStream
         {
             private readonly StreamSocket owner;
-            private readonly SemaphoreSlim writeLock = new SemaphoreSlim(1);
 
             internal SocketStreams(StreamSocket owner) { this.owner = owner; }
 
@@ -67,11 +65,20 @@ namespace Windows.Networking.Sockets
 
             public Task<int> ReadAsync(byte[] buffer, int offset, int count) => Stream.ReadAsync(buffer, offset, count);
 
-            public async Task WriteAsync(byte[] buffer, int offset, int count)
+            // Written at once (a frame into the socket's buffer), so the write has ended when the
+            // task is returned and a caller's continuation runs on without giving up its thread.
+            public Task WriteAsync(byte[] buffer, int offset, int count)
             {
-                await writeLock.WaitAsync().ConfigureAwait(false);
-                try { await Stream.WriteAsync(buffer, offset, count).ConfigureAwait(false); }
-                finally { writeLock.Release(); }
+                try
+                {
+                    lock (this)
+                        Stream.Write(buffer, offset, count);
+                    return Task.CompletedTask;
+                }
+                catch (Exception e)
+                {
+                    return Task.FromException(e);
+                }
             }
 
             public void Dispose() => owner.Dispose();
