@@ -45,6 +45,8 @@ namespace PaxTerminal
             listener = new TcpListener(IPAddress.Loopback, port);
         }
 
+        public int Port => ((IPEndPoint)listener.LocalEndpoint).Port;
+
         public static void Main(string[] args)
         {
             if (args.Length < 1)

@@ -1668,7 +1668,7 @@ namespace MPos.ConnectionLayer
                     uint bytesRead = bytesToRead;
                     var dataBlockByteArray = new byte[bytesRead];
                     updateKitFileInputStream.ReadBytes(dataBlockByteArray);
-                    if (bytesRead < dataBlockSize)
+                    if (updateKitFileInputStream.UnconsumedBufferLength == 0)
                     {
                         lastUpdateKitFileDataBlock = 1;
                         try
