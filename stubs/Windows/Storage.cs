@@ -1,5 +1,6 @@
 // Stand-in for the Windows Runtime namespace Windows.Storage: the app's local folder is a folder of
-// this machine (the WINRT_LOCAL_FOLDER environment variable, by default ~/.local/share/winrt/LocalState),
+// this machine (the WINRT_LOCAL_FOLDER environment variable, by default ~/.local/share/winrt/LocalState;
+// the local cache folder likewise: WINRT_LOCAL_CACHE_FOLDER, by default ~/.local/share/winrt/LocalCache),
 // its files are plain files there, and LocalSettings is held in memory for the life of the process.
 // Classes are partial so that other parts can add the members they call in files of their own.
 using System;
@@ -21,16 +22,17 @@ namespace Windows.Storage
         public ApplicationDataContainer LocalSettings { get; } = new ApplicationDataContainer("LocalSettings");
 
         // Read on each use, so that a program (or a test) may point it elsewhere before it looks.
-        public StorageFolder LocalFolder
+        public StorageFolder LocalFolder => Folder("WINRT_LOCAL_FOLDER", "LocalState");
+
+        public StorageFolder LocalCacheFolder => Folder("WINRT_LOCAL_CACHE_FOLDER", "LocalCache");
+
+        private static StorageFolder Folder(string variable, string name)
         {
-            get
-            {
-                string path = Environment.GetEnvironmentVariable("WINRT_LOCAL_FOLDER");
-                if (string.IsNullOrEmpty(path))
-                    path = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), ".local", "share", "winrt", "LocalState");
-                Directory.CreateDirectory(path);
-                return new StorageFolder(path);
-            }
+            string path = Environment.GetEnvironmentVariable(variable);
+            if (string.IsNullOrEmpty(path))
+                path = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), ".local", "share", "winrt", name);
+            Directory.CreateDirectory(path);
+            return new StorageFolder(path);
         }
     }
 
@@ -82,6 +84,19 @@ namespace Windows.Storage
             return Task.FromResult(new StorageFile(path));
         }
 
+        public Task<StorageFolder> CreateFolderAsync(string name, CreationCollisionOption option)
+        {
+            string path = System.IO.Path.Combine(Path, name);
+            if (Directory.Exists(path) && option == CreationCollisionOption.FailIfExists)
+                return Task.FromException<StorageFolder>(new IOException("folder exists: " + path));
+            if (Directory.Exists(path) && option == CreationCollisionOption.ReplaceExisting)
+                Directory.Delete(path, true);
+            for (int i = 2; Directory.Exists(path) && option == CreationCollisionOption.GenerateUniqueName; i++)
+                path = System.IO.Path.Combine(Path, name + " (" + i + ")");
+            Directory.CreateDirectory(path);
+            return Task.FromResult(new StorageFolder(path));
+        }
+
         public Task<StorageFile> CreateFileAsync(string name, CreationCollisionOption option)
         {
             string path = System.IO.Path.Combine(Path, name);
@@ -110,12 +125,24 @@ namespace Windows.Storage
         public string Path { get; }
     }
 
+    // Done before the task is returned, so that a caller blocking on .Result (PosConfig) cannot
+    // wait for a continuation queued to its own thread.
     public static partial class FileIO
     {
-        public static Task<string> ReadTextAsync(IStorageFile file) => Task.Run(() => File.ReadAllText(file.Path));
+        public static Task<string> ReadTextAsync(IStorageFile file) => Run(() => File.ReadAllText(file.Path));
 
-        public static Task WriteTextAsync(IStorageFile file, string contents) => Task.Run(() => File.WriteAllText(file.Path, contents));
+        public static Task WriteTextAsync(IStorageFile file, string contents) => Run(() => { File.WriteAllText(file.Path, contents); return true; });
 
-        public static Task<IBuffer> ReadBufferAsync(IStorageFile file) => Task.Run(() => (IBuffer)new ByteBuffer(File.ReadAllBytes(file.Path)));
+        public static Task<IList<string>> ReadLinesAsync(IStorageFile file) => Run<IList<string>>(() => File.ReadAllLines(file.Path));
+
+        public static Task WriteLinesAsync(IStorageFile file, IEnumerable<string> lines) => Run(() => { File.WriteAllLines(file.Path, lines); return true; });
+
+        public static Task<IBuffer> ReadBufferAsync(IStorageFile file) => Run<IBuffer>(() => new ByteBuffer(File.ReadAllBytes(file.Path)));
+
+        private static Task<T> Run<T>(Func<T> work)
+        {
+            try { return Task.FromResult(work()); }
+            catch (Exception e) { return Task.FromException<T>(e); }
+        }
     }
 }
