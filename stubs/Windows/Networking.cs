@@ -12,18 +12,12 @@ namespace Windows.Networking
         public HostName(string hostName) { RawName = hostName; }
 
         public string RawName { get; }
-        public string CanonicalName => RawName;
-        public string DisplayName => RawName;
     }
 }
 
 namespace Windows.Networking.Sockets
 {
-    public enum SocketProtectionLevel
-    {
-        PlainSocket, Ssl, SslAllowNullEncryption, BluetoothEncryptionAllowNullAuthentication,
-        BluetoothEncryptionWithAuthentication, Ssl3AllowWeakEncryption, Tls10, Tls11, Tls12, Unspecified
-    }
+    public enum SocketProtectionLevel { PlainSocket, BluetoothEncryptionAllowNullAuthentication }
 
     public sealed partial class StreamSocket : IDisposable
     {

@@ -11,15 +11,15 @@ using Windows.Storage.Streams;
 
 namespace Windows.Storage
 {
-    public enum CreationCollisionOption { GenerateUniqueName, ReplaceExisting, FailIfExists, OpenIfExists }
+    public enum CreationCollisionOption { ReplaceExisting, OpenIfExists }
 
-    public enum ApplicationDataCreateDisposition { Always, Existing }
+    public enum ApplicationDataCreateDisposition { Always }
 
     public sealed partial class ApplicationData
     {
         public static ApplicationData Current { get; } = new ApplicationData();
 
-        public ApplicationDataContainer LocalSettings { get; } = new ApplicationDataContainer("LocalSettings");
+        public ApplicationDataContainer LocalSettings { get; } = new ApplicationDataContainer();
 
         // Read on each use, so that a program (or a test) may point it elsewhere before it looks.
         public StorageFolder LocalFolder => Folder("WINRT_LOCAL_FOLDER", "LocalState");
@@ -40,9 +40,6 @@ namespace Windows.Storage
     {
         private readonly Dictionary<string, ApplicationDataContainer> containers = new Dictionary<string, ApplicationDataContainer>();
 
-        internal ApplicationDataContainer(string name) { Name = name; }
-
-        public string Name { get; }
         public IDictionary<string, object> Values { get; } = new Dictionary<string, object>();
         public IReadOnlyDictionary<string, ApplicationDataContainer> Containers => containers;
 
@@ -51,29 +48,21 @@ namespace Windows.Storage
             lock (containers)
             {
                 if (!containers.TryGetValue(name, out var container))
-                {
-                    if (disposition == ApplicationDataCreateDisposition.Existing)
-                        throw new KeyNotFoundException(name);
-                    containers[name] = container = new ApplicationDataContainer(name);
-                }
+                    containers[name] = container = new ApplicationDataContainer();
                 return container;
             }
         }
     }
 
-    public interface IStorageItem
+    public interface IStorageFile
     {
-        string Name { get; }
         string Path { get; }
     }
 
-    public interface IStorageFile : IStorageItem { }
-
-    public sealed partial class StorageFolder : IStorageItem
+    public sealed partial class StorageFolder
     {
         internal StorageFolder(string path) { Path = path; }
 
-        public string Name => System.IO.Path.GetFileName(Path);
         public string Path { get; }
 
         public Task<StorageFile> GetFileAsync(string name)
@@ -87,12 +76,8 @@ namespace Windows.Storage
         public Task<StorageFolder> CreateFolderAsync(string name, CreationCollisionOption option)
         {
             string path = System.IO.Path.Combine(Path, name);
-            if (Directory.Exists(path) && option == CreationCollisionOption.FailIfExists)
-                return Task.FromException<StorageFolder>(new IOException("folder exists: " + path));
-            if (Directory.Exists(path) && option == CreationCollisionOption.ReplaceExisting)
+            if (option == CreationCollisionOption.ReplaceExisting && Directory.Exists(path))
                 Directory.Delete(path, true);
-            for (int i = 2; Directory.Exists(path) && option == CreationCollisionOption.GenerateUniqueName; i++)
-                path = System.IO.Path.Combine(Path, name + " (" + i + ")");
             Directory.CreateDirectory(path);
             return Task.FromResult(new StorageFolder(path));
         }
@@ -100,18 +85,7 @@ namespace Windows.Storage
         public Task<StorageFile> CreateFileAsync(string name, CreationCollisionOption option)
         {
             string path = System.IO.Path.Combine(Path, name);
-            if (File.Exists(path))
-            {
-                if (option == CreationCollisionOption.FailIfExists)
-                    return Task.FromException<StorageFile>(new IOException("file exists: " + path));
-                if (option == CreationCollisionOption.GenerateUniqueName)
-                {
-                    string stem = System.IO.Path.GetFileNameWithoutExtension(name), ext = System.IO.Path.GetExtension(name);
-                    for (int i = 2; File.Exists(path); i++)
-                        path = System.IO.Path.Combine(Path, stem + " (" + i + ")" + ext);
-                }
-            }
-            if (option != CreationCollisionOption.OpenIfExists || !File.Exists(path))
+            if (option == CreationCollisionOption.ReplaceExisting || !File.Exists(path))
                 File.WriteAllBytes(path, new byte[0]);
             return Task.FromResult(new StorageFile(path));
         }
@@ -121,7 +95,6 @@ namespace Windows.Storage
     {
         internal StorageFile(string path) { Path = path; }
 
-        public string Name => System.IO.Path.GetFileName(Path);
         public string Path { get; }
     }
 

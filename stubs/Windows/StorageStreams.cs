@@ -6,7 +6,7 @@ using System.Threading.Tasks;
 
 namespace Windows.Storage.Streams
 {
-    public enum InputStreamOptions { None, Partial, ReadAhead }
+    public enum InputStreamOptions { None, Partial }
 
     public interface IBuffer
     {
