@@ -6,19 +6,15 @@ namespace it.reply.pay.mobile.windows.lib.Data
         {
             switch (tr_res_code)
             {
-                case MPos.ConnectionLayer.TransactionResultCode.FAILED_BY_HOST:
-                case MPos.ConnectionLayer.TransactionResultCode.FAILED_BY_DEVICE:
-                case MPos.ConnectionLayer.TransactionResultCode.KO_CARD_ASKS_FOR_FALLBACK_PROCESSING:
-                case MPos.ConnectionLayer.TransactionResultCode.KO_CLESS_ERROR:
-                case MPos.ConnectionLayer.TransactionResultCode.KO_INSIDE_PARAMETERS_MISMATCH:
-                case MPos.ConnectionLayer.TransactionResultCode.KO_OUTSIDE_PARAMETERS_MISMATCH:
-                case MPos.ConnectionLayer.TransactionResultCode.KO_TECHNICAL_ERROR:
+                case MPos.ConnectionLayer.TransactionResultCode.RESULT_BANK_HOST_COMMUNICATION_ERROR:
+                case MPos.ConnectionLayer.TransactionResultCode.RESULT_POS_COMMUNICATION_ERROR:
+                case MPos.ConnectionLayer.TransactionResultCode.RESULT_POS_ERROR:
                     return Enums.transactionStatus.TransactionKO;
 
-                case MPos.ConnectionLayer.TransactionResultCode.DECLINED_BY_HOST:
+                case MPos.ConnectionLayer.TransactionResultCode.RESULT_TRANSACTION_DENIED:
                     return Enums.transactionStatus.TransactionDeclined;
 
-                case MPos.ConnectionLayer.TransactionResultCode.APPROVED:
+                case MPos.ConnectionLayer.TransactionResultCode.RESULT_TRANSACTION_PERFORMED:
                     return Enums.transactionStatus.TransactionOK;
 
                 default:
@@ -30,31 +26,19 @@ namespace it.reply.pay.mobile.windows.lib.Data
         {
             switch (tr_res_code)
             {
-                case MPos.ConnectionLayer.TransactionResultCode.FAILED_BY_HOST:
+                case MPos.ConnectionLayer.TransactionResultCode.RESULT_BANK_HOST_COMMUNICATION_ERROR:
                     return Enums.transactionResult.FAILED_BY_HOST;
                 
-                case MPos.ConnectionLayer.TransactionResultCode.FAILED_BY_DEVICE:
+                case MPos.ConnectionLayer.TransactionResultCode.RESULT_POS_COMMUNICATION_ERROR:
                     return Enums.transactionResult.FAILED_BY_DEVICE;
                 
-                case MPos.ConnectionLayer.TransactionResultCode.KO_CARD_ASKS_FOR_FALLBACK_PROCESSING:
-                    return Enums.transactionResult.KO_CARD_ASKS_FOR_FALLBACK_PROCESSING;
-                
-                case MPos.ConnectionLayer.TransactionResultCode.KO_CLESS_ERROR:
-                    return Enums.transactionResult.KO_CLESS_ERROR;
-                
-                case MPos.ConnectionLayer.TransactionResultCode.KO_INSIDE_PARAMETERS_MISMATCH:
+                case MPos.ConnectionLayer.TransactionResultCode.RESULT_POS_ERROR:
                     return Enums.transactionResult.KO_TECHNICAL_ERROR;
                 
-                case MPos.ConnectionLayer.TransactionResultCode.KO_OUTSIDE_PARAMETERS_MISMATCH:
-                    return Enums.transactionResult.KO_TECHNICAL_ERROR;
-                
-                case MPos.ConnectionLayer.TransactionResultCode.KO_TECHNICAL_ERROR:
-                    return Enums.transactionResult.KO_TECHNICAL_ERROR;
-                
-                case MPos.ConnectionLayer.TransactionResultCode.DECLINED_BY_HOST:
+                case MPos.ConnectionLayer.TransactionResultCode.RESULT_TRANSACTION_DENIED:
                     return Enums.transactionResult.DECLINED_BY_HOST;
                 
-                case MPos.ConnectionLayer.TransactionResultCode.APPROVED:
+                case MPos.ConnectionLayer.TransactionResultCode.RESULT_TRANSACTION_PERFORMED:
                     return Enums.transactionResult.APPROVED;
 
                 default:
@@ -67,13 +51,13 @@ namespace it.reply.pay.mobile.windows.lib.Data
 
             switch (card_type_code)
             {
-                case MPos.ConnectionLayer.TechnologyTypeCode.CONTACT:
+                case MPos.ConnectionLayer.TechnologyTypeCode.TECHNOLOGY_TYPE_CONTACT_CHIP:
                     return Enums.technologyType.CONTACT;
                 
-                case MPos.ConnectionLayer.TechnologyTypeCode.CONTACTLESS:
+                case MPos.ConnectionLayer.TechnologyTypeCode.TECHNOLOGY_TYPE_CONTACTLESS_CHIP:
                     return Enums.technologyType.CONTACTLESS;
                 
-                case MPos.ConnectionLayer.TechnologyTypeCode.MAGNETIC:
+                case MPos.ConnectionLayer.TechnologyTypeCode.TECHNOLOGY_TYPE_MAGNETIC_STRIPE:
                     return Enums.technologyType.MAGNETIC;
 
                 default:
@@ -86,19 +70,10 @@ namespace it.reply.pay.mobile.windows.lib.Data
         {
             switch (op_type)
             {
-                case MPos.ConnectionLayer.OperationType.REFUND:
-                    return Enums.operationType.REFUND;
-                
-                case MPos.ConnectionLayer.OperationType.PAYMENT:
+                case MPos.ConnectionLayer.OperationType.OPERATION_TYPE_PAYMENT:
                     return Enums.operationType.PAYMENT;
                 
-                case MPos.ConnectionLayer.OperationType.PREAUTH_COMPLETION:
-                    return Enums.operationType.PREAUTH_COMPLETION;
-                
-                case MPos.ConnectionLayer.OperationType.PREAUTH:
-                    return Enums.operationType.PREAUTH;
-                
-                case MPos.ConnectionLayer.OperationType.VOID:
+                case MPos.ConnectionLayer.OperationType.OPERATION_TYPE_REVERSAL:
                     return Enums.operationType.VOID;
 
                 default:
@@ -113,18 +88,14 @@ namespace it.reply.pay.mobile.windows.lib.Data
             switch (host_tp)
             {
                 case Enums.hostTransportProtocol.TCPIP:
-                    rtr = MPos.ConnectionLayer.HostTransportProtocol.TCPIP;
-                break;
-
-                case Enums.hostTransportProtocol.GPRS:
-                    rtr = MPos.ConnectionLayer.HostTransportProtocol.GPRS;
+                    rtr = MPos.ConnectionLayer.HostTransportProtocol.HOST_TRANSPORT_PROTOCOL_IP_HEADER;
                 break;
 
                 case Enums.hostTransportProtocol.None:
-                    rtr = MPos.ConnectionLayer.HostTransportProtocol.NONE;
+                    rtr = MPos.ConnectionLayer.HostTransportProtocol.HOST_TRANSPORT_PROTOCOL_NONE;
                 break;
                 default:
-                    rtr = MPos.ConnectionLayer.HostTransportProtocol.NONE;
+                    rtr = MPos.ConnectionLayer.HostTransportProtocol.HOST_TRANSPORT_PROTOCOL_NONE;
                 break;
             }
 
@@ -137,15 +108,15 @@ namespace it.reply.pay.mobile.windows.lib.Data
             switch (conn_type)
             {
                 case Enums.connectionType.Direct:
-                    rtr = MPos.ConnectionLayer.HostConnectionType.Direct;
+                    rtr = MPos.ConnectionLayer.HostConnectionType.HOST_CONNECTION_TYPE_TCP;
                 break;
 
                 case Enums.connectionType.LAN:
-                    rtr = MPos.ConnectionLayer.HostConnectionType.LAN;
+                    rtr = MPos.ConnectionLayer.HostConnectionType.HOST_CONNECTION_TYPE_TCP;
                 break;
 
                 default:
-                    rtr = MPos.ConnectionLayer.HostConnectionType.LAN;
+                    rtr = MPos.ConnectionLayer.HostConnectionType.HOST_CONNECTION_TYPE_TCP;
                 break;
             }
 

@@ -1,6 +1,5 @@
 using it.reply.pay.mobile.windows.lib.Events;
 using MPos.ConnectionLayer;
-using MPos.ConnectionLayer.Results;
 using System;
 using System.Linq;
 using System.Threading.Tasks;
@@ -237,7 +236,7 @@ namespace it.reply.pay.mobile.windows.lib.API
             handler = () =>
             {
                 var eapArgs = new System.ComponentModel.AsyncCompletedEventArgs(null, false, tcs); //empty args used by EAPCommon
-                tcs.HandleCompletion(eapArgs, () => { return (connectionLayer.getPosStatus().getPosStatusCode() != PosStatusCode.DISCONNECTED); },
+                tcs.HandleCompletion(eapArgs, () => { return (connectionLayer.getPosStatus().getPosStatusCode() != PosStatusCode.POS_STATUS_DISCONNECTED); },
                         () => { ConnectionEvent -= handler; });
             };
              
@@ -264,7 +263,7 @@ namespace it.reply.pay.mobile.windows.lib.API
         public Task DisconnectPos()
         {
             if (!connectionLayer.isStartedUp() ||
-                connectionLayer.getPosStatus().getPosStatusCode() == PosStatusCode.DISCONNECTED)
+                connectionLayer.getPosStatus().getPosStatusCode() == PosStatusCode.POS_STATUS_DISCONNECTED)
             {
                 return Task.FromResult(false);
             }
@@ -276,7 +275,7 @@ namespace it.reply.pay.mobile.windows.lib.API
             handler = (posStatusArgs) =>
             {
                 var eapArgs = new System.ComponentModel.AsyncCompletedEventArgs(null, false, tcs);
-                tcs.HandleCompletion(eapArgs, () => { return (posStatusArgs.PosStatus.getPosStatusCode() == PosStatusCode.DISCONNECTED); },
+                tcs.HandleCompletion(eapArgs, () => { return (posStatusArgs.PosStatus.getPosStatusCode() == PosStatusCode.POS_STATUS_DISCONNECTED); },
                         () => { PosStatusChangedEvent -= handler; });
             };
             
@@ -607,7 +606,7 @@ namespace it.reply.pay.mobile.windows.lib.API
         {
             get
             {
-                return null;
+                return ConnectionLayer.getSoftwareVersion();
             }
         }
         
@@ -623,7 +622,7 @@ namespace it.reply.pay.mobile.windows.lib.API
                     return connectionLayer.getPosStatus();
                 }
                 var posStatus = new PosStatus();
-                posStatus.setPosStatusCode(PosStatusCode.DISCONNECTED);
+                posStatus.setPosStatusCode(PosStatusCode.POS_STATUS_DISCONNECTED);
                 return posStatus;
             }
         }
@@ -745,7 +744,7 @@ namespace it.reply.pay.mobile.windows.lib.API
             if (!connectionLayer.isStartedUp())
             {
                 var update_Result = new PosSoftwareUpdateResult();
-                update_Result.setResult(PosSoftwareUpdateResultCode.UNSUPPORTED);
+                update_Result.setResult(PosSoftwareUpdateResultCode.POS_SOFTWARE_UPDATE_RESULT_FAILED);
                 return Task.FromResult(update_Result);
             }
 
@@ -788,7 +787,7 @@ namespace it.reply.pay.mobile.windows.lib.API
             if (!connectionLayer.isStartedUp())
             {
                 var checkResult = new CheckSoftwareUpdateResult();
-                checkResult.setResult(CheckSoftwareUpdateResultCode.ERROR);
+                checkResult.setResult(CheckSoftwareUpdateResultCode.CHECK_SOFTWARE_UPDATE_RESULT_FAILED);
                 return Task.FromResult(checkResult);
             }
 

@@ -13,7 +13,7 @@ namespace it.reply.pay.mobile.windows.lib.API
 		private async void OnPaymentCompletedEvent(object wrapper, TransactionResultEventArgs eventResult)
 		{
 			logger.info("OnPaymentCompletedEvent " + eventResult);
-			if ((eventResult.TransactResult.getTransactionResult().Equals(TransactionResultCode.ERROR)) || (connErrStatus.IsError()))
+			if ((eventResult.TransactResult.getTransactionResult().Equals(TransactionResultCode.RESULT_POS_COMMUNICATION_ERROR)) || (connErrStatus.IsError()))
 			{
 				this.SetTransactionCompleted();
 			}
@@ -25,7 +25,7 @@ namespace it.reply.pay.mobile.windows.lib.API
 				dtoMposTransactionData.acquirerName = paymentResult.getAcquirerName();
 				dtoMposTransactionData.approvalCode = paymentResult.getApprovalCode();
 				dtoMposTransactionData.actionCode = paymentResult.getActionCode();
-                dtoMposTransactionData.cardType = paymentResult.getCardType().Equals(CardTypeCode.DEBIT) ? Enums.cardType.DEBIT : Enums.cardType.CREDIT;
+                dtoMposTransactionData.cardType = paymentResult.getCardType().Equals(CardTypeCode.CARD_TYPE_PAGOBANCOMAT) ? Enums.cardType.DEBIT : Enums.cardType.CREDIT;
 				dtoMposTransactionData.cardTypeSpecified = true;
 				dtoMposTransactionData.emvAppID = paymentResult.getEmvApplicationId();
 				dtoMposTransactionData.merchantId = paymentResult.getMerchantId();
@@ -47,7 +47,7 @@ namespace it.reply.pay.mobile.windows.lib.API
 				dtoMposTransactionData.transactionId = paymentResult.getTransactionId();
 				dtoMposTransactionData.transactionStatus = CL_HiCredits_EnumMappings.CreateTransactionStatus(paymentResult.getTransactionResult());
                 // Se operazione e' andata a buon fine e sono presenti i dati della ricevuta nel risultato impostiamo lo stato della transazione a signatureRequired
-                if (paymentResult.getTransactionResult() == TransactionResultCode.APPROVED && paymentResult.isReceiptPresent() && paymentResult.getReceipt().isSignatureRequired())
+                if (paymentResult.getTransactionResult() == TransactionResultCode.RESULT_TRANSACTION_PERFORMED && paymentResult.isReceiptPresent() && paymentResult.getReceipt().isSignatureRequired())
                 {
                     dtoMposTransactionData.transactionStatus = Enums.transactionStatus.SIGNATURE_REQUIRED;
                 }
@@ -90,12 +90,12 @@ namespace it.reply.pay.mobile.windows.lib.API
 		private async void OnReversalCompletedEvent(object wrapper, TransactionResultEventArgs eventResult) 
 		{
 			logger.info("OnReversalCompletedEvent "+ eventResult);
-			if((eventResult.TransactResult.getTransactionResult().Equals(TransactionResultCode.ERROR)) || this.connErrStatus.IsError()) {
+			if((eventResult.TransactResult.getTransactionResult().Equals(TransactionResultCode.RESULT_POS_COMMUNICATION_ERROR)) || this.connErrStatus.IsError()) {
 				this.SetTransactionCompleted();
 			}else{
 				ReversalResult reversalResult = (ReversalResult) eventResult.TransactResult;
                 dtoMposTransactionDataToStoreRequest dtoMposTransactionData = GenerateNewDtoMposTransactionDataToStoreRequest();
-				if (!reversalResult.getTransactionResult().Equals(TransactionResultCode.APPROVED)){
+				if (!reversalResult.getTransactionResult().Equals(TransactionResultCode.RESULT_TRANSACTION_PERFORMED)){
 					if(this._transactionToReverse != null)
 						dtoMposTransactionData.total =  this._transactionToReverse.total;
 					dtoMposTransactionData.totalSpecified = true;
@@ -123,7 +123,7 @@ namespace it.reply.pay.mobile.windows.lib.API
 				if(reversalResult.isReceiptPresent()){
 					dtoMposTransactionData.cb2ReceiptRow =  CL_HiCredits_DataMappings.createCb2ReceiptRow(reversalResult.getReceipt());
 				}
-                dtoMposTransactionData.cardType = (reversalResult.getCardType().Equals(CardTypeCode.DEBIT))? Enums.cardType.DEBIT : Enums.cardType.CREDIT;
+                dtoMposTransactionData.cardType = (reversalResult.getCardType().Equals(CardTypeCode.CARD_TYPE_PAGOBANCOMAT))? Enums.cardType.DEBIT : Enums.cardType.CREDIT;
 				dtoMposTransactionData.cardTypeSpecified = true;
 				dtoMposTransactionData.technologyType = CL_HiCredits_EnumMappings.CreateTechnologyType(reversalResult.getTechnologyType());
 				dtoMposTransactionData.technologyTypeSpecified = true;
@@ -174,7 +174,7 @@ namespace it.reply.pay.mobile.windows.lib.API
 				deviceInfo.infoDev.productName = this.clWrapper.GetPosInfo().getProductCode();
 				deviceInfo.infoDev.cb2Name = this.clWrapper.GetPosInfo().getSoftwareRelease();
 
-				dtoPosConfigurationResponse posConfiguration = await this.myClientHiCredits.posConfiguration(this._accessDataHiCredits.userid, this._accessDataHiCredits.password, termId, deviceInfo);
+				dtoPosConfigurationResponse posConfiguration = await this.myClientHiCredits.GetPosConfiguration(this._accessDataHiCredits.userid, this._accessDataHiCredits.password, termId, deviceInfo);
 
 				if(posConfiguration != null && posConfiguration.IsError()){
 					this.CancelConfiguration (posConfiguration.errorCode);

@@ -1,24 +1,12 @@
-using com.hicredits.bns.client;
 using MPos.ConnectionLayer;
 using System;
 using System.IO;
 using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
 using Windows.Storage;
-using Windows.System.UserProfile;
-using it.reply.pay.mobile.windows.lib.Commands.MobilePos;
-using it.reply.pay.mobile.windows.lib.Comunication.Data;
 using it.reply.pay.mobile.windows.lib.Data;
 using it.reply.pay.mobile.windows.lib.Enums;
 using it.reply.pay.mobile.windows.lib.Helpers;
-using it.reply.pay.mobile.windows.lib.Printer;
-using it.reply.pay.mobile.windows.lib.Printer.Imaging;
-using it.reply.pay.terminal.app.libWin.Helpers;
-using TelsaTec.PayMobile.PortableServices;
-using MobilePosApp.Comunication.Exceptions;
-using MPos.ConnectionLayer.Data;
-using MPosApp.ConnectionManager;
-using RestSharp.Portable;
 
 namespace it.reply.pay.mobile.windows.lib.API
 {
@@ -58,21 +46,21 @@ namespace it.reply.pay.mobile.windows.lib.API
             string productCode = clWrapper.GetPosInfo().getProductCode();
             string productRelease = clWrapper.GetPosInfo().getProductRelease();
 
-            var result = await myClientHiCredits.CheckSoftwareUpdate(_accessDataHiCredits.userid, _accessDataHiCredits.password, productCode, productRelease, posId, terminalId, description);
+            var result = await myClientHiCredits.checkForUpdate(_accessDataHiCredits.userid, _accessDataHiCredits.password, productCode, productRelease, posId, terminalId, description);
 
-            if (result == checkUpdateResult.UPDATE_CHECK_FAILED)
+            if (result == checkUpdateResult.FAILED)
             {
                 NotifyCheckSoftwareUpdateStatus(MobilePosCheckUpdateRequestCode.UPDATE_CHECK_FAILED);
                 return MobilePosCheckUpdateRequestCode.UPDATE_CHECK_FAILED;
             }
-            else if (result == checkUpdateResult.UPDATE_AVAILABLE)
+            else if (result == checkUpdateResult.NEW_UPDATE_AVAILABLE)
             {
                 Settings.IsNewFirmwareAvailable = true;
 
                 NotifyCheckSoftwareUpdateStatus(MobilePosCheckUpdateRequestCode.UPDATE_AVAILABLE_FROM_SERVER);
                 return MobilePosCheckUpdateRequestCode.UPDATE_AVAILABLE_FROM_SERVER;
             }
-            else if (result == checkUpdateResult.UPDATE_NOT_FOUND)
+            else if (result == checkUpdateResult.NO_UPDATE_AVAILABLE)
             {
                 Settings.IsNewFirmwareAvailable = false;
             }
@@ -81,7 +69,7 @@ namespace it.reply.pay.mobile.windows.lib.API
 
             if (resultCheckSoftware != null)
             {
-                if (resultCheckSoftware.getResult() == CheckSoftwareUpdateResultCode.LAST_VERSION_NEW_FILE_FOUND)
+                if (resultCheckSoftware.getResult() == CheckSoftwareUpdateResultCode.CHECK_SOFTWARE_UPDATE_RESULT_NEW_UPDATE_AVAILABLE)
                 {
                     Settings.IsNewFirmwareAvailable = true;
 
@@ -123,7 +111,7 @@ namespace it.reply.pay.mobile.windows.lib.API
                     string productCode = clWrapper.GetPosInfo().getProductCode();
                     string productRelease = clWrapper.GetPosInfo().getProductRelease();
 
-                    var confirmDownload = await myClientHiCredits.ConfirmSoftwareUpdate(_accessDataHiCredits.userid, _accessDataHiCredits.password, productCode, productRelease, posId, terminalId, description);
+                    var confirmDownload = await myClientHiCredits.ConfirmUpdateAsync(_accessDataHiCredits.userid, _accessDataHiCredits.password, productCode, productRelease, posId, terminalId, description);
 
                     if (!confirmDownload)
                     {
@@ -175,7 +163,7 @@ namespace it.reply.pay.mobile.windows.lib.API
 
             var result = await this.clWrapper.UpdateSoftware(FIRMWARE_FILENAME);
 
-            if (result == null || result.getResult() == PosSoftwareUpdateResultCode.UPDATE_COULD_NOT_BE_COMPLETED)
+            if (result == null || result.getResult() == PosSoftwareUpdateResultCode.POS_SOFTWARE_UPDATE_RESULT_FAILED)
             {
                 NotifySoftwareUpdateStatus(MobilePosDownloadUpdateRequestCode.UPDATE_FAILED);
                 return MobilePosDownloadUpdateRequestCode.UPDATE_FAILED;
@@ -198,7 +186,7 @@ namespace it.reply.pay.mobile.windows.lib.API
             string productCode = clWrapper.GetPosInfo().getProductCode();
             string productRelease = clWrapper.GetPosInfo().getProductRelease();
 
-            var responseContent = await this.myClientHiCredits.DownloadSoftwareUpdate(this._accessDataHiCredits.userid, this._accessDataHiCredits.password, productCode, productRelease, posId, terminalId, description);
+            var responseContent = await this.myClientHiCredits.DownloadValoriSwAsync(this._accessDataHiCredits.userid, this._accessDataHiCredits.password, productCode, productRelease, posId, terminalId, description);
 
             if (responseContent != null)
             {
@@ -216,21 +204,6 @@ namespace it.reply.pay.mobile.windows.lib.API
             }
 
             return false;
-        }
-
-
-        public async Task<dtoStatus> ChangePassword(string oldPassword, string newPassword, string repeatNewPassword)
-        {
-            dtoChangePasswordRequest request = new dtoChangePasswordRequest()
-            {
-                oldPassword = oldPassword,
-                newPassword = newPassword,
-                repeatNewPassword = repeatNewPassword
-            };
-
-            dtoStatus response = await DoChangePassword(request);
-
-            return response;
         }
     }
 }

@@ -5,13 +5,8 @@ using System.Runtime.InteropServices.WindowsRuntime;
 using System.Threading.Tasks;
 using Windows.Storage;
 using it.reply.pay.mobile.windows.lib.Enums;
-using it.reply.pay.mobile.windows.lib.Exceptions;
 using Refractored.Xam.Settings;
 using Refractored.Xam.Settings.Abstractions;
-using PortableImagingLibrary.Renderer;
-using PortableImagingLibrary.Data;
-using PortableImagingLibrary.Receipt;
-using it.reply.pay.mobile.windows.lib.Resources;
 
 namespace it.reply.pay.mobile.windows.lib.API
 {
@@ -147,12 +142,12 @@ namespace it.reply.pay.mobile.windows.lib.API
 
             int aOriginalNetAmount = (int)(total * 100);
             // Store the transaction so it can be recovered if the POS does not answer
-            await transToRecover.Set(aTransResponse.transactionId, aOriginalNetAmount, operationType.PAGAMENTO);
+            await transToRecover.Set(aTransResponse.transactionId, aOriginalNetAmount, operationType.PAYMENT);
 
             var payment = await clWrapper.Payment(aOriginalNetAmount, aTransResponse.transactionId, emvOnlineFlag);
             if (payment != null)
             {
-                this.isSignatureRequired = (payment.getTransactionResult() == TransactionResultCode.Success && payment.isReceiptPresent() && payment.getReceipt().isSignatureRequired());
+                this.isSignatureRequired = (payment.getTransactionResult() == TransactionResultCode.RESULT_TRANSACTION_PERFORMED && payment.isReceiptPresent() && payment.getReceipt().isSignatureRequired());
             }
 
             return MobilePosPaymentRequestCode.PAYMENT_REQUEST_SUCCESS;
@@ -258,7 +253,7 @@ namespace it.reply.pay.mobile.windows.lib.API
                 NotifyAndSetStatus(MobilePosStatusCode.POS_OCCUPATO, true);
                 int aOriginalNetAmount = (int)(transaction.total * 100);
                 // Store the transaction so it can be recovered if the POS does not answer
-                await transToRecover.Set(aTransResponse.transactionId, aOriginalNetAmount, operationType.STORNO);
+                await transToRecover.Set(aTransResponse.transactionId, aOriginalNetAmount, operationType.REVERSAL);
 
                 await clWrapper.Reversal(transaction.transactionId, aTransResponse.transactionId);
                 return MobilePosReversalRequestCode.REVERSAL_REQUEST_SUCCESS;

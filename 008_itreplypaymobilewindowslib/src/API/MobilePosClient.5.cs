@@ -113,7 +113,7 @@ namespace it.reply.pay.mobile.windows.lib.API
             try
             {
                 if (!isValidConfig())
-                    return MobilePosInitCode.INIT_CONFIG_ERROR;
+                    return MobilePosInitCode.INIT_CONFIGURATION_NOT_FOUND;
 
                 if (skipLogin)
                 {
@@ -132,7 +132,7 @@ namespace it.reply.pay.mobile.windows.lib.API
                     for (int i = 0; i < NUM_RETRY_REQUEST_HICREDITS; i++)
                     {
                         // user login at hicredits
-                        dtoMposInitResponse login_result = await myClientHiCredits.Login(_accessDataHiCredits.username, _accessDataHiCredits.password);
+                        dtoMposInitResponse login_result = await myClientHiCredits.InitAisync(_accessDataHiCredits.username, _accessDataHiCredits.password);
 
                         if (login_result == null)
                         {
@@ -143,13 +143,13 @@ namespace it.reply.pay.mobile.windows.lib.API
                         if (login_result.IsError())
                         {
                             logger.error("Client_Init - login_result: " + login_result.errorCode + " - " + login_result.errorDescription);
-                            return MobilePosInitCode.INIT_AUTH_ERROR;
+                            return MobilePosInitCode.INIT_AUTHENTICATION_ERROR;
                         }
                         else
                         {
                             _accessDataHiCredits.device_registration_status = login_result.status;
-                            _accessDataHiCredits.userid = login_result.userId;
-                            _accessDataHiCredits.password = login_result.mPOSSecureToken;
+                            _accessDataHiCredits.userid = login_result.userid;
+                            _accessDataHiCredits.password = login_result.password;
                             break;
                         }
 
@@ -157,11 +157,11 @@ namespace it.reply.pay.mobile.windows.lib.API
                 }
                 
                 // get merchant settings
-                dtoPosSettingsResponse settings = await myClientHiCredits.GetPosSettings(_accessDataHiCredits.userid, _accessDataHiCredits.password);
+                dtoPosSettingsResponse settings = await myClientHiCredits.GetPosSettingAsync(_accessDataHiCredits.userid, _accessDataHiCredits.password);
                 if (settings.IsError())
                 {
                     logger.error("Client_Init - settings: " + settings.errorCode + " - " + settings.errorDescription);
-                    return MobilePosInitCode.INIT_CONFIG_ERROR;
+                    return MobilePosInitCode.INIT_CONFIGURATION_NOT_FOUND;
                 }
                 _posSettings = settings.terminalSettings;
 
@@ -182,7 +182,7 @@ namespace it.reply.pay.mobile.windows.lib.API
 
                 this.saleType = saleType;
 
-                return MobilePosInitCode.INIT_SUCCESS;
+                return MobilePosInitCode.INIT_REQUEST_SUCCESS;
 
             }
             catch (System.Net.WebException e)
@@ -193,7 +193,7 @@ namespace it.reply.pay.mobile.windows.lib.API
             catch (Exception ex)
             {
                 logger.error("Client_Init", ex);
-                return MobilePosInitCode.INIT_UNKNOWN_ERROR;
+                return MobilePosInitCode.INIT_GENERIC_ERROR;
             }
 
         }

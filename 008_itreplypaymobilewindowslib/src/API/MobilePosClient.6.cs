@@ -1,13 +1,8 @@
 using System;
 using System.Threading.Tasks;
 using MPos.ConnectionLayer;
-using MposHiCreditslibWindows.API;
-using MposHiCreditslibWindows.Data;
-using MposHiCreditslibWindows.Enums;
 using it.reply.pay.mobile.windows.lib.Data;
 using it.reply.pay.mobile.windows.lib.Enums;
-using it.reply.pay.mobile.windows.lib.Log;
-using it.reply.pay.mobile.windows.lib.Settings;
 
 namespace it.reply.pay.mobile.windows.lib.API
 {
@@ -31,7 +26,7 @@ namespace it.reply.pay.mobile.windows.lib.API
 				    && ( _mobilePosStatusCode != MobilePosStatusCode.POS_DISCONESSO ) )
 				{
 					// Check the status and sync ...
-					if ( PosStatus.Code == MobilePosStatusCode.POS_OCCUPATO && clWrapper.PosStatus.getPosStatusCode() == PosStatusCode.ST_OK )
+					if ( PosStatus.Code == MobilePosStatusCode.POS_OCCUPATO && clWrapper.PosStatus.getPosStatusCode() == PosStatusCode.POS_STATUS_OPERATIVE )
 					{
 						// "You already initialize the SDK, but the CL is now free. 
 						// It's possible that a POS status notification is delayed or lost, 
@@ -197,7 +192,7 @@ namespace it.reply.pay.mobile.windows.lib.API
 				var risultato = await clWrapper.GetReverseInfoResult();
 				if ( risultato != null )
 				{
-					if ( risultato.getTransactionResult().Equals( TransactionResultCode.AUTHORISED ) )
+					if ( risultato.getTransactionResult().Equals( TransactionResultCode.RESULT_TRANSACTION_PERFORMED ) )
 					{
 						if ( transResp.total == risultato.Amount / 100m && transResp.stan == risultato.getStan() && transResp.terminalId == risultato.getTerminalId() )
 							return new MobilePosTransactionResponse( MobilePosTransactionRequestCode.TRANSACTION_REQUEST_SUCCESS, transResp );
@@ -208,31 +203,6 @@ namespace it.reply.pay.mobile.windows.lib.API
 				return new MobilePosTransactionResponse( MobilePosTransactionRequestCode.TRANSACTION_REQUEST_SUCCESS, transResp );
 			}
 			return new MobilePosTransactionResponse( MobilePosTransactionRequestCode.TRANSACTION_NO_REVERSIBLE, transResp );
-		}
-
-
-
-		/// <summary>
-		/// Metodo per richiedere l'elenco delle ultime operazioni
-		/// </summary>
-		public async Task<MobilePosTransactionListResponse> GetTransactionList(int page = 1, int page_size = 10, DateTime date_from = default(DateTime), DateTime date_to = default(DateTime))
-		{
-			logger.info( "GetTransactionList" );
-			dtoMposTransactionsResponse transResp = await myClientHiCredits.MposTransactionList( _accessDataHiCredits.userid, _accessDataHiCredits.password, page,
-			                                                                                     page_size, date_from, date_to );
-			logger.info( "Ammissibilita for trans:" );
-            if ( transResp != null && transResp.transactions != null )
-            {
-                foreach (var trans in transResp.transactions)
-                {
-                    logger.info( trans.ToString() );
-                }
-            }
-			if ( transResp == null )
-				return new MobilePosTransactionListResponse( MobilePosTransactionRequestCode.TRANSACTION_NETWORK_ERROR );
-			if ( transResp.IsError() )
-				return new MobilePosTransactionListResponse( ErrorMapping.CreateTransactionListErrorCode( transResp.errorCode ) );
-			return new MobilePosTransactionListResponse( MobilePosTransactionRequestCode.TRANSACTION_REQUEST_SUCCESS, transResp.transactions );
 		}
 		#endregion
 	}

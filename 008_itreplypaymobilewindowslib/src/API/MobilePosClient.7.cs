@@ -1,19 +1,17 @@
 using MPos.ConnectionLayer;
-using RestSharp.Portable;
 using it.reply.pay.mobile.windows.lib.Common;
 using it.reply.pay.mobile.windows.lib.Data;
 using it.reply.pay.mobile.windows.lib.Enums;
 using System;
 using System.Threading.Tasks;
 using Refractored.Xam.Settings;
-using PortableImaging;
 
 namespace it.reply.pay.mobile.windows.lib.API
 {
     public sealed partial class MobilePosClient
     {        
 
-        public async Task<MobilePosTransactionListResponse> GetTransactionList(int page, int page_size, DateTime date_from, DateTime date_to)
+        public async Task<MobilePosTransactionListResponse> GetTransactionList(int page = 1, int page_size = 10, DateTime date_from = default(DateTime), DateTime date_to = default(DateTime))
         {
 
             dtoMposTransactionsResponse res = null;

@@ -29,19 +29,19 @@ namespace it.reply.pay.mobile.windows.lib.Data
 
             switch (statusCode)
             {
-                case PosStatusCode.STATUS_DISCONNESSO:
+                case PosStatusCode.POS_STATUS_DISCONNECTED:
                     return MobilePosStatusCode.POS_DISCONESSO;
-                case PosStatusCode.STATUS_OCCUPATO:
+                case PosStatusCode.POS_STATUS_OPERATION_IN_PROGRESS:
                     return MobilePosStatusCode.POS_OCCUPATO;
-                case PosStatusCode.STATUS_OPERATIVO:
+                case PosStatusCode.POS_STATUS_OPERATIVE:
                     return MobilePosStatusCode.POS_OPERATIVO;
-                case PosStatusCode.STATUS_MANOMESSO:
+                case PosStatusCode.POS_STATUS_TAMPERED:
                     return MobilePosStatusCode.POS_MANOMESSO;
-                case PosStatusCode.STATUS_DA_CONFIGURARE:
+                case PosStatusCode.POS_STATUS_TO_CONFIGURE:
                     return MobilePosStatusCode.POS_DA_CONFIGURARE;
-                case PosStatusCode.STATUS_DA_RIPRISTINARE:
+                case PosStatusCode.POS_STATUS_TO_RECOVER:
                     return MobilePosStatusCode.POS_DA_RIPRISTINARE;
-                case PosStatusCode.STATUS_NON_AUTORIZZATO:
+                case PosStatusCode.POS_STATUS_UNAUTHORIZED:
                     return MobilePosStatusCode.POS_NON_AUTORIZZATO;
                 default:
                     return MobilePosStatusCode.POS_OCCUPATO;

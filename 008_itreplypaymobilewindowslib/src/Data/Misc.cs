@@ -52,6 +52,20 @@ namespace it.reply.pay.mobile.windows.lib.Data
             return ret;
         }
 
+        public bool CheckAndReset()
+        {
+            bool ret;
+
+            lock (conn_err_synch)
+            {
+                ret = posConnectionError;
+                posConnectionError = false;
+                PosConnErrCode = null;
+            }
+
+            return ret;
+        }
+
         public void ResetConnErr()
         {
             lock (conn_err_synch)

@@ -32,7 +32,7 @@ namespace it.reply.pay.mobile.windows.lib.Data
         /// </summary>
         /// <param name="code"></param>
         /// <param name="res"></param>
-        public MobilePosTransactionResponse(MobilePosTransactionRequestCode code, dtoMposTransactionResponse res)
+        public MobilePosTransactionResponse(MobilePosTransactionRequestCode code, dtoMposTransactionResponse res = null)
         {
             Code = code;
             Result = res;

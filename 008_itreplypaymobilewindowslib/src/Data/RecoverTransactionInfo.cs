@@ -139,6 +139,12 @@ namespace it.reply.pay.mobile.windows.lib.Data
 
         private operationType? CreateOperationType(string op)
         {
+            if (op.Equals(operationType.PAYMENT.ToString()))
+                return operationType.PAYMENT;
+            if (op.Equals(operationType.REVERSAL.ToString()))
+                return operationType.REVERSAL;
+            if (op.Equals(operationType.CONFIGURATION.ToString()))
+                return operationType.CONFIGURATION;
             if (op.Equals(operationType.VOID.ToString()))
                 return operationType.VOID;
             if (op.Equals(operationType.SALE.ToString()))

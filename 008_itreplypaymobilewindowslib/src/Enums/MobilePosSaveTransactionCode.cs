@@ -8,5 +8,6 @@ namespace it.reply.pay.mobile.windows.lib.Enums
         SAVE_FAILED = 0, /// Salvataggio non riuscito
         SAVE_NETWORK_ERROR, /// Errore di rete
         SAVE_SUCCESS, /// Transazione correttamente salvata
+        POS_PAYMENT_ERR_NOT_COMPLETED, /// Pagamento non completato dal POS
     }
 }

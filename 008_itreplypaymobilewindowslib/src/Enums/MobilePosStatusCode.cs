@@ -13,6 +13,12 @@ namespace it.reply.pay.mobile.windows.lib.Enums
         POS_DA_RIPRISTINARE, /// Da ripristinare
         POS_MANOMESSO, /// Manomesso
         POS_OCCUPATO, /// Occupato
-        POS_NON_AUTORIZZATO /// Non autorizzato
+        POS_NON_AUTORIZZATO, /// Non autorizzato
+        NO_POS_CONFIG, /// Nessuna configurazione del POS (prima dell'avvio)
+        INIT_UNKNOWN, /// Inizializzazione in stato sconosciuto
+        POS_INIZIALIZZATO, /// Connection layer avviato
+        INIZIO_SESSIONE, /// Sessione aperta
+        POS_IN_ASCOLTO, /// POS in ascolto (terminale in uso)
+        POS_SCONOSCIUTO /// Stato sconosciuto
     }
 }
