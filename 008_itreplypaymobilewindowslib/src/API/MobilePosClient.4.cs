@@ -216,8 +216,8 @@ namespace it.reply.pay.mobile.windows.lib.API
                 return MobilePosReversalRequestCode.REVERSAL_NOT_ENABLED;
             }
 
-            // Check the payment is FULLPRICE and the MobilePos is active otherwise cannot create reversal
-            if (_mobilePosStatusCode != MobilePosStatusCode.POS_OPERATIVO && transaction.paymentType.Equals(Enums.paymentType.FULLPRICE))
+            // Check the payment is a card payment (CP, as the payment handler saves it) and the MobilePos is active otherwise cannot create reversal
+            if (_mobilePosStatusCode != MobilePosStatusCode.POS_OPERATIVO && transaction.paymentType.Equals(Enums.paymentType.CP))
             {
                 return MobilePosReversalRequestCode.REVERSAL_NOT_ENABLED;
             }
@@ -248,7 +248,7 @@ namespace it.reply.pay.mobile.windows.lib.API
                 return CancelReversal("");
             }
 
-            if (transaction.paymentType == paymentType.FULLPRICE)
+            if (transaction.paymentType == paymentType.CP)
             {
                 NotifyAndSetStatus(MobilePosStatusCode.POS_OCCUPATO, true);
                 int aOriginalNetAmount = (int)(transaction.total * 100);

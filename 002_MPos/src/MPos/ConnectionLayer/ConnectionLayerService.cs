@@ -118,7 +118,7 @@ namespace MPos.ConnectionLayer
 
         public string getPosSoftwareVersion()
         {
-            return posPlugin.getPosSoftwareVersion();
+            return posPlugin?.getPosSoftwareVersion();
         }
 
 
@@ -130,7 +130,7 @@ namespace MPos.ConnectionLayer
 
         public PosInfo getPosInfo()
         {
-            return posPlugin.getPosInfo();
+            return posPlugin?.getPosInfo();
         }
 
 
@@ -148,7 +148,7 @@ namespace MPos.ConnectionLayer
 
         public string getPosId()
         {
-            return posPlugin.getPosId();
+            return posPlugin?.getPosId();
         }
 
 
@@ -157,7 +157,7 @@ namespace MPos.ConnectionLayer
         //
         public string getTerminalId()
         {
-            return posPlugin.getTerminalId();
+            return posPlugin?.getTerminalId();
         }
 
 

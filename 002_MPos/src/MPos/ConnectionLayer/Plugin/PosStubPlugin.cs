@@ -129,7 +129,7 @@ namespace MPos.ConnectionLayer.Plugin
 
 			paymentResult.setTransactionResult(transactionResultCode);
 			paymentResult.setTransactionDate("20130821");
-			paymentResult.setTransactionTime("1500");
+			paymentResult.setTransactionTime("150000");
 			paymentResult.setStan("000001");
 			paymentResult.setAmount(lastAmount);
 			paymentResult.setPan("************3456");
@@ -199,7 +199,7 @@ namespace MPos.ConnectionLayer.Plugin
 			closeSessionResult.setTransactionId("1");
 			closeSessionResult.setTransactionResult(transactionResultCode);
 			closeSessionResult.setTransactionDate("20130821");
-			closeSessionResult.setTransactionTime("1500");
+			closeSessionResult.setTransactionTime("150000");
 			closeSessionResult.setStan("000001");
 			closeSessionResult.setRemoteTotals("0000000000000100");
 			return closeSessionResult;
