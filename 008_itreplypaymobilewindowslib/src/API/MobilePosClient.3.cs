@@ -190,8 +190,8 @@ namespace it.reply.pay.mobile.windows.lib.API
 
             if (responseContent != null)
             {
-                //create file in local folder
-                StorageFile file = await this.folder.CreateFileAsync(aFilename, CreationCollisionOption.ReplaceExisting);
+                //create file in the local folder, where the connection layer reads the update kit
+                StorageFile file = await ApplicationData.Current.LocalFolder.CreateFileAsync(aFilename, CreationCollisionOption.ReplaceExisting);
 
                 //write to file
                 using (Stream stream = await file.OpenStreamForWriteAsync())
