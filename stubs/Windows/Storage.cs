@@ -1,5 +1,6 @@
 // Stand-in for the Windows Runtime namespace Windows.Storage: the app's local folder is a folder of
-// this machine (the WINRT_LOCAL_FOLDER environment variable, by default ~/.local/share/winrt/LocalState),
+// this machine (the WINRT_LOCAL_FOLDER environment variable, by default ~/.local/share/winrt/LocalState;
+// the local cache folder likewise: WINRT_LOCAL_CACHE_FOLDER, by default ~/.local/share/winrt/LocalCache),
 // its files are plain files there, and LocalSettings is held in memory for the life of the process.
 // Classes are partial so that other parts can add the members they call in files of their own.
 using System;
@@ -10,27 +11,28 @@ using Windows.Storage.Streams;
 
 namespace Windows.Storage
 {
-    public enum CreationCollisionOption { GenerateUniqueName, ReplaceExisting, FailIfExists, OpenIfExists }
+    public enum CreationCollisionOption { ReplaceExisting, OpenIfExists }
 
-    public enum ApplicationDataCreateDisposition { Always, Existing }
+    public enum ApplicationDataCreateDisposition { Always }
 
     public sealed partial class ApplicationData
     {
         public static ApplicationData Current { get; } = new ApplicationData();
 
-        public ApplicationDataContainer LocalSettings { get; } = new ApplicationDataContainer("LocalSettings");
+        public ApplicationDataContainer LocalSettings { get; } = new ApplicationDataContainer();
 
         // Read on each use, so that a program (or a test) may point it elsewhere before it looks.
-        public StorageFolder LocalFolder
+        public StorageFolder LocalFolder => Folder("WINRT_LOCAL_FOLDER", "LocalState");
+
+        public StorageFolder LocalCacheFolder => Folder("WINRT_LOCAL_CACHE_FOLDER", "LocalCache");
+
+        private static StorageFolder Folder(string variable, string name)
         {
-            get
-            {
-                string path = Environment.GetEnvironmentVariable("WINRT_LOCAL_FOLDER");
-                if (string.IsNullOrEmpty(path))
-                    path = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), ".local", "share", "winrt", "LocalState");
-                Directory.CreateDirectory(path);
-                return new StorageFolder(path);
-            }
+            string path = Environment.GetEnvironmentVariable(variable);
+            if (string.IsNullOrEmpty(path))
+                path = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), ".local", "share", "winrt", name);
+            Directory.CreateDirectory(path);
+            return new StorageFolder(path);
         }
     }
 
@@ -38,9 +40,6 @@ namespace Windows.Storage
     {
         private readonly Dictionary<string, ApplicationDataContainer> containers = new Dictionary<string, ApplicationDataContainer>();
 
-        internal ApplicationDataContainer(string name) { Name = name; }
-
-        public string Name { get; }
         public IDictionary<string, object> Values { get; } = new Dictionary<string, object>();
         public IReadOnlyDictionary<string, ApplicationDataContainer> Containers => containers;
 
@@ -49,29 +48,21 @@ namespace Windows.Storage
             lock (containers)
             {
                 if (!containers.TryGetValue(name, out var container))
-                {
-                    if (disposition == ApplicationDataCreateDisposition.Existing)
-                        throw new KeyNotFoundException(name);
-                    containers[name] = container = new ApplicationDataContainer(name);
-                }
+                    containers[name] = container = new ApplicationDataContainer();
                 return container;
             }
         }
     }
 
-    public interface IStorageItem
+    public interface IStorageFile
     {
-        string Name { get; }
         string Path { get; }
     }
 
-    public interface IStorageFile : IStorageItem { }
-
-    public sealed partial class StorageFolder : IStorageItem
+    public sealed partial class StorageFolder
     {
         internal StorageFolder(string path) { Path = path; }
 
-        public string Name => System.IO.Path.GetFileName(Path);
         public string Path { get; }
 
         public Task<StorageFile> GetFileAsync(string name)
@@ -82,21 +73,19 @@ namespace Windows.Storage
             return Task.FromResult(new StorageFile(path));
         }
 
+        public Task<StorageFolder> CreateFolderAsync(string name, CreationCollisionOption option)
+        {
+            string path = System.IO.Path.Combine(Path, name);
+            if (option == CreationCollisionOption.ReplaceExisting && Directory.Exists(path))
+                Directory.Delete(path, true);
+            Directory.CreateDirectory(path);
+            return Task.FromResult(new StorageFolder(path));
+        }
+
         public Task<StorageFile> CreateFileAsync(string name, CreationCollisionOption option)
         {
             string path = System.IO.Path.Combine(Path, name);
-            if (File.Exists(path))
-            {
-                if (option == CreationCollisionOption.FailIfExists)
-                    return Task.FromException<StorageFile>(new IOException("file exists: " + path));
-                if (option == CreationCollisionOption.GenerateUniqueName)
-                {
-                    string stem = System.IO.Path.GetFileNameWithoutExtension(name), ext = System.IO.Path.GetExtension(name);
-                    for (int i = 2; File.Exists(path); i++)
-                        path = System.IO.Path.Combine(Path, stem + " (" + i + ")" + ext);
-                }
-            }
-            if (option != CreationCollisionOption.OpenIfExists || !File.Exists(path))
+            if (option == CreationCollisionOption.ReplaceExisting || !File.Exists(path))
                 File.WriteAllBytes(path, new byte[0]);
             return Task.FromResult(new StorageFile(path));
         }
@@ -106,16 +95,27 @@ namespace Windows.Storage
     {
         internal StorageFile(string path) { Path = path; }
 
-        public string Name => System.IO.Path.GetFileName(Path);
         public string Path { get; }
     }
 
+    // Done before the task is returned, so that a caller blocking on .Result (PosConfig) cannot
+    // wait for a continuation queued to its own thread.
     public static partial class FileIO
     {
-        public static Task<string> ReadTextAsync(IStorageFile file) => Task.Run(() => File.ReadAllText(file.Path));
+        public static Task<string> ReadTextAsync(IStorageFile file) => Run(() => File.ReadAllText(file.Path));
 
-        public static Task WriteTextAsync(IStorageFile file, string contents) => Task.Run(() => File.WriteAllText(file.Path, contents));
+        public static Task WriteTextAsync(IStorageFile file, string contents) => Run(() => { File.WriteAllText(file.Path, contents); return true; });
 
-        public static Task<IBuffer> ReadBufferAsync(IStorageFile file) => Task.Run(() => (IBuffer)new ByteBuffer(File.ReadAllBytes(file.Path)));
+        public static Task<IList<string>> ReadLinesAsync(IStorageFile file) => Run<IList<string>>(() => File.ReadAllLines(file.Path));
+
+        public static Task WriteLinesAsync(IStorageFile file, IEnumerable<string> lines) => Run(() => { File.WriteAllLines(file.Path, lines); return true; });
+
+        public static Task<IBuffer> ReadBufferAsync(IStorageFile file) => Run<IBuffer>(() => new ByteBuffer(File.ReadAllBytes(file.Path)));
+
+        private static Task<T> Run<T>(Func<T> work)
+        {
+            try { return Task.FromResult(work()); }
+            catch (Exception e) { return Task.FromException<T>(e); }
+        }
     }
 }
