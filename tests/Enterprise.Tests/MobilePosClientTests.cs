@@ -34,6 +34,7 @@ namespace Enterprise.Tests
         {
             Directory.CreateDirectory(folder);
             Environment.SetEnvironmentVariable("WINRT_LOCAL_FOLDER", folder);
+            Environment.SetEnvironmentVariable("WINRT_LOCAL_CACHE_FOLDER", Path.Combine(folder, "LocalCache"));
             File.WriteAllLines(Path.Combine(folder, "backend.txt"), new[] {
                 "user demo 1001 demo1234 demo@shop.example Demo Shop",
                 "user bar 1002 bar5678 bar@shop.example Bar Centrale",
