@@ -44,8 +44,14 @@ namespace ATMIngenicoGateway
             InitializeComponent();
         }
 
+        static void Main()
+        {
+            ServiceBase.Run(new ATMIngenicoGateway());
+        }
+
         protected override void OnStart(string[] args)
         {
+            Global.service = this;
             server = new TCPServer();
             server.StartServer();
         }
@@ -97,6 +103,8 @@ namespace ATMIngenicoGateway
             }
             running = true;
             initializeAll();
+            _thread = new Thread(statusLoop) { IsBackground = true };
+            _thread.Start();
         }
 
         /// <summary>
