@@ -121,6 +121,9 @@ namespace ATMIngenicoGateway
                 {
                     _thread.Abort();
                     _thread = null;
+                    // Aborted within checkStatus, the poll would leave statusRequested set and every
+                    // later checkStatus would return at once.
+                    statusRequested = false;
                 }
             }
             catch (Exception ex)

@@ -5,6 +5,7 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
+using System.Threading;
 using ATMPaylinkGateway.Constants;
 using Newtonsoft.Json.Linq;
 using Xunit;
@@ -13,7 +14,8 @@ namespace Enterprise.Tests
 {
     // The ATM gateway service started as Main starts it (OnStart), with clients on TCP sending one JSON
     // request per line; the card terminal is the libIAE17.so stand-in, whose session is shared by the
-    // whole process: each test ends with stopAll, which closes it.
+    // whole process: each test waits for the last message of its requests and ends with stopAll, which
+    // closes it.
     public class AtmGatewayTests : IDisposable
     {
         readonly ATMIngenicoGateway.ATMIngenicoGateway service = new ATMIngenicoGateway.ATMIngenicoGateway();
@@ -78,18 +80,29 @@ namespace Enterprise.Tests
             return Next(action);
         }
 
+        JObject Ready(StreamReader from) => Next(from, "checkStatus", "OK POS INITIALIZED");
+
+        // Connects the terminal and waits for the end of the status poll's first check, so that no poll
+        // runs during the test (the next one is 30 seconds later).
         void StartAll()
         {
-            Send("{\"action\":\"startAll\",\"ip\":\"127.0.0.1\",\"port\":\"20000\"}");
-            Assert.Equal("true", (string)Next("checkStatus", "OK POS INITIALIZED")["success"]);
+            Send(StartAllRequest);
+            Assert.Equal("true", (string)Ready(reader)["success"]);
+            Ready(reader);
+            var requested = service.GetType().GetField("statusRequested", BindingFlags.Instance | BindingFlags.NonPublic);
+            Assert.True(SpinWait.SpinUntil(() => !(bool)requested.GetValue(service), 5000));
         }
+
+        const string StartAllRequest = "{\"action\":\"startAll\",\"ip\":\"127.0.0.1\",\"port\":\"20000\"}";
 
         [Fact]
         public void StartAllWithAnAddressReportsTheTerminalReadyToEveryClient()
         {
             var second = Connect();
             StartAll();
-            Assert.Equal("true", (string)Next(second, "checkStatus", "OK POS INITIALIZED")["success"]);
+            // From the start and from the status poll.
+            Ready(second);
+            Assert.Equal("true", (string)Ready(second)["success"]);
         }
 
         [Fact]
@@ -108,7 +121,7 @@ namespace Enterprise.Tests
             Assert.Matches("^[0-9]{6}$", (string)data["STAN"]);
             Assert.NotNull((DateTime?)data["DataTrs"]);
             // The session is opened again after every payment.
-            Next("checkStatus", "OK POS INITIALIZED");
+            Ready(reader);
         }
 
         [Fact]
@@ -120,6 +133,7 @@ namespace Enterprise.Tests
             Assert.Equal("false", (string)r["success"]);
             Assert.Equal("INSUFFICIENT FUNDS", (string)r["message"]);
             Assert.Null(r["transactionData"]);
+            Ready(reader);
         }
 
         [Fact]
@@ -131,6 +145,7 @@ namespace Enterprise.Tests
             Assert.Equal("true", (string)r["success"]);
             Assert.Equal("000042", (string)r["transactionData"]["STAN"]);
             Assert.Contains("REFUND", r["receipt"].Select(x => ((string)x).Trim()));
+            Ready(reader);
         }
 
         [Fact]
@@ -139,24 +154,27 @@ namespace Enterprise.Tests
             StartAll();
             Send("{\"action\":\"payment\",\"amount\":700}");
             var paid = Outcome("payment");
-            Next("checkStatus", "OK POS INITIALIZED");
+            Ready(reader);
             Send("{\"action\":\"lastResult\"}");
             var r = Outcome("lastresult");
             Assert.Equal("true", (string)r["success"]);
             Assert.Equal((string)paid["transactionData"]["OperationNumber"], (string)r["transactionData"]["OperationNumber"]);
             Assert.Equal((string)paid["transactionData"]["STAN"], (string)r["transactionData"]["STAN"]);
+            Ready(reader);
         }
 
         [Fact]
         public void StopAllReportsDisconnectedAndCheckStatusThenReconnects()
         {
-            StartAll();
+            // stopAll at once: it may abort the status poll within its first check.
+            Send(StartAllRequest);
+            Ready(reader);
             Send("{\"action\":\"stopAll\"}");
             Assert.Equal("false", (string)Next("checkStatus", "DISCONNECTED")["success"]);
             // The terminal's session is closed: the status check fails, waits and opens it again.
             Send("{\"action\":\"checkStatus\"}");
             Next("checkStatus", "POS NOT READY");
-            Next("checkStatus", "OK POS INITIALIZED");
+            Ready(reader);
         }
 
         [Fact]
