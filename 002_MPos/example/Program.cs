@@ -39,12 +39,14 @@ class Program
         bankHost.setGtId("123456");
         Run(() => cl.dll("87654321", bankHost, "1"));
         Run(() => cl.payment(1050, "1234", true));
+        var info = cl.reverseInfoResult();
+        Print("reversible payment", info);
+        Console.WriteLine("  amount " + info?.Amount);
+        while (cl.getPosStatus().getPosStatusCode() != PosStatusCode.POS_STATUS_OPERATIVE) Thread.Sleep(100);
         Run(() => cl.reversePayment("1234", "1235"));
         Run(() => cl.payment(0, "1236", true));
         Print("last result", cl.getLastTransactionResult());
-        var info = cl.reverseInfoResult();
-        Print("last reversal", info);
-        Console.WriteLine("  amount " + info?.Amount);
+        Print("reversible payment", cl.reverseInfoResult());
         cl.disconnectPos();
         cl.shutdown();
     }

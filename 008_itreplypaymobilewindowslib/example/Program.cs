@@ -37,11 +37,11 @@ static class Program
         var detail = await client.GetTransactionDetail(paid);
         Console.WriteLine("at the back-end: " + detail.Code + " " + paid + " " + detail.Result?.total + " " + detail.Result?.transactionStatus);
 
-        // The back-end's reversible transaction, checked against the terminal's reversal information.
+        // The back-end's reversible transaction, checked against the terminal's reversal information, then reversed.
         var reversible = await client.GetReversibleTransaction();
         Console.WriteLine("GetReversibleTransaction: " + reversible.Code + " " + reversible.Result?.transactionId);
         WaitFor(client, MobilePosStatusCode.POS_OPERATIVO);
-        Console.WriteLine("DoReversal " + paid + ": " + await client.DoReversal(reversible.Result ?? detail.Result));
+        Console.WriteLine("DoReversal " + reversible.Result?.transactionId + ": " + await client.DoReversal(reversible.Result));
         done.WaitOne(60000);
         WaitFor(client, MobilePosStatusCode.POS_OPERATIVO);
         Console.WriteLine("after the reversal: " + (await client.GetReversibleTransaction()).Code);

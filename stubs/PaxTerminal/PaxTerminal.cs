@@ -32,7 +32,7 @@ namespace PaxTerminal
         private byte[][] lastPayment;   // the body values of the last approved payment: amount, transaction id
         private bool lastPaymentReversed;
         private int lastResultType;
-        private TlvDataObject[] lastResultBody, lastReversal;
+        private TlvDataObject[] lastResultBody, reverseInfo;   // reverseInfo: the last approved payment not yet reversed
 
         public string TerminalId = "12345678";
         public string Serial = "PAX00001";
@@ -110,7 +110,7 @@ namespace PaxTerminal
                         if (lastResultBody == null) Answer(stream, 0x8008, Tlv(RESULT, Result(RESULT_REFUSED)));
                         else Answer(stream, lastResultType, lastResultBody);
                         break;
-                    case 0x001B: Answer(stream, 0x801B, lastReversal ?? new[] { Tlv(TID, Bcd(TerminalId)), Tlv(RESULT, Result(RESULT_REFUSED)) }); break;
+                    case 0x001B: Answer(stream, 0x801B, reverseInfo ?? new[] { Tlv(TID, Bcd(TerminalId)), Tlv(RESULT, Result(RESULT_REFUSED)) }); break;
                     case 0x0009: Answer(stream, 0x8009, Tlv(RESULT, Result(RESULT_OK))); break;
                     case 0x0013:
                         updateSize = Utility.buildIntegerValueFromByteArray(Value(body, new byte[] { 0x9F, 0x86, 0x32 }));
@@ -142,12 +142,15 @@ namespace PaxTerminal
             int result = amount.All(b => b == 0) ? RESULT_REFUSED : RESULT_OK;
             if (result == RESULT_OK && HostPort != 0 && !AskBankHost(stream, "PAY " + Hex(trx) + " " + Hex(amount)))
                 result = RESULT_HOST_ERROR;
+            var answer = Operation(result, trx, amount, "ACQUISTO");
             if (result == RESULT_OK)
             {
                 lastPayment = new[] { amount, trx };
                 lastPaymentReversed = false;
+                reverseInfo = answer.Where(t => new[] { TID, RESULT, STAN, new byte[] { 0x9A }, new byte[] { 0x9F, 0x21 }, AMOUNT, new byte[] { 0x9F, 0x06 } }
+                                                .Any(tag => tag.SequenceEqual(t.getTag()))).ToArray();
             }
-            Answer(stream, 0x8005, Operation(result, trx, amount, "ACQUISTO"));
+            Answer(stream, 0x8005, answer);
         }
 
         private void Reverse(NetworkStream stream, TlvDataObject[] body)
@@ -159,10 +162,8 @@ namespace PaxTerminal
                 return;
             }
             lastPaymentReversed = true;
-            var answer = Operation(RESULT_OK, trx, lastPayment[0], "STORNO");
-            lastReversal = answer.Where(t => new[] { TID, RESULT, STAN, new byte[] { 0x9A }, new byte[] { 0x9F, 0x21 }, AMOUNT, new byte[] { 0x9F, 0x06 } }
-                                             .Any(tag => tag.SequenceEqual(t.getTag()))).ToArray();
-            Answer(stream, 0x8007, answer);
+            reverseInfo = null;
+            Answer(stream, 0x8007, Operation(RESULT_OK, trx, lastPayment[0], "STORNO"));
         }
 
         // The body of a payment or reversal answer; an approved one takes the next STAN and a receipt.

@@ -66,6 +66,11 @@ namespace Enterprise.Tests
         {
             Connect(shared);
             var paid = Operation<PaymentResult>("PaymentCompletedEvent", () => cl.payment(700, "2001", false));
+            var info = cl.reverseInfoResult();   // the payment the terminal can reverse
+            WaitFor(() => cl.getPosStatus().getPosStatusCode() == PosStatusCode.POS_STATUS_OPERATIVE);
+            Assert.Equal(TransactionResultCode.RESULT_TRANSACTION_PERFORMED, info.getTransactionResult());
+            Assert.Equal(700, info.Amount);
+            Assert.Equal(paid.getStan(), info.getStan());
             var reversed = Operation<ReversalResult>("ReversalCompletedEvent", () => cl.reversePayment("2001", "2002"));
             Assert.Equal(TransactionResultCode.RESULT_TRANSACTION_PERFORMED, reversed.getTransactionResult());
             Assert.Equal(700, reversed.getAmount());
@@ -74,10 +79,9 @@ namespace Enterprise.Tests
 
             var again = Operation<ReversalResult>("ReversalCompletedEvent", () => cl.reversePayment("2001", "2003"));
             Assert.Equal(TransactionResultCode.RESULT_TRANSACTION_DENIED, again.getTransactionResult());
-            var info = cl.reverseInfoResult();
+            info = cl.reverseInfoResult();
             WaitFor(() => cl.getPosStatus().getPosStatusCode() == PosStatusCode.POS_STATUS_OPERATIVE);
-            Assert.Equal(700, info.Amount);
-            Assert.Equal(reversed.getStan(), info.getStan());
+            Assert.Equal(TransactionResultCode.RESULT_TRANSACTION_DENIED, info.getTransactionResult());
         }
 
         [Fact]

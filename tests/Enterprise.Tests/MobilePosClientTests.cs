@@ -151,7 +151,11 @@ namespace Enterprise.Tests
             Assert.Equal(transactionStatus.TransactionOK, stored.Result.transactionStatus);
             Assert.Equal(paymentType.CP, stored.Result.paymentType);
 
-            Assert.Equal(MobilePosReversalRequestCode.REVERSAL_REQUEST_SUCCESS, await client.DoReversal(stored.Result));
+            var reversible = await client.GetReversibleTransaction();
+            Assert.Equal(MobilePosTransactionRequestCode.TRANSACTION_REQUEST_SUCCESS, reversible.Code);
+            Assert.Equal(client.LastTransactionId, reversible.Result.transactionId);
+            WaitForStatus(MobilePosStatusCode.POS_OPERATIVO);
+            Assert.Equal(MobilePosReversalRequestCode.REVERSAL_REQUEST_SUCCESS, await client.DoReversal(reversible.Result));
             var reversed = Next(reversals);
             Assert.Equal(MobilePosSaveTransactionCode.SAVE_SUCCESS, reversed.SaveTransactionCode);
             Assert.Equal(TransactionResultCode.RESULT_TRANSACTION_PERFORMED, reversed.Result.getTransactionResult());
