@@ -51,6 +51,7 @@ namespace BackEnd
         readonly object sync = new object();
         HttpListener listener;
         int counter;
+        public TextWriter Log = TextWriter.Null;   // one line a request: verb, path, status
 
         public BackEndServer(string dataFile)
         {
@@ -106,6 +107,7 @@ namespace BackEnd
             {
                 reply = new Reply { Status = 500, Type = "text/plain", Body = Encoding.UTF8.GetBytes(e.Message) };
             }
+            Log.WriteLine(ctx.Request.HttpMethod + " " + ctx.Request.Url.AbsolutePath + " " + reply.Status);
             try
             {
                 ctx.Response.StatusCode = reply.Status;

@@ -11,7 +11,7 @@ namespace BackEnd
         {
             int port = args.Length > 0 ? int.Parse(args[0]) : 4500;
             string data = args.Length > 1 ? args[1] : Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "backend-data.txt");
-            var server = new BackEndServer(data);
+            var server = new BackEndServer(data) { Log = Console.Out };
             Console.WriteLine("Back-end stand-in on " + server.Start(port) + " with the data of " + data);
             Thread.Sleep(Timeout.Infinite);
         }

@@ -63,6 +63,8 @@ namespace PaxTerminal
             }
             terminal.Start();
             Console.WriteLine("PAX terminal stand-in listening on 127.0.0.1:" + args[0]);
+            for (string key; (key = Console.ReadLine()) != null; )   // a line "totals": the operator prints the totals
+                if (key.Trim() == "totals") terminal.PrintTotals();
             Thread.Sleep(Timeout.Infinite);
         }
 
@@ -82,6 +84,9 @@ namespace PaxTerminal
                 }
             }) { IsBackground = true }.Start();
         }
+
+        // The operator prints the totals at the terminal's keypad: the terminal sends them (0x8011), with their receipt, unasked.
+        public void PrintTotals() => Answer(client.GetStream(), 0x8011, Receipt("TOTALI", "TML " + TerminalId, "OPERAZIONI " + stan));
 
         // Closes the link to the phone, as a terminal switched off would.
         public void DropLink() => client?.Close();
@@ -234,6 +239,12 @@ namespace PaxTerminal
         }
 
         private void Send(NetworkStream stream, int type, params TlvDataObject[] body)
+        {
+            lock (listener)   // the keypad's operations write from another thread
+                SendFrame(stream, type, body);
+        }
+
+        private void SendFrame(NetworkStream stream, int type, TlvDataObject[] body)
         {
             var tlv = new CLBuffer();
             new BerTlv().append(tlv, body);

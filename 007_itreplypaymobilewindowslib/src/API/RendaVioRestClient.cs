@@ -631,8 +631,11 @@ namespace it.reply.pay.mobile.windows.lib.API
             AddAuthentication(userId, password);
             request.AddParameter("page", page);
             request.AddParameter("page_size", page_size);
-            request.AddParameter("date_from", String.Format("{0:yyyy-MM-dd HH:mm:ss}", date_from));
-            request.AddParameter("date_to", String.Format("{0:yyyy-MM-dd HH:mm:ss}", date_to));
+            if (date_from != DateTime.MinValue && date_to != DateTime.MinValue)   // no dates given: the latest transactions
+            {
+                request.AddParameter("date_from", String.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:yyyy-MM-dd HH:mm:ss}", date_from));
+                request.AddParameter("date_to", String.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:yyyy-MM-dd HH:mm:ss}", date_to));
+            }
             var resp = await _client.ExecuteAsync(request);
             if (CheckResponse(resp))
             {

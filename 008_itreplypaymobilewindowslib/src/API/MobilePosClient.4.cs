@@ -43,6 +43,8 @@ namespace it.reply.pay.mobile.windows.lib.API
             changeRequest.newPassword = newPassword;
             changeRequest.confirmNewPassword = repeatNewPassword;
             aStatus = await myClientHiCredits.ChangePassword(_accessDataHiCredits.userid, _accessDataHiCredits.password, changeRequest);
+            if (aStatus != null && !aStatus.IsError() && _accessDataHiCredits.password == oldPassword)
+                _accessDataHiCredits.password = newPassword;   // the session's later calls sign in with the new password
             return aStatus;
         }
 

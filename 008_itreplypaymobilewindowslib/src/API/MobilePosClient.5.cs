@@ -54,7 +54,12 @@ namespace it.reply.pay.mobile.windows.lib.API
 
             using (var stream = new MemoryStream(signature))
             {
-                await signatureImage.LoadPngAsync(stream).ConfigureAwait(false);
+                try { await signatureImage.LoadPngAsync(stream).ConfigureAwait(false); }
+                catch (Exception e)
+                {
+                    logger.error("Signature is not a PNG image", e);
+                    return MobilePosOperationRequestCode.OPERATION_NOT_ALLOWED;
+                }
             }
 
             if (signatureImage.Width < signatureImage.Height)

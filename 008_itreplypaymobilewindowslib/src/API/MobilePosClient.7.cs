@@ -73,7 +73,7 @@ namespace it.reply.pay.mobile.windows.lib.API
             dtoStatus res = null;
             try
             {
-                logger.info(string.Format("RecoverTransaction: trxId -> '{0}', trxStatus -> '{1}', trxUndReason -> '{2}'", recTransactionRequest.transactionId, recTransactionRequest.transactionStatus.ToString(), recTransactionRequest.undefinedReason.ToString()));
+                logger.info(string.Format("RecoverTransaction: trxId -> '{0}', trxStatus -> '{1}', trxUndReason -> '{2}'", recTransactionRequest.transactionId, recTransactionRequest.transactionStatus.ToString(), recTransactionRequest.undefinedReason));
 
                 res = await myClientHiCredits.RecoverTransaction(_accessDataHiCredits.userid, _accessDataHiCredits.password, recTransactionRequest);
 
