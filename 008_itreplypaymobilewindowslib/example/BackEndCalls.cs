@@ -11,6 +11,10 @@ static class BackEndCalls
 {
     public static async Task Run(MobilePosClient client, string paid)
     {
+        // A service receipt the terminal sends unasked (e.g. the totals printed at its keypad): the library uploads it.
+        var serviceReceipt = new TaskCompletionSource<string>();
+        client.ConnectionLayerWrapper.ReceiptReceptionEvent += e => serviceReceipt.TrySetResult(string.Join(" / ", e.ReceiptResult.getRows().Select(r => r.getText().Trim())));
+
         // Transactions: a page of the last two days, the detail of an unknown id, the day's report, a recovery.
         var list = await client.GetTransactionList(1, 2, DateTime.Today.AddDays(-1), DateTime.Today.AddDays(1));
         Console.WriteLine("GetTransactionList page 1 of 2: " + list.Code + ", " + list.NumberTotalTransaction + " found: " +
@@ -47,5 +51,8 @@ static class BackEndCalls
         Console.WriteLine("GetSupportQuestionList: " + string.Join(" | ", questions?.question ?? new string[0]));
         var support = await client.SupportRequest(new dtoSupportPageRequest { id_category = "1", customer_email = "demo@shop.example", subject = questions?.question?.FirstOrDefault(), comments = "since this morning" });
         Console.WriteLine("SupportRequest: " + support?.statusCode);
+
+        bool received = await Task.WhenAny(serviceReceipt.Task, Task.Delay(30000)) == serviceReceipt.Task;
+        Console.WriteLine("service receipt from the terminal (uploaded): " + (received ? serviceReceipt.Task.Result : "none within 30 s"));
     }
 }

@@ -63,7 +63,7 @@ namespace PaxTerminal
             }
             terminal.Start();
             Console.WriteLine("PAX terminal stand-in listening on 127.0.0.1:" + args[0]);
-            for (string key; (key = Console.ReadLine()) != null; )   // a line "totals": the operator prints the totals
+            for (string key; Console.IsInputRedirected && (key = Console.ReadLine()) != null; )   // a line "totals" piped in: the operator prints the totals
                 if (key.Trim() == "totals") terminal.PrintTotals();
             Thread.Sleep(Timeout.Infinite);
         }
@@ -86,7 +86,11 @@ namespace PaxTerminal
         }
 
         // The operator prints the totals at the terminal's keypad: the terminal sends them (0x8011), with their receipt, unasked.
-        public void PrintTotals() => Answer(client.GetStream(), 0x8011, Receipt("TOTALI", "TML " + TerminalId, "OPERAZIONI " + stan));
+        public void PrintTotals()
+        {
+            if (client?.Connected == true)
+                Answer(client.GetStream(), 0x8011, Receipt("TOTALI", "TML " + TerminalId, "OPERAZIONI " + stan));
+        }
 
         // Closes the link to the phone, as a terminal switched off would.
         public void DropLink() => client?.Close();
