@@ -67,6 +67,7 @@ namespace Enterprise.Tests
             image.Reset(7, 4);
             for (int i = 0; i < image.Pixels.Length; i++)
                 image.Pixels[i] = (uint)(255 - i * 9) << 24 | (uint)(i * 37 & 255) << 16 | (uint)(200 - i * 5) << 8 | (uint)(i * i & 255);
+            image.Pixels[0] |= 0x80; // a filtered byte of 0x80 is the widest difference the filter chooser sums
             image.BackgroundColor = 0xFF102030;
             byte[] png;
             using (var stream = new MemoryStream())

@@ -52,7 +52,7 @@ namespace PortableImagingLibrary.Png.Filters
                     var left = i > bytesPerSample ? sourceLine[i - bytesPerSample] : 0;
                     var upperLeft = i > bytesPerSample ? previous[i - bytesPerSample] : 0;
                     _candidate[i] = (byte) (sourceLine[i] - Predict(filter, left, previous[i], upperLeft));
-                    sum += Math.Abs((sbyte) _candidate[i]);
+                    sum += Math.Abs((int)(sbyte) _candidate[i]);
                 }
                 if (sum < bestSum)
                 {
