@@ -396,6 +396,8 @@ namespace it.reply.pay.mobile.windows.lib.API
             logger.info("OnCloseSessionCompletedEvent , received time out , " +
                         "closing the session");
             
+            if (eventResult.TransactResult == null)
+                return; // the terminal had no session to close (the PAX terminal ends it after each operation)
             this._mobilePosStatusCode = MobilePosStatusCode.NO_POS_CONFIG;
             TransactionResult transactionResult = eventResult.TransactResult;
 
