@@ -24,11 +24,12 @@ namespace it.reply.pay.mobile.windows.lib.API
             }
             else
             {
+                var previousStatusCode = _mobilePosStatusCode;
                 NotifyAndSetStatus(MobilePosStatusCode.POS_OCCUPATO, false);
 
                 var checkUpdateRequestCode = await DoCheckFirmwareUpdate();
 
-                NotifyAndSetStatus(MobilePosStatusCode.POS_OPERATIVO, false);
+                NotifyAndSetStatus(previousStatusCode, false);
 
                 return new MobilePosCheckUpdateResult(checkUpdateRequestCode);
             }
@@ -95,6 +96,7 @@ namespace it.reply.pay.mobile.windows.lib.API
             }
             else
             {
+                var previousStatusCode = _mobilePosStatusCode;
                 NotifyAndSetStatus(MobilePosStatusCode.POS_OCCUPATO, false);
 
                 var downloadUpdateRequestCode = await DoStartFirmwareUpdate();
@@ -119,7 +121,7 @@ namespace it.reply.pay.mobile.windows.lib.API
                     }
                 }
 
-                NotifyAndSetStatus(MobilePosStatusCode.POS_OPERATIVO, false);
+                NotifyAndSetStatus(previousStatusCode, false);
 
                 return new MobilePosDownloadUpdateResult(downloadUpdateRequestCode);
             }
