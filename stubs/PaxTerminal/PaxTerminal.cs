@@ -38,6 +38,9 @@ namespace PaxTerminal
         public string Serial = "PAX00001";
         public string ClientKey;   // when set, authentication needs this key
         public int HostPort;       // when set, payments are relayed to this bank host port
+        public string Model = "D200", Release = "01";   // the product code and release it reports
+        public int UpdateRoom = int.MaxValue;           // bytes free for an update kit: a bigger one is refused
+        private readonly List<byte> updateKit = new List<byte>();   // the update kit received so far
         public TextWriter Log = TextWriter.Null;
 
         public PaxTerminal(int port)
@@ -115,13 +118,14 @@ namespace PaxTerminal
                     case 0x0013:
                         updateSize = Utility.buildIntegerValueFromByteArray(Value(body, new byte[] { 0x9F, 0x86, 0x32 }));
                         updateReceived = 0;
-                        Send(stream, 0x8013, Tlv(RESULT, Result(updateSize > 0 ? RESULT_OK : RESULT_REFUSED)));
+                        updateKit.Clear();
+                        Send(stream, 0x8013, Tlv(RESULT, Result(updateSize > 0 && updateSize <= UpdateRoom ? RESULT_OK : RESULT_REFUSED)));
                         break;
                     case 0x0014:
-                        updateReceived += Value(body, new byte[] { 0x9F, 0x86, 0x33 }).Length;
-                        Send(stream, 0x8014, Tlv(RESULT, Result(updateReceived <= updateSize ? RESULT_OK : RESULT_REFUSED)));
+                        updateKit.AddRange(Value(body, new byte[] { 0x9F, 0x86, 0x33 }));
+                        Send(stream, 0x8014, Tlv(RESULT, Result((updateReceived = updateKit.Count) <= updateSize ? RESULT_OK : RESULT_REFUSED)));
                         break;
-                    case 0x0015: Answer(stream, 0x8015, Tlv(RESULT, Result(updateSize > 0 && updateReceived == updateSize ? RESULT_OK : RESULT_REFUSED))); break;
+                    case 0x0015: Answer(stream, 0x8015, Tlv(RESULT, Result(Install() ? RESULT_OK : RESULT_REFUSED))); break;
                     default: Answer(stream, type | 0x8000, Tlv(RESULT, Result(RESULT_REFUSED))); break;
                 }
             }
@@ -213,6 +217,16 @@ namespace PaxTerminal
             return answered;
         }
 
+        // Installs a whole kit for its model: its first line "FIRMWARE <model> <release>" names the release it then reports.
+        private bool Install()
+        {
+            string[] header = Encoding.ASCII.GetString(updateKit.ToArray()).Split('\n')[0].Split(' ');
+            if (updateSize == 0 || updateReceived != updateSize || header.Length != 3 || header[0] != "FIRMWARE" || header[1] != Model)
+                return false;
+            Release = header[2];
+            return true;
+        }
+
         // Sends the answer to an operation, keeps it for a later "last result" request, then ends the session.
         private void Answer(NetworkStream stream, int type, params TlvDataObject[] body)
         {
@@ -227,8 +241,8 @@ namespace PaxTerminal
 
         private void EndSession(NetworkStream stream)
         {
-            Send(stream, 0x0017, new TlvDataObject(new byte[] { 0xDF, 0x05 }, "1.0.0"), new TlvDataObject(new byte[] { 0x9F, 0x86, 0x36 }, "D200"),
-                 new TlvDataObject(new byte[] { 0x9F, 0x86, 0x37 }, "01"),
+            Send(stream, 0x0017, new TlvDataObject(new byte[] { 0xDF, 0x05 }, "1.0.0"), new TlvDataObject(new byte[] { 0x9F, 0x86, 0x36 }, Model),
+                 new TlvDataObject(new byte[] { 0x9F, 0x86, 0x37 }, Release),
                  new TlvDataObject(new byte[] { 0xBF, 0x86, 0x81, 0x00 }, new[] { Tlv(TID, Bcd(TerminalId)), Tlv(new byte[] { 0x9F, 0x82, 0x02 }, new byte[] { 0x30 }) }));
         }
 
