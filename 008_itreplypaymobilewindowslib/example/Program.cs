@@ -45,6 +45,7 @@ static class Program
         done.WaitOne(60000);
         WaitFor(client, MobilePosStatusCode.POS_OPERATIVO);
         Console.WriteLine("after the reversal: " + (await client.GetReversibleTransaction()).Code);
+        await TerminalCalls.Run(client);
 
         Console.WriteLine("DoPayment quick 5.00: " + await client.DoPayment(new dtoMposNewTransactionRequest { fullPrice = 5m, total = 5m, note = "cash" }));
 
