@@ -217,13 +217,14 @@ namespace PaxTerminal
             return answered;
         }
 
-        // Installs a whole kit for its model: its first line "FIRMWARE <model> <release>" names the release it then reports.
+        // Installs a whole kit; one whose first line is "FIRMWARE <its model> <release>" gives the release it then reports.
         private bool Install()
         {
-            string[] header = Encoding.ASCII.GetString(updateKit.ToArray()).Split('\n')[0].Split(' ');
-            if (updateSize == 0 || updateReceived != updateSize || header.Length != 3 || header[0] != "FIRMWARE" || header[1] != Model)
+            if (updateSize == 0 || updateReceived != updateSize)
                 return false;
-            Release = header[2];
+            string[] header = Encoding.ASCII.GetString(updateKit.ToArray()).Split('\n')[0].Split(' ');
+            if (header.Length == 3 && header[0] == "FIRMWARE" && header[1] == Model)
+                Release = header[2];
             return true;
         }
 
