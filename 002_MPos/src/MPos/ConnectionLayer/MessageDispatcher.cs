@@ -1206,8 +1206,8 @@ namespace MPos.ConnectionLayer
             if (this.operationInProgress)
             {
                 bluetoothConnectionDroppedDuringOperation = true;
-                endPosSoftwareUpdate(PosSoftwareUpdateResultCode.POS_SOFTWARE_UPDATE_RESULT_FAILED);
             }
+            endPosSoftwareUpdate(PosSoftwareUpdateResultCode.POS_SOFTWARE_UPDATE_RESULT_FAILED); // a software update runs outside operationInProgress
 
             if (MessageDispatcher.operationCompletedLock.CurrentCount == 0)
                 MessageDispatcher.operationCompletedLock.Release();
