@@ -22,7 +22,7 @@ namespace Enterprise.Tests
     {
         public static readonly TimeSpan T = TimeSpan.FromSeconds(60);
         public readonly string Folder = Path.Combine(Path.GetTempPath(), "mposterminal-" + Guid.NewGuid().ToString("N"));
-        public readonly StringWriter TerminalLog = new StringWriter();
+        public readonly TerminalLog Log = new TerminalLog();
         public readonly BackEndServer Server;
         public readonly Terminal Terminal;
         public readonly MobilePosClient Client;
@@ -38,8 +38,9 @@ namespace Enterprise.Tests
             int port = FreePort();
             Server.Start(port);
             Consts.baseIP = "http://127.0.0.1:" + port + "/";
-            Terminal = new Terminal(0) { Log = TextWriter.Synchronized(TerminalLog) };
+            Terminal = new Terminal(0) { Log = Log };
             Terminal.Start();
+            Log.Terminal = Terminal;
             File.WriteAllText(Path.Combine(Folder, "user.config"), "<configuration><userSettings><setting name=\"Mode\"><value>USB</value></setting>" +
                               "<setting name=\"PortaTCP\"><value>" + Terminal.Port + "</value></setting></userSettings></configuration>");
             Client = new MobilePosClient();
@@ -71,6 +72,25 @@ namespace Enterprise.Tests
                 Thread.Sleep(50);
             Assert.True(condition(), "timed out");
         }
+    }
+
+    // The terminal's log; it switches the terminal off when it logs the line DropAt, as if it were switched off at that point.
+    public sealed class TerminalLog : StringWriter
+    {
+        public Terminal Terminal;
+        public volatile string DropAt;
+
+        public override void WriteLine(string value)
+        {
+            lock (this) base.WriteLine(value);
+            if (value == DropAt)
+            {
+                DropAt = null;
+                Terminal.DropLink();
+            }
+        }
+
+        public override string ToString() { lock (this) return base.ToString(); }
     }
 
     // The client's firmware calls and the wrapper's own calls, as an app makes them, against the two stand-ins.
@@ -119,7 +139,7 @@ namespace Enterprise.Tests
             Assert.Equal("12345678", (await pos.GetReverseInfoResult()).getTerminalId());
 
             pos.ShowPosMenu();
-            TerminalCallsFixture.WaitUntil(() => f.TerminalLog.ToString().Contains("<- 0009"));
+            TerminalCallsFixture.WaitUntil(() => f.Log.ToString().Contains("<- 0009"));
 
             // The PAX terminal ends its session after each operation: nothing to close, and the client stays operative.
             Assert.Null(await pos.CloseSession());
@@ -149,7 +169,17 @@ namespace Enterprise.Tests
                 Assert.True(client.IsNewFirmwareAvailable);
                 Assert.Equal("01", client.ConnectionLayerWrapper.GetPosInfo().getProductRelease());
 
+                // The terminal is switched off in the middle of the update: the update ends, not completed.
                 TerminalCallsFixture.WaitUntil(() => client.PosStatus.Code == MobilePosStatusCode.POS_OPERATIVO);
+                f.Log.DropAt = "<- 0014";
+                var cut = client.StartFirmwareUpdate();
+                Assert.Same(cut, await Task.WhenAny(cut, Task.Delay(TerminalCallsFixture.T)));
+                Assert.Equal(MobilePosDownloadUpdateRequestCode.UPDATE_FAILED, cut.Result.Code);
+                Assert.Equal(MobilePosDownloadUpdateRequestCode.UPDATE_FAILED, Next(updates));
+                Assert.True(client.IsNewFirmwareAvailable);
+
+                TerminalCallsFixture.WaitUntil(() => client.ConnectionLayerWrapper.PosStatus.getPosStatusCode() == PosStatusCode.POS_STATUS_OPERATIVE
+                                                     && client.PosStatus.Code == MobilePosStatusCode.POS_OPERATIVO);
                 Assert.Equal(MobilePosDownloadUpdateRequestCode.UPDATE_DONE, (await client.StartFirmwareUpdate()).Code);
                 Assert.Equal(MobilePosDownloadUpdateRequestCode.UPDATE_DONE, Next(updates));
                 Assert.False(client.IsNewFirmwareAvailable);
