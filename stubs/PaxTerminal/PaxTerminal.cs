@@ -119,11 +119,11 @@ namespace PaxTerminal
                         updateSize = Utility.buildIntegerValueFromByteArray(Value(body, new byte[] { 0x9F, 0x86, 0x32 }));
                         updateReceived = 0;
                         updateKit.Clear();
-                        Send(stream, 0x8013, Tlv(RESULT, Result(updateSize > 0 && updateSize <= UpdateRoom ? RESULT_OK : RESULT_REFUSED)));
+                        UpdateStep(stream, 0x8013, updateSize > 0 && updateSize <= UpdateRoom);
                         break;
                     case 0x0014:
                         updateKit.AddRange(Value(body, new byte[] { 0x9F, 0x86, 0x33 }));
-                        Send(stream, 0x8014, Tlv(RESULT, Result((updateReceived = updateKit.Count) <= updateSize ? RESULT_OK : RESULT_REFUSED)));
+                        UpdateStep(stream, 0x8014, (updateReceived = updateKit.Count) <= updateSize);
                         break;
                     case 0x0015: Answer(stream, 0x8015, Tlv(RESULT, Result(Install() ? RESULT_OK : RESULT_REFUSED))); break;
                     default: Answer(stream, type | 0x8000, Tlv(RESULT, Result(RESULT_REFUSED))); break;
@@ -215,6 +215,15 @@ namespace PaxTerminal
             Send(stream, 0x000D);
             Await(stream, 0x800D);
             return answered;
+        }
+
+        // Answers a step of a software update; a refused step ends the update, and with it the session.
+        private void UpdateStep(NetworkStream stream, int type, bool ok)
+        {
+            if (ok)
+                Send(stream, type, Tlv(RESULT, Result(RESULT_OK)));
+            else
+                Answer(stream, type, Tlv(RESULT, Result(RESULT_REFUSED)));
         }
 
         // Installs a whole kit; one whose first line is "FIRMWARE <its model> <release>" gives the release it then reports.
