@@ -45,7 +45,7 @@ namespace Enterprise.Tests
                               "<setting name=\"PortaTCP\"><value>" + Terminal.Port + "</value></setting></userSettings></configuration>");
             Client = new MobilePosClient();
             Assert.Equal(MobilePosInitCode.INIT_REQUEST_SUCCESS, Client.Initialize("demo", "demo1234").GetAwaiter().GetResult());
-            WaitUntil(() => Client.PosStatus.Code == MobilePosStatusCode.POS_OPERATIVO);
+            WaitIdle();
         }
 
         public void Dispose()
@@ -64,6 +64,10 @@ namespace Enterprise.Tests
             probe.Stop();
             return port;
         }
+
+        // Waits until the terminal and the client are both ready for an operation.
+        public void WaitIdle() => WaitUntil(() => Client.ConnectionLayerWrapper.PosStatus.getPosStatusCode() == PosStatusCode.POS_STATUS_OPERATIVE
+                                                  && Client.PosStatus.Code == MobilePosStatusCode.POS_OPERATIVO);
 
         public static void WaitUntil(Func<bool> condition)
         {
@@ -134,9 +138,9 @@ namespace Enterprise.Tests
                 Assert.Equal(TransactionResultCode.RESULT_TRANSACTION_PERFORMED, last.getTransactionResult());
             }
             finally { client.MobilePosPaymentStatusEvent -= payments.Add; }
-            TerminalCallsFixture.WaitUntil(() => client.PosStatus.Code == MobilePosStatusCode.POS_OPERATIVO);
-
+            f.WaitIdle();
             Assert.Equal("12345678", (await pos.GetReverseInfoResult()).getTerminalId());
+            f.WaitIdle();
 
             pos.ShowPosMenu();
             TerminalCallsFixture.WaitUntil(() => f.Log.ToString().Contains("<- 0009"));
@@ -170,7 +174,7 @@ namespace Enterprise.Tests
                 Assert.Equal("01", client.ConnectionLayerWrapper.GetPosInfo().getProductRelease());
 
                 // The terminal is switched off in the middle of the update: the update ends, not completed.
-                TerminalCallsFixture.WaitUntil(() => client.PosStatus.Code == MobilePosStatusCode.POS_OPERATIVO);
+                f.WaitIdle();
                 f.Log.DropAt = "<- 0014";
                 var cut = client.StartFirmwareUpdate();
                 Assert.Same(cut, await Task.WhenAny(cut, Task.Delay(TerminalCallsFixture.T)));
@@ -178,8 +182,7 @@ namespace Enterprise.Tests
                 Assert.Equal(MobilePosDownloadUpdateRequestCode.UPDATE_FAILED, Next(updates));
                 Assert.True(client.IsNewFirmwareAvailable);
 
-                TerminalCallsFixture.WaitUntil(() => client.ConnectionLayerWrapper.PosStatus.getPosStatusCode() == PosStatusCode.POS_STATUS_OPERATIVE
-                                                     && client.PosStatus.Code == MobilePosStatusCode.POS_OPERATIVO);
+                f.WaitIdle();
                 Assert.Equal(MobilePosDownloadUpdateRequestCode.UPDATE_DONE, (await client.StartFirmwareUpdate()).Code);
                 Assert.Equal(MobilePosDownloadUpdateRequestCode.UPDATE_DONE, Next(updates));
                 Assert.False(client.IsNewFirmwareAvailable);
@@ -215,7 +218,8 @@ namespace Enterprise.Tests
             {
                 f.Terminal.TerminalId = "12345678";
                 f.Terminal.DropLink();
-                TerminalCallsFixture.WaitUntil(() => client.ConnectionLayerWrapper.TerminalId == "12345678" && client.PosStatus.Code == MobilePosStatusCode.POS_OPERATIVO);
+                TerminalCallsFixture.WaitUntil(() => client.ConnectionLayerWrapper.TerminalId == "12345678");
+                f.WaitIdle();
             }
         }
     }
