@@ -46,6 +46,7 @@ static class Program
         WaitFor(client, MobilePosStatusCode.POS_OPERATIVO);
         Console.WriteLine("after the reversal: " + (await client.GetReversibleTransaction()).Code);
         await BackEndCalls.Run(client, paid);
+        await TerminalCalls.Run(client);
 
         Console.WriteLine("DoPayment quick 5.00: " + await client.DoPayment(new dtoMposNewTransactionRequest { fullPrice = 5m, total = 5m, note = "cash" }));
 
