@@ -26,7 +26,7 @@ namespace Enterprise.Tests
         static readonly ConnectionLayer cl = ConnectionLayer.getInstance();
         static readonly string folder = Path.Combine(Path.GetTempPath(), "mpos-" + Guid.NewGuid().ToString("N"));
         static readonly TimeSpan T = TimeSpan.FromSeconds(40);
-        static readonly Terminal shared = Start(new Terminal(FreePort()));
+        static readonly Terminal shared = Start(new Terminal(StandIns.FreePort()));
         static int connectedPort;
         readonly List<IDisposable> owned = new List<IDisposable>();
 
@@ -103,10 +103,10 @@ namespace Enterprise.Tests
         [Fact]
         public void ConnectPos_ReportsNothingListeningAsAConnectionError_AndAWrongKeyAsUnauthorized()
         {
-            var error = Connect(FreePort());
+            var error = Connect(StandIns.FreePort());
             Assert.Equal(ConnectionErrorCode.CONNECTION_ERROR_INTERFACE_NOT_ENABLED, error.getConnectionErrorCode());
 
-            var locked = Start(new Terminal(FreePort()) { ClientKey = "secret" });
+            var locked = Start(new Terminal(StandIns.FreePort()) { ClientKey = "secret" });
             Assert.Null(Connect(locked));
             Assert.Equal(PosStatusCode.POS_STATUS_UNAUTHORIZED, cl.getPosStatus().getPosStatusCode());
         }
@@ -114,7 +114,7 @@ namespace Enterprise.Tests
         [Fact]
         public void DroppedLink_IsNoticed_AndTheKeeperReconnects()
         {
-            var terminal = Start(new Terminal(FreePort()));
+            var terminal = Start(new Terminal(StandIns.FreePort()));
             Connect(terminal);
             terminal.DropLink();
             WaitFor(() => cl.getPosStatus().getPosStatusCode() == PosStatusCode.POS_STATUS_DISCONNECTED);
@@ -140,14 +140,14 @@ namespace Enterprise.Tests
                     Thread.Sleep(2000);
                 }
             }) { IsBackground = true }.Start();
-            var terminal = Start(new Terminal(FreePort()) { HostPort = ((IPEndPoint)host.LocalEndpoint).Port });
+            var terminal = Start(new Terminal(StandIns.FreePort()) { HostPort = ((IPEndPoint)host.LocalEndpoint).Port });
             Connect(terminal);
             var paid = Operation<PaymentResult>("PaymentCompletedEvent", () => cl.payment(1050, "4001", true));
             host.Stop();
             Assert.Equal(TransactionResultCode.RESULT_TRANSACTION_PERFORMED, paid.getTransactionResult());
             Assert.Equal("PAY 00004001 000000001050", request);
 
-            terminal.HostPort = FreePort();
+            terminal.HostPort = StandIns.FreePort();
             var failed = Operation<PaymentResult>("PaymentCompletedEvent", () => cl.payment(1050, "4002", true));
             Assert.Equal(TransactionResultCode.RESULT_BANK_HOST_COMMUNICATION_ERROR, failed.getTransactionResult());
         }
@@ -155,7 +155,7 @@ namespace Enterprise.Tests
         [Fact]
         public void UnacknowledgedRequest_IsSentAgainWithANewCounter()
         {
-            var terminal = Start(new Terminal(FreePort()));
+            var terminal = Start(new Terminal(StandIns.FreePort()));
             var proxy = new FrameProxy(terminal, dropFirst: 0x0005);
             owned.Add(proxy);
             Connect(proxy.Port);
@@ -201,8 +201,7 @@ namespace Enterprise.Tests
             cl.disconnectPos();
             WaitFor(() => cl.getCurrentPos() == null);
             connectedPort = port;
-            File.WriteAllText(Path.Combine(folder, "user.config"), "<configuration><userSettings><setting name=\"Mode\"><value>USB</value></setting>" +
-                              "<setting name=\"PortaTCP\"><value>" + port + "</value></setting></userSettings></configuration>");
+            StandIns.WriteUserConfig(folder, port);
             var done = new ManualResetEventSlim();
             ConnectionError error = null;
             MPos.ConnectionLayer.Delegates.PosConnectionEventHandler connected = done.Set;
@@ -273,15 +272,6 @@ namespace Enterprise.Tests
         {
             terminal.Start();
             return terminal;
-        }
-
-        internal static int FreePort()
-        {
-            var l = new TcpListener(IPAddress.Loopback, 0);
-            l.Start();
-            int port = ((IPEndPoint)l.LocalEndpoint).Port;
-            l.Stop();
-            return port;
         }
 
         // Passes frames between the phone and the terminal, dropping the first phone frame of one type.

@@ -29,20 +29,10 @@ namespace Enterprise.Tests
 
         public OperativeMobilePos()
         {
-            Directory.CreateDirectory(folder);
-            Environment.SetEnvironmentVariable("WINRT_LOCAL_FOLDER", folder);
-            Environment.SetEnvironmentVariable("WINRT_LOCAL_CACHE_FOLDER", Path.Combine(folder, "LocalCache"));
-            File.WriteAllLines(Path.Combine(folder, "backend.txt"), new[] {
-                "user demo 1001 demo1234 demo@shop.example Demo Shop", "terminal 1001 MPAY-PAX00001 12345678 A1B2C3D4", "question Terminal off" });
-            Server = new BackEndServer(Path.Combine(folder, "backend.txt")) { Log = TextWriter.Synchronized(Requests) };
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            Consts.baseIP = Server.Start(port);
+            Server = StandIns.StartBackEnd(folder, TextWriter.Synchronized(Requests),
+                "user demo 1001 demo1234 demo@shop.example Demo Shop", "terminal 1001 MPAY-PAX00001 12345678 A1B2C3D4", "question Terminal off");
             Terminal.Start();
-            File.WriteAllText(Path.Combine(folder, "user.config"), "<configuration><userSettings><setting name=\"Mode\"><value>USB</value></setting>" +
-                              "<setting name=\"PortaTCP\"><value>" + Terminal.Port + "</value></setting></userSettings></configuration>");
+            StandIns.WriteUserConfig(folder, Terminal.Port);
             Client = new MobilePosClient();
             var paid = new ManualResetEventSlim();
             Client.MobilePosPaymentStatusEvent += r => paid.Set();

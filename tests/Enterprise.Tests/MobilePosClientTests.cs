@@ -32,18 +32,11 @@ namespace Enterprise.Tests
 
         public MobilePosClientTests()
         {
-            Directory.CreateDirectory(folder);
-            Environment.SetEnvironmentVariable("WINRT_LOCAL_FOLDER", folder);
-            Environment.SetEnvironmentVariable("WINRT_LOCAL_CACHE_FOLDER", Path.Combine(folder, "LocalCache"));
-            File.WriteAllLines(Path.Combine(folder, "backend.txt"), new[] {
+            server = StandIns.StartBackEnd(folder, null,
                 "user demo 1001 demo1234 demo@shop.example Demo Shop",
                 "user bar 1002 bar5678 bar@shop.example Bar Centrale",
                 "terminal 1001 MPAY-PAX00001 12345678 A1B2C3D4",
-                "terminal 1002 22223333 33334444 E5F6A7B8" });
-            server = new BackEndServer(Path.Combine(folder, "backend.txt"));
-            int port = FreePort();
-            server.Start(port);
-            Consts.baseIP = "http://127.0.0.1:" + port + "/";
+                "terminal 1002 22223333 33334444 E5F6A7B8");
         }
 
         public void Dispose()
@@ -57,20 +50,9 @@ namespace Enterprise.Tests
             server.Dispose();
         }
 
-        static int FreePort()
-        {
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            return port;
-        }
-
-        // The terminal is reached over TCP at 127.0.0.1:PortaTCP, as user.config in the local folder says.
         MobilePosClient NewClient(int terminalPort)
         {
-            File.WriteAllText(Path.Combine(folder, "user.config"), "<configuration><userSettings><setting name=\"Mode\"><value>USB</value></setting>" +
-                              "<setting name=\"PortaTCP\"><value>" + terminalPort + "</value></setting></userSettings></configuration>");
+            StandIns.WriteUserConfig(folder, terminalPort);
             client = new MobilePosClient();
             client.MobilePosPaymentStatusEvent += payments.Add;
             client.MobilePosReversalStatusEvent += reversals.Add;
@@ -180,7 +162,7 @@ namespace Enterprise.Tests
         [Fact]
         public async Task AfterAConnectionError_TheTerminalReconnects_AndPaymentsAreSavedAgain()
         {
-            int port = FreePort();
+            int port = StandIns.FreePort();
             NewClient(port);
             Assert.Equal(MobilePosInitCode.INIT_REQUEST_SUCCESS, await client.Initialize("demo", "demo1234"));
             Next(connectionErrors);

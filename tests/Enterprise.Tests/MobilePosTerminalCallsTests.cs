@@ -29,20 +29,12 @@ namespace Enterprise.Tests
 
         public TerminalCallsFixture()
         {
-            Directory.CreateDirectory(Folder);
-            Environment.SetEnvironmentVariable("WINRT_LOCAL_FOLDER", Folder);
-            Environment.SetEnvironmentVariable("WINRT_LOCAL_CACHE_FOLDER", Path.Combine(Folder, "LocalCache"));
-            File.WriteAllLines(Path.Combine(Folder, "backend.txt"), new[] {
-                "user demo 1001 demo1234 demo@shop.example Demo Shop", "terminal 1001 MPAY-PAX00001 12345678 A1B2C3D4", "firmware D200 02" });
-            Server = new BackEndServer(Path.Combine(Folder, "backend.txt"));
-            int port = FreePort();
-            Server.Start(port);
-            Consts.baseIP = "http://127.0.0.1:" + port + "/";
+            Server = StandIns.StartBackEnd(Folder, null,
+                "user demo 1001 demo1234 demo@shop.example Demo Shop", "terminal 1001 MPAY-PAX00001 12345678 A1B2C3D4", "firmware D200 02");
             Terminal = new Terminal(0) { Log = Log };
             Terminal.Start();
             Log.Terminal = Terminal;
-            File.WriteAllText(Path.Combine(Folder, "user.config"), "<configuration><userSettings><setting name=\"Mode\"><value>USB</value></setting>" +
-                              "<setting name=\"PortaTCP\"><value>" + Terminal.Port + "</value></setting></userSettings></configuration>");
+            StandIns.WriteUserConfig(Folder, Terminal.Port);
             Client = new MobilePosClient();
             Assert.Equal(MobilePosInitCode.INIT_REQUEST_SUCCESS, Client.Initialize("demo", "demo1234").GetAwaiter().GetResult());
             WaitIdle();
@@ -54,15 +46,6 @@ namespace Enterprise.Tests
             Client.Dispose();
             Terminal.Dispose();
             Server.Dispose();
-        }
-
-        static int FreePort()
-        {
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            return port;
         }
 
         // Waits until the terminal and the client are both ready for an operation.

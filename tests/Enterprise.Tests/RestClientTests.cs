@@ -45,11 +45,7 @@ namespace Enterprise.Tests
         {
             for (int attempt = 0; ; attempt++)
             {
-                var probe = new TcpListener(IPAddress.Loopback, 0);
-                probe.Start();
-                int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-                probe.Stop();
-                try { return start(port); }
+                try { return start(StandIns.FreePort()); }
                 catch (HttpListenerException) when (attempt < 5) { }
             }
         }

@@ -25,7 +25,7 @@ namespace Enterprise.Tests
             Directory.CreateDirectory(dir + "/served");
             foreach (var file in new[] { "Updater.exe", "Windows.dll", "Newtonsoft.Json.dll" })
                 File.Copy(Path.Combine(bin, file), Path.Combine(dir, "app", file));
-            int port = FreePort();
+            int port = StandIns.FreePort();
             File.WriteAllText(dir + "/app/Updater.exe.config", "<configuration><appSettings><add key=\"UpdateServerUrl\" "
                 + $"value=\"http://127.0.0.1:{port}/api/version/\" /></appSettings></configuration>");
             server = Process.Start(new ProcessStartInfo("mono", $"\"{bin}/UpdateServer.exe\" \"{dir}/served\" {port}")
@@ -40,15 +40,6 @@ namespace Enterprise.Tests
             if (!server.HasExited) server.Kill();
             server.WaitForExit(5000);
             Directory.Delete(dir, true);
-        }
-
-        static int FreePort()
-        {
-            var l = new TcpListener(IPAddress.Loopback, 0);
-            l.Start();
-            int port = ((IPEndPoint)l.LocalEndpoint).Port;
-            l.Stop();
-            return port;
         }
 
         static bool Serving(int port)

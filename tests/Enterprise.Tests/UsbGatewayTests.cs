@@ -32,19 +32,10 @@ namespace Enterprise.Tests
             Directory.Delete(dir, true);
         }
 
-        static int FreePort()
-        {
-            var l = new TcpListener(IPAddress.Loopback, 0);
-            l.Start();
-            int port = ((IPEndPoint)l.LocalEndpoint).Port;
-            l.Stop();
-            return port;
-        }
-
         [Fact]
         public void BytesFromATcpClientReachTheSerialPortAndAClosedClientIsDropped()
         {
-            int port = FreePort();
+            int port = StandIns.FreePort();
             var server = new UsbTcpServer(dir + "/com", port, false);
             server.DebugMonitor += m => { lock (log) log.Add(m); };
             try
