@@ -258,7 +258,7 @@ namespace it.reply.pay.mobile.windows.lib.API
 
         public async Task<dtoPaymentItemStatus> QRCreateAmount(string price, string currency, string note)
         {
-            return null;
+            return await PostQrCodeAsync(price, currency, note);
         }
 
         public async Task<DtoMobilePOS> QRMerchantInfo()
