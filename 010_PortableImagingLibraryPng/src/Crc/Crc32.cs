@@ -3,21 +3,20 @@ using System.Text;
 namespace PortableImagingLibrary.Png.Crc
 {
     /// <summary>
-    /// The CRC-32 of Png chunks (polynomial 0xEDB88320, reflected, starting at 0xFFFFFFFF, inverted at the end)
+    /// The CRC-32 of Png chunks (the CRC-32 of zlib and zip), computed by DotNetZip's CRC32
     /// </summary>
     internal class Crc32 : ICrc
     {
-        private static readonly uint[] _table = CreateTable();
-        private uint _crc = 0xFFFFFFFFu;
+        private readonly Ionic.Crc.CRC32 _crc = new Ionic.Crc.CRC32();
 
         public uint CurrentValue
         {
-            get { return _crc ^ 0xFFFFFFFFu; }
+            get { return (uint) _crc.Crc32Result; }
         }
 
         public void Reset()
         {
-            _crc = 0xFFFFFFFFu;
+            _crc.Reset();
         }
 
         public void Update(string value)
@@ -27,25 +26,7 @@ namespace PortableImagingLibrary.Png.Crc
 
         public void Update(byte[] buffer)
         {
-            foreach (var b in buffer)
-            {
-                _crc = _table[(_crc ^ b) & 0xFF] ^ (_crc >> 8);
-            }
-        }
-
-        private static uint[] CreateTable()
-        {
-            var table = new uint[256];
-            for (uint n = 0; n < 256; n++)
-            {
-                var c = n;
-                for (var k = 0; k < 8; k++)
-                {
-                    c = (c & 1) != 0 ? 0xEDB88320u ^ (c >> 1) : c >> 1;
-                }
-                table[n] = c;
-            }
-            return table;
+            _crc.SlurpBlock(buffer, 0, buffer.Length);
         }
     }
 }
