@@ -23,15 +23,23 @@ class AddPackageSample
 		{
 			var myDictionary = new Dictionary<string, string>();
 			String strJson;
-			using (WebClient webClient = new WebClient())
+			try
 			{
-				strJson = webClient.DownloadString(strServerUrl);
-				WriteLog(strJson.ToString());
-				myDictionary = JsonConvert.DeserializeObject<Dictionary<string, string>>(strJson);
-				if(myDictionary.ContainsKey("version"))
-					version = myDictionary["version"];
-				if (myDictionary.ContainsKey("document_name"))
-					document_name = myDictionary["document_name"];
+				using (WebClient webClient = new WebClient())
+				{
+					strJson = webClient.DownloadString(strServerUrl);
+					WriteLog(strJson.ToString());
+					myDictionary = JsonConvert.DeserializeObject<Dictionary<string, string>>(strJson);
+					if(myDictionary.ContainsKey("version"))
+						version = myDictionary["version"];
+					if (myDictionary.ContainsKey("document_name"))
+						document_name = myDictionary["document_name"];
+				}
+			}
+			catch (Exception e)
+			{
+				WriteLog("Version request failed: " + e.Message);
+				return 1;
 			}
 
 			if (FileUrl != null && version != null && document_name != null)
@@ -44,7 +52,7 @@ class AddPackageSample
 				{
 					if (packageLines[i].Contains("PackageFullName"))
 					{
-						if (packageLines[i].Contains(version))
+						if (packageLines[i].Contains("_" + version + "_"))
 							bInstall = false;
 						break;
 					}

@@ -95,6 +95,21 @@ namespace Enterprise.Tests
         }
 
         [Fact]
+        public void AVersionDocumentThatIsNotAnObjectOrCannotBeHadIsLoggedAndGivesOne()
+        {
+            File.WriteAllText(dir + "/served/version.json", "[]");
+            var (code, log) = RunUpdater();
+            Assert.True(code == 1, log);
+            Assert.Contains("Version request failed: ", log);
+
+            server.Kill();
+            server.WaitForExit(5000);
+            (code, log) = RunUpdater();
+            Assert.True(code == 1, log);
+            Assert.Contains("Version request failed: ", log);
+        }
+
+        [Fact]
         public void ADocumentNameOutsideTheProgramFolderIsRefused()
         {
             File.WriteAllText(dir + "/x.zip", "outside");
