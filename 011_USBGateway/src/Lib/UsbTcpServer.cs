@@ -77,6 +77,7 @@ namespace USB_Gateway.Lib
         public void Stop()
         {
             Running = false;
+            lock (Server)
             for (int i = 0; i < Server.Count; i++)
             {
                 Server[i].StopClient();
@@ -137,10 +138,11 @@ namespace USB_Gateway.Lib
                                 Avail = USB_RxBuffer.Length - len;
                             int DatalengthRead1 = Serial.Read(USB_RxBuffer, len, Avail);
                             len += DatalengthRead1;
-                        } while (Serial.BytesToRead > 0);
+                        } while (Serial.BytesToRead > 0 && len < USB_RxBuffer.Length);
 
                         if (len > 0) //Encontrou 
                         {
+                            lock (Server)
                             for (int i = 0; i < Server.Count; i++)
                             {
                                 if (EnaleLog)
@@ -161,6 +163,7 @@ namespace USB_Gateway.Lib
                     catch
                     {
                         Monitor("COM port error", EventLogEntryType.Error, false);
+                        lock (Server)
                         for (int i = 0; i < Server.Count; i++)
                         {
                             Server[i].wDogTimer = DateTime.MinValue;
@@ -209,7 +212,7 @@ namespace USB_Gateway.Lib
                     //inicializa thread do cliente
                     clsTCPClient Cli = new clsTCPClient(Serial, EnaleLog);
                     Cli.DebugMonitor += Cli_DebugMonitor;
-                    Server.Add(Cli);
+                    lock (Server) Server.Add(Cli);
                     int ClientNo = Server.Count - 1;
                     Monitor("Start Client #" + ClientNo.ToString(), EventLogEntryType.Information, false);
                     Server[ClientNo].StartClient(NewClientSocket, ClientNo);
@@ -218,6 +221,7 @@ namespace USB_Gateway.Lib
                 }
 
                 //verifica se server morreu
+                lock (Server)
                 for (int i = 0; i < Server.Count; i++)
                 {
                     

@@ -151,6 +151,7 @@ namespace USB_Gateway.Lib
 
                 Thread.Sleep(100);
             }
+            ClientSocket.Close();
         }
         public bool TCP_Send(byte[] Buffer, int Len)
         {
