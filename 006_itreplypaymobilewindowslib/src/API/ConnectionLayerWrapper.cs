@@ -194,9 +194,9 @@ namespace it.reply.pay.mobile.windows.lib.API
             catch (Exception e)
             {
                 StartedEvent -= handler;
+                tcs.TrySetException(e);
                 //check to be sure that the Task is "IsCompleted"
                 tcs.TrySetResult(false);
-                tcs.TrySetException(e);
             }
             return tcs.Task;
         }
@@ -221,23 +221,23 @@ namespace it.reply.pay.mobile.windows.lib.API
             //use a TaskCompletionSource to wrap the APM (on event) into a Task
             var tcs = new TaskCompletionSource<bool>();
             PosConnectionErrorEventHandler err_handler = null;
+            PosConnectionEventHandler handler = null;
             err_handler = (err) =>
                 {
                     var eapArgs = new System.ComponentModel.AsyncCompletedEventArgs(null, false, tcs); //empty args used by EAPCommon
                     tcs.HandleCompletion(eapArgs, () => { return false; },
-                        () => { ConnectionErrorEvent -= err_handler; });
+                        () => { ConnectionErrorEvent -= err_handler; ConnectionEvent -= handler; });
                 };
                
 
             ConnectionErrorEvent -= err_handler;
             ConnectionErrorEvent += err_handler;
 
-            PosConnectionEventHandler handler = null;
             handler = () =>
             {
                 var eapArgs = new System.ComponentModel.AsyncCompletedEventArgs(null, false, tcs); //empty args used by EAPCommon
                 tcs.HandleCompletion(eapArgs, () => { return (connectionLayer.getPosStatus().getPosStatusCode() != PosStatusCode.POS_STATUS_DISCONNECTED); },
-                        () => { ConnectionEvent -= handler; });
+                        () => { ConnectionEvent -= handler; ConnectionErrorEvent -= err_handler; });
             };
              
             ConnectionEvent -= handler;
