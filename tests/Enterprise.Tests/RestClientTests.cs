@@ -274,6 +274,7 @@ namespace Enterprise.Tests
             Assert.Equal("Demo Shop", (await client.GetMerchant()).ragionesociale);
 
             Assert.Equal("PENDING", (await client.GetTransactionAsync(item.qrCode)).status);
+            Assert.Null(await client.GetTransactionAsync("QR000000-00000000"));
             Assert.Equal("200", (await client.PreAuthTransactionAsync(item.trans_id)).statusCode);
             Assert.Equal("MOVED", (await client.GetTransactionAsync(item.qrCode)).status);
             Assert.Equal("200", (await client.cancelHiCreditsTransaction(item.trans_id)).statusCode);
