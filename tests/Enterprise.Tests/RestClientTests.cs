@@ -174,10 +174,10 @@ namespace Enterprise.Tests
             });
             var answer = Task.Run(async () =>
             {
-                for (int i = 0; i < 2; i++)
+                for (int i = 0; i < 4; i++)
                 {
                     var ctx = await listener.GetContextAsync();
-                    ctx.Response.StatusCode = 500;
+                    ctx.Response.StatusCode = i < 3 ? 500 : 404;
                     ctx.Response.ContentType = "text/html";
                     var body = Encoding.UTF8.GetBytes("<html><body>Internal error</body></html>");
                     ctx.Response.OutputStream.Write(body, 0, body.Length);
@@ -189,6 +189,8 @@ namespace Enterprise.Tests
                 client.Client.BaseUrl = new Uri(url);
                 Assert.Null(await client.GetTransactionResult("1001", "demo1234", "any"));
                 Assert.Null(await client.CreateNewTransaction("1001", "demo1234", new dtoMposNewTransactionRequest { total = 1m }));
+                Assert.Null(await client.CloseAccess("1001", "demo1234"));
+                Assert.Null(await client.GetSignature("1001", "demo1234", "any"));
                 await answer;
             }
             finally

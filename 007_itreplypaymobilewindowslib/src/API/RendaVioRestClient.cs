@@ -78,7 +78,9 @@ namespace it.reply.pay.mobile.windows.lib.API
 
         public bool CheckResponse(IRestResponse resp)
         {
-            bool res = resp != null && resp.StatusCode != HttpStatusCode.Unauthorized;
+            // a refusal comes with the back-end's own JSON or XML answer; an error page or no answer is no result
+            bool res = resp != null && resp.StatusCode != HttpStatusCode.Unauthorized
+                && (resp.IsSuccessful || (resp.ContentType ?? "").Contains("json") || (resp.ContentType ?? "").Contains("xml"));
             
             if (!res && RestResponseEvent != null)
                 RestResponseEvent(resp, new RestResponseEventArgs(resp != null ? (int)resp.StatusCode : 0));
