@@ -143,6 +143,8 @@ namespace it.reply.pay.mobile.windows.lib.API
                 JsonSerializer = new Serializers.JSON()
             };
             AddAuthentication(userId, password);
+            if (logoutRequest != null)
+                request.AddBody(logoutRequest);
             dtoStatus info;
 
             var resp = await _client.ExecuteAsync(request);
