@@ -28,6 +28,8 @@ namespace ATMIngenicoGateway
         private bool running;
         private bool statusRequested;
         private bool paymentRequested;
+        private bool retrying;
+        private bool notReady;
         private Thread _thread;
         private ZalreviaPosConfiguration posConf;
         private TETHParameters teth;
@@ -122,8 +124,9 @@ namespace ATMIngenicoGateway
                     _thread.Abort();
                     _thread = null;
                     // Aborted within checkStatus, the poll would leave statusRequested set and every
-                    // later checkStatus would return at once.
+                    // later checkStatus would return at once, or retrying set and none would retry.
                     statusRequested = false;
+                    retrying = false;
                 }
             }
             catch (Exception ex)
@@ -203,9 +206,10 @@ namespace ATMIngenicoGateway
 
         /// <summary>
         /// Returns at once while a status check or any payment-type operation is in progress. A
-        /// non-zero IAE17AX_Status result, or any exception, becomes "POS NOT READY", which
-        /// triggers a 5-second wait and a full initializeAll. initializeAll ends in checkStatus
-        /// again, so this repeats until the terminal returns 0 or initialization throws.
+        /// non-zero IAE17AX_Status result, or any exception, becomes "POS NOT READY", which while
+        /// running triggers a 5-second wait and a full initializeAll. initializeAll ends in
+        /// checkStatus again, which does not retry itself; the first one repeats the retry until the
+        /// terminal returns 0, initialization throws or stopAll clears running.
         /// </summary>
         public void checkStatus()
         {
@@ -261,10 +265,19 @@ namespace ATMIngenicoGateway
                 statusRequested = false;
                 // The retry depends on this exact message text. Changing the text at 192 or 203
                 // without changing it here disables reconnection.
-                if (result.Status.Message == "POS NOT READY")
+                notReady = result.Status.Message == "POS NOT READY";
+                if (notReady && running && !retrying)
                 {
-                    Thread.Sleep(5000);
-                    initializeAll();
+                    retrying = true;
+                    while (notReady)
+                    {
+                        Thread.Sleep(5000);
+                        // Left false when stopped meanwhile or when the nested check is skipped for a
+                        // payment, which ends the retry.
+                        notReady = false;
+                        if (running) initializeAll();
+                    }
+                    retrying = false;
                 }
             }
             catch (Exception ex)

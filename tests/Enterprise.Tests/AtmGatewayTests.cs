@@ -164,16 +164,19 @@ namespace Enterprise.Tests
         }
 
         [Fact]
-        public void StopAllReportsDisconnectedAndCheckStatusThenReconnects()
+        public void StopAllReportsDisconnectedAndTheTerminalStaysClosedUntilStartAll()
         {
             // stopAll at once: it may abort the status poll within its first check.
             Send(StartAllRequest);
             Ready(reader);
             Send("{\"action\":\"stopAll\"}");
             Assert.Equal("false", (string)Next("checkStatus", "DISCONNECTED")["success"]);
-            // The terminal's session is closed: the status check fails, waits and opens it again.
+            // The terminal's session is closed: the status check fails and, stopped, does not open it again.
             Send("{\"action\":\"checkStatus\"}");
             Next("checkStatus", "POS NOT READY");
+            Send("{\"action\":\"checkStatus\"}");
+            Assert.Equal("POS NOT READY", (string)Next("checkStatus")["message"]);
+            Send(StartAllRequest);
             Ready(reader);
         }
 
