@@ -293,7 +293,7 @@ namespace ATMIngenicoGateway
         /// </summary>
         public void payment(int amount)
         {
-            if (paymentRequested)
+            if (paymentRequested || statusRequested)
             {
                 return;
             }
@@ -386,7 +386,7 @@ namespace ATMIngenicoGateway
         /// </summary>
         public void refund(string stan)
         {
-            if (paymentRequested)
+            if (paymentRequested || statusRequested)
             {
                 return;
             }
@@ -472,7 +472,7 @@ namespace ATMIngenicoGateway
         /// </summary>
         public void lastResult()
         {
-            if (paymentRequested)
+            if (paymentRequested || statusRequested)
             {
                 return;
             }

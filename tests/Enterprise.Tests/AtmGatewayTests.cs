@@ -164,6 +164,20 @@ namespace Enterprise.Tests
         }
 
         [Fact]
+        public void PaymentRefundAndLastResultAreDroppedDuringAStatusCheck()
+        {
+            StartAll();
+            var requested = service.GetType().GetField("statusRequested", BindingFlags.Instance | BindingFlags.NonPublic);
+            requested.SetValue(service, true);
+            service.payment(1250);
+            service.refund("000042");
+            service.lastResult();
+            requested.SetValue(service, false);
+            service.checkStatus();
+            Assert.Equal("OK POS INITIALIZED", (string)Next("checkStatus")["message"]);
+        }
+
+        [Fact]
         public void StopAllReportsDisconnectedAndTheTerminalStaysClosedUntilStartAll()
         {
             // stopAll at once: it may abort the status poll within its first check.
