@@ -34,7 +34,7 @@ namespace DorsaTro
         {
             this.initStructure();
 
-            ZalreviaIngenico.EncodeStringValueInField("COM1", ref tcom.COMPort);
+            ZalreviaIngenico.EncodeStringValueInField(parCom, ref tcom.COMPort);
             tcom.BaudRate[0] = (byte)4;
             tcom.DataBits[0] = (byte)1;
             tcom.Parity[0] = (byte)0;
@@ -46,19 +46,21 @@ namespace DorsaTro
 
                 ZalreviaIngenico.IAE17AX_InitRS232(ref this.tcom);
                 ZalreviaIngenico.IAE17AX_Status(ref this.ecrData, ref this.tposData);
-                ZalreviaIngenico.IAE17AX_Payment(ref this.ecrData, ref this.tposData);
                 ZalreviaIngenico.IAE17AX_Free();
 
                 ZalreviaIngenico._controlfp(_MCW_EW, _EM_INVALID);
             }
             catch (System.Exception e)
             {
+                ZalreviaIngenico.IAE17AX_Free();
+                throw;
             }
         }
-        public void Payment(int parAmount, string parIp, int parPort)
+        public void Payment(int parAmount, string parCom, int parPort)
         {
             this.initStructure();
-            ZalreviaIngenico.EncodeStringValueInField("COM1", ref tcom.COMPort);
+            ZalreviaIngenico.EncodeStringValueInField(parCom, ref tcom.COMPort);
+            ZalreviaIngenico.EncodeStringValueInField(parAmount.ToString(), ref ecrData.Amount);
             tcom.BaudRate[0] = (byte)4;
             tcom.DataBits[0] = (byte)1; // Default 8 data bit
             tcom.Parity[0] = (byte)0; // Nessuna parità
@@ -77,6 +79,8 @@ namespace DorsaTro
             }
             catch (System.Exception e)
             {
+                ZalreviaIngenico.IAE17AX_Free();
+                throw;
             }
         }
 

@@ -203,6 +203,13 @@ namespace Enterprise.Tests
         }
 
         [Fact]
+        public void SerialPaymentThatTheLibraryFailsThrows()
+        {
+            // The stand-in has no serial line (no IAE17AX_InitRS232), so the payment fails at its start.
+            Assert.ThrowsAny<Exception>(() => new DorsaTro.ZalreviaIngenicoCom().Payment(1250, "COM1", 0));
+        }
+
+        [Fact]
         public void PaymentWithoutATerminalFailsAndInitializationFailsWithoutAnAddress()
         {
             Send("{\"action\":\"payment\",\"amount\":1250}");
