@@ -165,6 +165,15 @@ namespace Enterprise.Tests
                 Assert.Equal(MobilePosDownloadUpdateRequestCode.UPDATE_FAILED, Next(updates));
                 Assert.True(client.IsNewFirmwareAvailable);
 
+                // The kit cannot be written to the local folder: the update fails, and the client is ready again.
+                f.WaitIdle();
+                var kit = Path.Combine(Windows.Storage.ApplicationData.Current.LocalFolder.Path, "PosFirmwareUpdate.bin");
+                File.Delete(kit);
+                Directory.CreateDirectory(kit);
+                try { await Assert.ThrowsAnyAsync<Exception>(() => client.StartFirmwareUpdate()); }
+                finally { Directory.Delete(kit); }
+                Assert.Equal(MobilePosStatusCode.POS_OPERATIVO, client.PosStatus.Code);
+
                 f.WaitIdle();
                 Assert.Equal(MobilePosDownloadUpdateRequestCode.UPDATE_DONE, (await client.StartFirmwareUpdate()).Code);
                 Assert.Equal(MobilePosDownloadUpdateRequestCode.UPDATE_DONE, Next(updates));

@@ -99,31 +99,36 @@ namespace it.reply.pay.mobile.windows.lib.API
                 var previousStatusCode = _mobilePosStatusCode;
                 NotifyAndSetStatus(MobilePosStatusCode.POS_OCCUPATO, false);
 
-                var downloadUpdateRequestCode = await DoStartFirmwareUpdate();
-
-                if (downloadUpdateRequestCode == MobilePosDownloadUpdateRequestCode.UPDATE_DONE)
+                try
                 {
-                    // Operazione di conferma update dello stato dei dati al Service 
+                    var downloadUpdateRequestCode = await DoStartFirmwareUpdate();
 
-                    var currentFirmwareVersion = this.clWrapper.PosSoftwareVersion;
-
-                    string posId = clWrapper.PosId;
-                    string terminalId = clWrapper.TerminalId;
-                    string description = clWrapper.GetPosInfo().getSoftwareRelease();
-                    string productCode = clWrapper.GetPosInfo().getProductCode();
-                    string productRelease = clWrapper.GetPosInfo().getProductRelease();
-
-                    var confirmDownload = await myClientHiCredits.ConfirmUpdateAsync(_accessDataHiCredits.userid, _accessDataHiCredits.password, productCode, productRelease, posId, terminalId, description);
-
-                    if (!confirmDownload)
+                    if (downloadUpdateRequestCode == MobilePosDownloadUpdateRequestCode.UPDATE_DONE)
                     {
-                        downloadUpdateRequestCode = MobilePosDownloadUpdateRequestCode.UPDATE_FAILED;
+                        // Operazione di conferma update dello stato dei dati al Service 
+
+                        var currentFirmwareVersion = this.clWrapper.PosSoftwareVersion;
+
+                        string posId = clWrapper.PosId;
+                        string terminalId = clWrapper.TerminalId;
+                        string description = clWrapper.GetPosInfo().getSoftwareRelease();
+                        string productCode = clWrapper.GetPosInfo().getProductCode();
+                        string productRelease = clWrapper.GetPosInfo().getProductRelease();
+
+                        var confirmDownload = await myClientHiCredits.ConfirmUpdateAsync(_accessDataHiCredits.userid, _accessDataHiCredits.password, productCode, productRelease, posId, terminalId, description);
+
+                        if (!confirmDownload)
+                        {
+                            downloadUpdateRequestCode = MobilePosDownloadUpdateRequestCode.UPDATE_FAILED;
+                        }
                     }
+
+                    return new MobilePosDownloadUpdateResult(downloadUpdateRequestCode);
                 }
-
-                NotifyAndSetStatus(previousStatusCode, false);
-
-                return new MobilePosDownloadUpdateResult(downloadUpdateRequestCode);
+                finally
+                {
+                    NotifyAndSetStatus(previousStatusCode, false);
+                }
             }
         }
 
