@@ -146,6 +146,17 @@ namespace Enterprise.Tests
             Assert.Equal(MobilePosTransactionRequestCode.TRANSACTION_NO_REVERSIBLE, (await client.GetReversibleTransaction()).Code);
         }
 
+        // Client_Init on a new client: it logs in and reads the settings; with the back-end out of reach it is a network error.
+        [Fact]
+        public async Task ClientInit_LogsIn_AndWithTheBackEndOutOfReachIsANetworkError()
+        {
+            NewClient(StandIns.FreePort());
+            Assert.Equal(MobilePosInitCode.INIT_REQUEST_SUCCESS, await client.Client_Init("demo", "demo1234", false));
+            server.Dispose();
+            Assert.Equal(MobilePosInitCode.INIT_NETWORK_ERROR, await client.Client_Init("demo", "demo1234", false));
+            Assert.Equal(MobilePosInitCode.INIT_NETWORK_ERROR, await client.Client_Init(null, null, true));
+        }
+
         [Fact]
         public async Task QuickPayment_IsStoredWithoutTheTerminal_AndNeedsAPositiveTotal()
         {

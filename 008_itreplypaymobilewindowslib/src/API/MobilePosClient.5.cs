@@ -120,6 +120,9 @@ namespace it.reply.pay.mobile.windows.lib.API
                 if (!isValidConfig())
                     return MobilePosInitCode.INIT_CONFIGURATION_NOT_FOUND;
 
+                if (_accessDataHiCredits == null)
+                    _accessDataHiCredits = new dtoMposInitResponse();
+
                 if (skipLogin)
                 {
                     _accessDataHiCredits.username = CredentialManager.GetUsername();
@@ -141,6 +144,8 @@ namespace it.reply.pay.mobile.windows.lib.API
 
                         if (login_result == null)
                         {
+                            if (i == NUM_RETRY_REQUEST_HICREDITS - 1)
+                                return MobilePosInitCode.INIT_NETWORK_ERROR;
                             await Task.Delay(DELAY_RETRY_REQUEST_HICREDITS);
                             continue;
                         }
@@ -163,6 +168,10 @@ namespace it.reply.pay.mobile.windows.lib.API
                 
                 // get merchant settings
                 dtoPosSettingsResponse settings = await myClientHiCredits.GetPosSettingAsync(_accessDataHiCredits.userid, _accessDataHiCredits.password);
+                if (settings == null)
+                {
+                    return MobilePosInitCode.INIT_NETWORK_ERROR;
+                }
                 if (settings.IsError())
                 {
                     logger.error("Client_Init - settings: " + settings.errorCode + " - " + settings.errorDescription);
