@@ -69,9 +69,12 @@ namespace it.reply.pay.mobile.windows.lib.Data
 
         public async Task Set(string id, int total, operationType? op)
         {
-            LastNewTransactionId = id;
-            LastNewTransactionTotal = total;
-            this.Operation = op;
+            lock (recover_synch)
+            {
+                LastNewTransactionId = id;
+                LastNewTransactionTotal = total;
+                this.Operation = op;
+            }
             await SaveOnFile();
         }
 
