@@ -101,10 +101,14 @@ namespace Enterprise.Tests
         }
 
         [Fact]
-        public void ConnectPos_ReportsNothingListeningAsAConnectionError_AndAWrongKeyAsUnauthorized()
+        public void ConnectPos_ReportsNothingListeningOrNoClientKeyAsAConnectionError_AndAWrongKeyAsUnauthorized()
         {
             var error = Connect(StandIns.FreePort());
             Assert.Equal(ConnectionErrorCode.CONNECTION_ERROR_INTERFACE_NOT_ENABLED, error.getConnectionErrorCode());
+
+            var terminal = Start(new Terminal(StandIns.FreePort()));
+            Assert.NotNull(Connect(terminal.Port, new PaxD200DeviceIdentifier { username = "user1" }));
+            Assert.Null(Connect(terminal));
 
             var locked = Start(new Terminal(StandIns.FreePort()) { ClientKey = "secret" });
             Assert.Null(Connect(locked));

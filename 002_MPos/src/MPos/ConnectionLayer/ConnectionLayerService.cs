@@ -280,9 +280,18 @@ namespace MPos.ConnectionLayer
             {
                 logger.info("device not connected yet: connecting to the pos...");
 
-                // Connect
+                // Connect: an error while connecting is a failed connection
                 //
-                if (await posPlugin.connectPos(deviceIdentifier) == true)
+                bool connected = false;
+                try
+                {
+                    connected = await posPlugin.connectPos(deviceIdentifier);
+                }
+                catch (Exception e)
+                {
+                    logger.error("error connecting to the pos: " + e.Message);
+                }
+                if (connected)
                 {
                     logger.info("conection to the pos succeded");
 

@@ -192,31 +192,36 @@ namespace MPos.ConnectionLayer
             {
                 MessageDispatcher.endSessionLock.Wait();
                 logger.info("Pax Client Key: " + (String.IsNullOrEmpty(paxClientKey) ? "absent" : "present"));
-                if (this.authentication(paxClientKey))
+                try
                 {
-                    logger.info("authentication succeeded: wait for end session message");
-                    try
+                    if (this.authentication(paxClientKey))
                     {
-                        bool lockRes = await MessageDispatcher.endSessionLock.WaitAsync(10000).ConfigureAwait(false);
-                        if (!lockRes)
+                        logger.info("authentication succeeded: wait for end session message");
+                        try
                         {
-                            logger.error("timeout waiting end session message 0017: closing connection");
+                            bool lockRes = await MessageDispatcher.endSessionLock.WaitAsync(10000).ConfigureAwait(false);
+                            if (!lockRes)
+                            {
+                                logger.error("timeout waiting end session message 0017: closing connection");
+                            }
                         }
-                    }
-                    catch (Exception ex)
-                    {
-                        logger.error("error waiting for end session message 0017: " + ex.Message);
-                    }
+                        catch (Exception ex)
+                        {
+                            logger.error("error waiting for end session message 0017: " + ex.Message);
+                        }
 
+                    }
+                    else
+                    {
+                        logger.error("authentication failed: doesn't wait for end session message");
+                        this.setBufferedPosStatusCode(PosStatusCode.POS_STATUS_UNAUTHORIZED, null);
+                    }
                 }
-                else
+                finally
                 {
-                    logger.error("authentication failed: doesn't wait for end session message");
-                    this.setBufferedPosStatusCode(PosStatusCode.POS_STATUS_UNAUTHORIZED, null);
+                    if (MessageDispatcher.endSessionLock.CurrentCount == 0)
+                        MessageDispatcher.endSessionLock.Release();
                 }
-     
-                if (MessageDispatcher.endSessionLock.CurrentCount == 0)
-                    MessageDispatcher.endSessionLock.Release();
             }
             return (this.getBufferedPosStatusCode() != PosStatusCode.POS_STATUS_DISCONNECTED);
         }
