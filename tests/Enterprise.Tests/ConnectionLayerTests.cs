@@ -157,6 +157,20 @@ namespace Enterprise.Tests
         }
 
         [Fact]
+        public void UsbLink_OpensAgainWhileOpen()
+        {
+            var terminal = Start(new Terminal(StandIns.FreePort()));
+            owned.Add(terminal);
+            var link = new UsbSerial(terminal.Port);
+            for (int i = 0; i < 2; i++)
+            {
+                var open = link.OpenAsync(null);
+                Assert.True(open.Wait(T) && open.Result);
+            }
+            link.Close();
+        }
+
+        [Fact]
         public void UnacknowledgedRequest_IsSentAgainWithANewCounter()
         {
             var terminal = Start(new Terminal(StandIns.FreePort()));

@@ -32,9 +32,10 @@ namespace MPos.ConnectionLayer
 
         public async Task<bool> OpenAsync(object recipientObject)
         {
-            await _lockOpenClose.WaitAsync();
+            Close();   // ends the reader of a connection still open
             _logger.info("Wait for inputStreamReaderTask if needed...");
             await _inputStreamReaderTask;
+            await _lockOpenClose.WaitAsync();
 
             _logger.info("OpenConnection...");
             _recipientObject = recipientObject;
