@@ -157,6 +157,15 @@ namespace Enterprise.Tests
         }
 
         [Fact]
+        public void Startup_TakesCommandsAsSoonAsItReturns()
+        {
+            Next<object>("ConnectionLayerStoppedEvent", cl.shutdown);
+            cl.startup();
+            Assert.True(cl.isStartedUp());
+            Assert.Null(Connect(shared));
+        }
+
+        [Fact]
         public void UsbLink_OpensAgainWhileOpen()
         {
             var terminal = Start(new Terminal(StandIns.FreePort()));

@@ -135,25 +135,25 @@ namespace MPos.ConnectionLayer
         }
 
         public DeviceIdentifier getCurrentPos() {
-            return connectionLayerService.getCurrentPos();
+            return connectionLayerService?.getCurrentPos();
         }
 
         public PosInfo getPosInfo() {
-            return connectionLayerService.getPosInfo();
+            return connectionLayerService?.getPosInfo();
         }
 
         public string getPosSoftwareVersion() {
-            return connectionLayerService.getPosSoftwareVersion();
+            return connectionLayerService?.getPosSoftwareVersion();
         }
 
         public PosStatus getPosStatus() {
             return connectionLayerService.getPosStatus();
         }
         public string getPosId() {
-            return connectionLayerService.getPosId();
+            return connectionLayerService?.getPosId();
         }
         public string getTerminalId() {
-            return connectionLayerService.getTerminalId();
+            return connectionLayerService?.getTerminalId();
         }
 
         public void dll(string terminalId, BankHost bankHost, string idtrx) {
@@ -202,13 +202,13 @@ namespace MPos.ConnectionLayer
         public TransactionResult getLastTransactionResult()
         {
             logger.info("getLastTransactionResult");
-            return connectionLayerService.getLastTransactionResult();
+            return connectionLayerService?.getLastTransactionResult();
         }
 
         public ReversalInfoResult reverseInfoResult()
         {
             logger.info("reverseInfoResult");
-            return connectionLayerService.getReverseInfoResult();
+            return connectionLayerService?.getReverseInfoResult();
         }
 
         public TransactionResult getLastTransactionResult2() {
@@ -249,30 +249,23 @@ namespace MPos.ConnectionLayer
         }
 
     private void startLibPosService() {
+            logger.info("Start connectionLayerService");
+
+            // We use a listener approach to get the multiple responses
             connectionLayerService = new ConnectionLayerService();
-
-            Task.Factory.StartNew(() =>
-            {
-                logger.info("Start task connectionLayerService");
-
-                // We use a listener approach to get the multiple responses
-                connectionLayerService = new ConnectionLayerService();
-                connectionLayerService.ConnectionLayerStartedEvent += OnConnectionLayerStartedEvent;
-                connectionLayerService.ConnectionLayerStoppedEvent += OnConnectionLayerStoppedEvent;
-                connectionLayerService.PosConnectionEvent += OnPosConnectionEvent;
-                connectionLayerService.PosConnectionErrorEvent += OnPosConnectionErrorEvent;
-                connectionLayerService.PosStatusChangedEvent += OnPosStatusChangedEvent;
-                connectionLayerService.PaymentCompletedEvent += OnPaymentCompletedEvent;
-                connectionLayerService.CloseSessionCompletedEvent += OnCloseSessionCompletedEvent;
-                connectionLayerService.DllCompletedEvent += OnDllCompletedEvent;
-                connectionLayerService.ReversalCompletedEvent += OnReversalCompletedEvent;
-                connectionLayerService.PosSoftwareUpdateCompletedEvent += OnPosSoftwareUpdateCompletedEvent;
-                connectionLayerService.CheckSoftwareUpdateCompletedEvent += OnCheckSoftwareUpdateCompletedEvent;
-                connectionLayerService.ReceiptReceptionEvent += OnReceiptReceptionEvent;
-
-                this.connectionLayerService.startup();
-            }
-                                 );
+            connectionLayerService.ConnectionLayerStartedEvent += OnConnectionLayerStartedEvent;
+            connectionLayerService.ConnectionLayerStoppedEvent += OnConnectionLayerStoppedEvent;
+            connectionLayerService.PosConnectionEvent += OnPosConnectionEvent;
+            connectionLayerService.PosConnectionErrorEvent += OnPosConnectionErrorEvent;
+            connectionLayerService.PosStatusChangedEvent += OnPosStatusChangedEvent;
+            connectionLayerService.PaymentCompletedEvent += OnPaymentCompletedEvent;
+            connectionLayerService.CloseSessionCompletedEvent += OnCloseSessionCompletedEvent;
+            connectionLayerService.DllCompletedEvent += OnDllCompletedEvent;
+            connectionLayerService.ReversalCompletedEvent += OnReversalCompletedEvent;
+            connectionLayerService.PosSoftwareUpdateCompletedEvent += OnPosSoftwareUpdateCompletedEvent;
+            connectionLayerService.CheckSoftwareUpdateCompletedEvent += OnCheckSoftwareUpdateCompletedEvent;
+            connectionLayerService.ReceiptReceptionEvent += OnReceiptReceptionEvent;
+            this.connectionLayerService.startup();
         }
 
         private void logStartBackgroundTask(DeviceTriggerResult deviceTriggerResult)

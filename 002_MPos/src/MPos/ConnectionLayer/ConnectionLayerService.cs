@@ -80,6 +80,7 @@ namespace MPos.ConnectionLayer
                 //
                 // Spawn the background change notifier.
                 //
+                this.statusChangeNotifierRunning = true;   // started from now on: a second startup spawns no second notifier
                 this.backgroundExecution(async () =>
                 {
                     await doBackgroundStatusChangeNotifier();
