@@ -592,7 +592,7 @@ namespace MPos.ConnectionLayer
         //
         public TransactionResult getLastTransactionResult()
         {
-            var transactionResult = posPlugin.getLastTransactionResult();
+            var transactionResult = posPlugin?.getLastTransactionResult();
 
             return transactionResult;
         }
@@ -602,7 +602,7 @@ namespace MPos.ConnectionLayer
         //
         public ReversalInfoResult getReverseInfoResult()
         {
-            var lastReversalInfoResult = this.posPlugin.reverseInfoPayment();
+            var lastReversalInfoResult = this.posPlugin?.reverseInfoPayment();
             return lastReversalInfoResult;
         }
 
