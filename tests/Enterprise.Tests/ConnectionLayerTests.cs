@@ -208,6 +208,22 @@ namespace Enterprise.Tests
         }
 
         [Fact]
+        public void PosSoftwareUpdate_FailsWhenTheLinkDrops()
+        {
+            var proxy = new FrameProxy(Start(new Terminal(StandIns.FreePort())), dropFirst: 0x0014);
+            owned.Add(proxy);
+            Connect(proxy.Port);
+            File.WriteAllBytes(Path.Combine(folder, "kit.bin"), new byte[100]);
+            var failed = Next<PosSoftwareUpdateResult>("PosSoftwareUpdateCompletedEvent", () =>
+            {
+                cl.posSoftwareUpdate("kit.bin");
+                WaitFor(() => proxy.Counters.Count == 1);   // the block the terminal never gets
+                proxy.DropLink();
+            });
+            Assert.Equal(PosSoftwareUpdateResultCode.POS_SOFTWARE_UPDATE_RESULT_FAILED, failed.getResult());
+        }
+
+        [Fact]
         public void StubDevice_RunsThroughTheStubPlugin()
         {
             Assert.Null(Connect(0, new StubDeviceIdentifier()));
@@ -305,6 +321,7 @@ namespace Enterprise.Tests
         sealed class FrameProxy : IDisposable
         {
             readonly TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+            TcpClient phone;
             public readonly List<int> Counters = new List<int>();
             public int Port => ((IPEndPoint)listener.LocalEndpoint).Port;
 
@@ -313,7 +330,7 @@ namespace Enterprise.Tests
                 listener.Start();
                 new Thread(() =>
                 {
-                    using (var phone = listener.AcceptTcpClient())
+                    using (phone = listener.AcceptTcpClient())
                     using (var device = new TcpClient("127.0.0.1", terminal.Port))
                     {
                         new Thread(() => { try { device.GetStream().CopyTo(phone.GetStream()); } catch (IOException) { } }) { IsBackground = true }.Start();
@@ -345,6 +362,8 @@ namespace Enterprise.Tests
                         throw new IOException("closed");
                 return b;
             }
+
+            public void DropLink() => phone.Close();
 
             public void Dispose() => listener.Stop();
         }

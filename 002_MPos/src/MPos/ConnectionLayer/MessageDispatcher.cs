@@ -1696,6 +1696,7 @@ namespace MPos.ConnectionLayer
                 catch (Exception e)
                 {
                     logger.error("sendNextUpdateKitFileDataBlock: error reading file: (" + e.HResult + "): " + e.Message);
+                    endPosSoftwareUpdate(PosSoftwareUpdateResultCode.POS_SOFTWARE_UPDATE_RESULT_FAILED);
                 }
             }
         }
