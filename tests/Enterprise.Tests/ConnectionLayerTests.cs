@@ -443,6 +443,17 @@ namespace Enterprise.Tests
         }
 
         [Fact]
+        public void Buffers_InsertIntoSpareRoom_AndNumbersTakeAnyLength()
+        {
+            var buffer = new CLBuffer(16);
+            buffer.appendDataBlock(new byte[] { 1, 2, 3 });
+            buffer.setDataBlockPointer(1);
+            buffer.insertDataBlock(new byte[] { 9 });
+            Assert.Equal(new byte[] { 1, 9, 2, 3 }, buffer.getDataBuffer());
+            Assert.Equal("00000000041A", Utility.byteArrayToAsciiHex(Utility.buildByteArrayFromNumericValue(1050, 6)));
+        }
+
+        [Fact]
         public void BerTlv_WritesAndReadsLongLengthsAndNestedTags()
         {
             var buffer = new CLBuffer();

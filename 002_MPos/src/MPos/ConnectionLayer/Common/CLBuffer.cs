@@ -101,6 +101,7 @@ namespace MPos.ConnectionLayer.Common
 			int newSize = getSize () + dataBlockSize;
 
 			if (capacity () >= dataBlock.Length) {
+				Array.Copy (_dataBuffer, _dataBlockPointer, _dataBuffer, _dataBlockPointer + dataBlockSize, getSize () - _dataBlockPointer);
 				Array.Copy (dataBlock, 0, _dataBuffer, _dataBlockPointer, dataBlockSize);
 			}
 			else {

@@ -20,7 +20,7 @@ namespace MPos.ConnectionLayer.Common {
 		}
 
 		public static String byteArrayToString(byte[] array) {
-			array = changeCurrencySign(array);
+			array = changeCurrencySign((byte[]) array.Clone());
 			return Encoding.UTF8.GetString(array, 0, array.Length);
 		}
 
@@ -112,11 +112,10 @@ namespace MPos.ConnectionLayer.Common {
 		public static byte[] buildByteArrayFromNumericValue(int numericValue, int length) {
 			byte[] dataBuffer = new byte[length];
 			int i;
-			int decade = 1;
 
 			for(i=length-1; i>=0; i--) {
-				dataBuffer[i] = (byte) ((numericValue / decade) % 256);
-				decade *= 256;
+				dataBuffer[i] = (byte) (numericValue % 256);
+				numericValue /= 256;
 			}
 
 			return dataBuffer;
