@@ -12,6 +12,7 @@ namespace MPos.ConnectionLayer
 
         private Logger _logger = new Logger("ConnectionLayer:Bluetooth");
         private ConnectionErrorCode _connectionErrorCode = ConnectionErrorCode.CONNECTION_ERROR_SERVICE_NONE;
+        private string _deviceId;   // the id the service was found by, kept as the last device connected
 
         public override void initializeAnnotations()
         {
@@ -35,6 +36,7 @@ namespace MPos.ConnectionLayer
                 if (result != null)
                 {
                     deviceService = await RfcommDeviceService.FromIdAsync(result);
+                    _deviceId = result;
                 }
             }
             catch (Exception e)
@@ -54,6 +56,11 @@ namespace MPos.ConnectionLayer
                 try
                 {
                     deviceService = await RfcommDeviceService.FromIdAsync(device.Id);
+                    if (deviceService != null)
+                    {
+                        _deviceId = device.Id;
+                        break;
+                    }
                 }
                 catch (Exception e)
                 {
@@ -118,7 +125,7 @@ namespace MPos.ConnectionLayer
                 return false;
             }
 
-            SaveLastConnectedDevice(aRFCommDeviceService.ConnectionServiceName);
+            SaveLastConnectedDevice(_deviceId);
 
             return true;
         }
