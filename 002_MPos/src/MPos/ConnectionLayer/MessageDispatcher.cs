@@ -236,6 +236,10 @@ namespace MPos.ConnectionLayer
             {
                 UsbSerial.Close();
             }            
+            if (wlan != null)
+            {
+                wlan.Close();   // the bank host link the terminal asked for
+            }
         }
 
         public String getPosSoftwareVersion()

@@ -68,9 +68,9 @@ namespace MPos.ConnectionLayer.Ber
 		{
 			int prime = 31;
 			int result = 1;
-			result = prime * result + ((childrenTlvDataObject == null) ? 0 : childrenTlvDataObject.GetHashCode ());
-			result = prime * result + ((tag == null) ? 0 : tag.GetHashCode ());
-			result = prime * result + ((value == null) ? 0 : value.GetHashCode ());
+			result = prime * result + ((childrenTlvDataObject == null) ? 0 : childrenTlvDataObject.Aggregate (1, (h, c) => prime * h + c.GetHashCode ()));
+			result = prime * result + ((tag == null) ? 0 : tag.Aggregate (1, (h, b) => prime * h + b));
+			result = prime * result + ((value == null) ? 0 : value.Aggregate (1, (h, b) => prime * h + b));
 			return result;
 		}
 
