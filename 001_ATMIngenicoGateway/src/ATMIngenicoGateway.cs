@@ -124,9 +124,8 @@ namespace ATMIngenicoGateway
                     _thread.Abort();
                     _thread = null;
                     // Aborted within checkStatus, the poll would leave statusRequested set and every
-                    // later checkStatus would return at once, or retrying set and none would retry.
+                    // later checkStatus would return at once.
                     statusRequested = false;
-                    retrying = false;
                 }
             }
             catch (Exception ex)
@@ -269,15 +268,22 @@ namespace ATMIngenicoGateway
                 if (notReady && running && !retrying)
                 {
                     retrying = true;
-                    while (notReady)
+                    try
                     {
-                        Thread.Sleep(5000);
-                        // Left false when stopped meanwhile or when the nested check is skipped for a
-                        // payment, which ends the retry.
-                        notReady = false;
-                        if (running) initializeAll();
+                        while (notReady)
+                        {
+                            Thread.Sleep(5000);
+                            // Left false when stopped meanwhile or when the nested check is skipped for a
+                            // payment, which ends the retry.
+                            notReady = false;
+                            if (running) initializeAll();
+                        }
                     }
-                    retrying = false;
+                    finally
+                    {
+                        // Also when stopAll aborts the poll thread, even from within initializeAll.
+                        retrying = false;
+                    }
                 }
             }
             catch (Exception ex)
