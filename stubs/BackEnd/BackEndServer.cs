@@ -1,4 +1,4 @@
-// Stand-in for the payment back-end: an HttpListener server for the three APIs the REST client (007) calls -
+// Stand-in for the payment back-end: an HttpListener server for the three APIs the REST client calls -
 // the MposWeb XML API (MposWeb/mposws/...), the api.php JSON API and the QR payment service (CampServerWLWeb/jaxrs/...).
 // Its users, terminals, scenarios, bank host, firmware and support questions come from a data file (backend-data.txt);
 // it checks HTTP Basic credentials (userid:password) and keeps in memory what it is sent: transactions, signatures,

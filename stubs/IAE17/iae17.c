@@ -1,9 +1,9 @@
 /* Stand-in for the card terminal's library IAE17.dll, and for msvcrt's _controlfp, as DorsaTro
- * calls them (003_DorsaTro/src/ZalreviaIngenico.cs). No terminal is reached: a session is open
+ * calls them (DorsaTro/src/ZalreviaIngenico.cs). No terminal is reached: a session is open
  * once IAE17AX_InitEth had an address, until IAE17AX_Free. In a session a payment is approved,
  * unless its amount is above REFUSE_ABOVE cents, which the terminal refuses; a void is approved
  * for the STAN it names. Every operation gets the next operation number and a receipt, and
- * IAE17AX_LastResult answers with the last one. Built into libIAE17.so by 003_DorsaTro. */
+ * IAE17AX_LastResult answers with the last one. Built into libIAE17.so by DorsaTro. */
 #include <stdio.h>
 #include <stdlib.h>
 #include <string.h>

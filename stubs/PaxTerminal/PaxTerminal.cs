@@ -1,7 +1,7 @@
-// Stand-in for a PAX card terminal (a device) as the terminal connection layer (002_MPos) reaches it
+// Stand-in for a PAX card terminal (a device) as the terminal connection layer (MPos) reaches it
 // over its USB link bridged to TCP: it listens on 127.0.0.1:<port> where UsbSerial connects and speaks
 // the PAX frame protocol (STX, type, version 01, counter, device id, serial, length, BER-TLV body,
-// ETX, CRC-32), using the frame rules of 002's Plugin/Crc32 and Ber/BerTlv. It ACKs each request,
+// ETX, CRC-32), using the frame rules of MPos's Plugin/Crc32 and Ber/BerTlv. It ACKs each request,
 // answers it from the request's values, and sends end-of-session (0x0017) after each operation.
 // With a bank host port it relays each payment to 127.0.0.1:<host port> through the phone
 // (messages 0x000A-0x000D) and approves it only if the host answers.

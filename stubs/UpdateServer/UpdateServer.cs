@@ -1,4 +1,4 @@
-// Stand-in for the update server of the updater (012). Usage: UpdateServer.exe <folder> <port>
+// Stand-in for the update server of the updater. Usage: UpdateServer.exe <folder> <port>
 // Listens on http://127.0.0.1:<port>/. A request whose path ends in "/getfile" gets the file that the
 // folder's version.json names in "document_name" (its file name only, from the folder); any other request
 // gets version.json itself, the version document {"version": ..., "document_name": ...}. The folder is

@@ -1,5 +1,5 @@
 // Stand-in for the Windows Runtime's Windows.Foundation: the asynchronous operation with progress that
-// the updater (012) waits on, with only the members it calls.
+// the updater waits on, with only the members it calls.
 using System;
 
 namespace Windows.Foundation

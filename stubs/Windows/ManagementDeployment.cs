@@ -1,5 +1,5 @@
 // Stand-in for the Windows Runtime's Windows.Management.Deployment (the host's package manager), for the
-// updater (012). AddPackageAsync "installs" an .appx by copying it into a folder named for its package
+// updater. AddPackageAsync "installs" an .appx by copying it into a folder named for its package
 // full name (the file name without .appx) under the packages folder: $APPX_PACKAGES, else
 // <local application data>/WindowsApps. An installed package of the same name (the full name's part
 // before the first '_') is replaced. The cmd.exe stand-in (stubs/cmd) lists the same folder.

@@ -1,5 +1,5 @@
-// Stand-in for cmd.exe running PowerShell and the AppX utility scripts (host programs), for the updater
-// (012). It reads command lines from standard input until it ends. For "Get-AppxPackageExt.ps1 <name pattern>"
+// Stand-in for cmd.exe running PowerShell and the AppX utility scripts (host programs), for the updater.
+// It reads command lines from standard input until it ends. For "Get-AppxPackageExt.ps1 <name pattern>"
 // it prints "PackageFullName : <full name>" for each installed package whose name (the full name's part
 // before the first '_') matches the pattern; installed packages are the folders of $APPX_PACKAGES, else
 // <local application data>/WindowsApps, where the Windows.Management.Deployment stand-in installs them.

@@ -14,7 +14,7 @@ using Xunit;
 
 namespace Enterprise.Tests
 {
-    // The back-end REST client (007) against the back-end stand-in, started in-process on a free port for each test.
+    // The back-end REST client against the back-end stand-in, started in-process on a free port for each test.
     public class RestClientTests : IDisposable
     {
         const string Data = "user demo 1001 demo1234 demo@shop.example Demo Shop\n" +
