@@ -35,7 +35,7 @@ namespace USB_Gateway.Lib
         SerialPort Serial;
         string EventSource;
         string EventLogger;
-        bool  EnaleLog;
+        bool  EnableLog;
         object USBLock = new object();
         object LogLock = new object();
 
@@ -45,7 +45,7 @@ namespace USB_Gateway.Lib
         {
             this.Porta = Porta;
             this.PortaCom = PortaCom;
-            this.EnaleLog = EnableLog;
+            this.EnableLog = EnableLog;
 
             //define porta serial 
             Serial = new SerialPort();
@@ -136,8 +136,8 @@ namespace USB_Gateway.Lib
                             int Avail = Serial.BytesToRead;
                             if (len+Avail > USB_RxBuffer.Length)
                                 Avail = USB_RxBuffer.Length - len;
-                            int DatalengthRead1 = Serial.Read(USB_RxBuffer, len, Avail);
-                            len += DatalengthRead1;
+                            int DataLengthRead = Serial.Read(USB_RxBuffer, len, Avail);
+                            len += DataLengthRead;
                         } while (Serial.BytesToRead > 0 && len < USB_RxBuffer.Length);
 
                         if (len > 0) //Encontrou 
@@ -145,7 +145,7 @@ namespace USB_Gateway.Lib
                             lock (Server)
                             for (int i = 0; i < Server.Count; i++)
                             {
-                                if (EnaleLog)
+                                if (EnableLog)
                                 {
                                     string Log = "To TCP: ";
                                     for (int j = 0; j <  len; j++)
@@ -195,7 +195,7 @@ namespace USB_Gateway.Lib
 
             //inicializa porta de monitoramento
             Monitor("Start listening on port " + Porta.ToString(), EventLogEntryType.Information, false);
-            TcpListener _TCP_Listen = new TcpListener(IPAddress.Any,(int)Porta);
+            TcpListener _TCP_Listen = new TcpListener(IPAddress.Any,Porta);
             
             _TCP_Listen.Start();
             Running = true;
@@ -210,7 +210,7 @@ namespace USB_Gateway.Lib
                     TcpClient NewClientSocket = _TCP_Listen.AcceptTcpClient();
                     NewClientSocket.ReceiveBufferSize = 4096;
                     //inicializa thread do cliente
-                    clsTCPClient Cli = new clsTCPClient(Serial, EnaleLog);
+                    clsTCPClient Cli = new clsTCPClient(Serial, EnableLog);
                     Cli.DebugMonitor += Cli_DebugMonitor;
                     lock (Server) Server.Add(Cli);
                     int ClientNo = Server.Count - 1;

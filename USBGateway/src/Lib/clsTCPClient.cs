@@ -39,11 +39,11 @@ namespace USB_Gateway.Lib
             Running = false;
         }
 
-        public void StartClient(TcpClient inClientSocket, int clineNo)
+        public void StartClient(TcpClient inClientSocket, int clientNo)
         {
             Running = true;
             this.ClientSocket = inClientSocket;
-            this.clNo = clineNo;
+            this.clNo = clientNo;
             Thread ctThread = new Thread(Receiver);
             ctThread.Start();
 
