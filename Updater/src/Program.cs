@@ -28,7 +28,7 @@ class AddPackageSample
 				using (WebClient webClient = new WebClient())
 				{
 					strJson = webClient.DownloadString(strServerUrl);
-					WriteLog(strJson.ToString());
+					WriteLog(strJson);
 					myDictionary = JsonConvert.DeserializeObject<Dictionary<string, string>>(strJson);
 					if(myDictionary.ContainsKey("version"))
 						version = myDictionary["version"];
