@@ -53,29 +53,29 @@ namespace DorsaTro
         [DllImport("IAE17.dll", EntryPoint = "IAE17AX_Payment", ExactSpelling = true, CharSet = CharSet.Ansi, CallingConvention = CallingConvention.StdCall, SetLastError = true)]
         public static extern int IAE17AX_Payment
         (
-            ref TECRData thisl,
-            ref TPOSData posData2
+            ref TECRData ecr,
+            ref TPOSData posData
         );
 
         [DllImport("IAE17.dll", EntryPoint = "IAE17AX_Void", ExactSpelling = true, CharSet = CharSet.Ansi, CallingConvention = CallingConvention.StdCall, SetLastError = true)]
         public static extern int IAE17AX_Void
         (
-            ref TECRData thisl,
-            ref TPOSData posData2
+            ref TECRData ecr,
+            ref TPOSData posData
         );
 
         [DllImport("IAE17.dll", EntryPoint = "IAE17AX_LastResult", ExactSpelling = true, CharSet = CharSet.Ansi, CallingConvention = CallingConvention.StdCall, SetLastError = true)]
         public static extern int IAE17AX_LastResult
         (
-            ref TECRData thisl,
-            ref TPOSData posData2
+            ref TECRData ecr,
+            ref TPOSData posData
         );
 
         [DllImport("IAE17.dll", EntryPoint = "IAE17AX_Status", ExactSpelling = true, CharSet = CharSet.Ansi, CallingConvention = CallingConvention.StdCall, SetLastError = true)]
         public static extern int IAE17AX_Status
         (
-            ref TECRData thisl,
-            ref TPOSData posData2
+            ref TECRData ecr,
+            ref TPOSData posData
         );
 
         [DllImport("IAE17.dll", EntryPoint = "IAE17AX_InitRS232", ExactSpelling = true, CharSet = CharSet.Ansi, CallingConvention = CallingConvention.StdCall, SetLastError = true)]
@@ -87,21 +87,21 @@ namespace DorsaTro
         [DllImport("IAE17.dll", EntryPoint = "IAE17AX_Closure", ExactSpelling = true, CharSet = CharSet.Ansi, CallingConvention = CallingConvention.StdCall, SetLastError = true)]
         public static extern int IAE17AX_Closure
         (
-            ref TECRData thisl,
-            ref TPOSData posData2
+            ref TECRData ecr,
+            ref TPOSData posData
         );
 
         [DllImport("IAE17.dll", EntryPoint = "IAE17AX_Dll", ExactSpelling = true, CharSet = CharSet.Ansi, CallingConvention = CallingConvention.StdCall, SetLastError = true)]
         public static extern int IAE17AX_Dll
         (
-            ref TECRData thisl,
-            ref TPOSData posData2
+            ref TECRData ecr,
+            ref TPOSData posData
         );
 
         [DllImport("IAE17.dll", EntryPoint = "IAE17AX_InitEth", ExactSpelling = true, CharSet = CharSet.Ansi, CallingConvention = CallingConvention.StdCall, SetLastError = true)]
         public static extern void IAE17AX_InitEth
         (
-            ref ZalreviaIngenico.TETHParameters thisParameters
+            ref ZalreviaIngenico.TETHParameters ethParameters
         );
 
         public static void EncodeStringValueInField(string value, ref byte[] field)
@@ -110,13 +110,13 @@ namespace DorsaTro
             val.CopyTo(field, 0);
         }
 
-        public static string getReceipt(byte[] szVoid)
+        public static string getReceipt(byte[] ticketBytes)
         {
             string res = "";
             try
             {
-                szVoid = System.Array.FindAll(szVoid, val => val >= 32 && val <= 122).ToArray();
-                res = Encoding.ASCII.GetString(szVoid).Trim('\0');
+                ticketBytes = System.Array.FindAll(ticketBytes, val => val >= 32 && val <= 122).ToArray();
+                res = Encoding.ASCII.GetString(ticketBytes).Trim('\0');
                 res = getStringPart(res, 24);
             }
             catch (System.Exception e)

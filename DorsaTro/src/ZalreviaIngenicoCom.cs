@@ -84,13 +84,13 @@ namespace DorsaTro
             }
         }
 
-        private string getReceipt(byte[] szVoid)
+        private string getReceipt(byte[] ticketBytes)
         {
             string res = "";
             try
             {
-                szVoid = Array.FindAll(szVoid, val => val >= 32 && val <= 122).ToArray();
-                res = Encoding.ASCII.GetString(szVoid).Trim('\0');
+                ticketBytes = Array.FindAll(ticketBytes, val => val >= 32 && val <= 122).ToArray();
+                res = Encoding.ASCII.GetString(ticketBytes).Trim('\0');
                 res = getStringPart(res, 24);
             }
             catch (Exception e)
