@@ -35,10 +35,10 @@ namespace DorsaTro
             this.initStructure();
 
             ZalreviaIngenico.EncodeStringValueInField(parCom, ref tcom.COMPort);
-            tcom.BaudRate[0] = (byte)4;
-            tcom.DataBits[0] = (byte)1;
-            tcom.Parity[0] = (byte)0;
-            tcom.StopBits[0] = (byte)1;
+            tcom.BaudRate[0] = 4;
+            tcom.DataBits[0] = 1;
+            tcom.Parity[0] = 0;
+            tcom.StopBits[0] = 1;
 
             try
             {
@@ -61,10 +61,10 @@ namespace DorsaTro
             this.initStructure();
             ZalreviaIngenico.EncodeStringValueInField(parCom, ref tcom.COMPort);
             ZalreviaIngenico.EncodeStringValueInField(parAmount.ToString(), ref ecrData.Amount);
-            tcom.BaudRate[0] = (byte)4;
-            tcom.DataBits[0] = (byte)1; // Default 8 data bit
-            tcom.Parity[0] = (byte)0; // Nessuna parità
-            tcom.StopBits[0] = (byte)1; // 1 stop bit
+            tcom.BaudRate[0] = 4;
+            tcom.DataBits[0] = 1; // Default 8 data bit
+            tcom.Parity[0] = 0; // Nessuna parità
+            tcom.StopBits[0] = 1; // 1 stop bit
 
             try
             {
