@@ -262,7 +262,7 @@ namespace ATMIngenicoGateway
                 // The flag is cleared before the retry below. Otherwise the nested checkStatus
                 // reached through initializeAll would return immediately.
                 statusRequested = false;
-                // The retry depends on this exact message text. Changing the text at 192 or 203
+                // The retry depends on this exact message text. Changing the text where it is set above
                 // without changing it here disables reconnection.
                 notReady = result.Status.Message == "POS NOT READY";
                 if (notReady && running && !retrying)
