@@ -1,351 +1,659 @@
+using it.reply.pay.mobile.windows.lib.Common;
+using it.reply.pay.mobile.windows.lib.Data;
+using it.reply.pay.mobile.windows.lib.Delegates;
+using it.reply.pay.mobile.windows.lib.Enums;
+using it.reply.pay.mobile.windows.lib.JSON;
+using it.reply.pay.mobile.windows.lib.Text;
+using it.reply.pay.mobile.windows.lib.XML;
 using Newtonsoft.Json;
 using RestSharp;
 using RestSharp.Authenticators;
+using RestSharp.Deserializers;
 using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Net;
 using System.Threading.Tasks;
-using it.reply.pay.mobile.windows.lib.Common;
-using it.reply.pay.mobile.windows.lib.Data;
-using it.reply.pay.mobile.windows.lib.DataQr;
-using it.reply.pay.mobile.windows.lib.Rest;
-using RestSharp.Serializers;
-using RestSharp.Validation;
+using Windows.Security.ExchangeActiveSyncProvisioning;
 
 namespace it.reply.pay.mobile.windows.lib.API
 {
     public sealed partial class HiCreditsRestClient
     {
-        public static readonly string DB_VERSION = "1.0.0";
-
-        public async Task<dtoPosConfigurationResponse> GetPosConfiguration(string userId, string password, string posId, dtoPosConfigurationRequest configurationRequest)
+        EasClientDeviceInformation myDevInfo = new EasClientDeviceInformation();
+        public RestClient Client
         {
-            Require.Argument("userId", userId);
-            Require.Argument("password", password);
-            Require.Argument("posId", posId);
-            Require.Argument("configurationRequest", configurationRequest);
-
-            var request = new HiCreditsRestRequest();
-            AddAuthentication(userId, password);
-
-            request.Method = Method.POST;
-            request.ForceResource(AddOptionalParameters(Consts.POS_CONFIGURATION_PATH + "/{posId}"));
-            request.AddParameter("posId", posId, ParameterType.UrlSegment);
-            request.AddBody(configurationRequest);
-            var response = await ExecuteAsync<dtoPosConfigurationResponse>(request).ConfigureAwait(false);
-            return response?.Data;
-        }
-
-        public async Task<dtoMposNewTransactionResponse> CreateNewTransaction(string userId, string password, dtoMposNewTransactionRequest reqNewTrans)
-        {
-            Require.Argument("userId", userId);
-            Require.Argument("password", password);
-            Require.Argument("reqNewTrans", reqNewTrans);
-
-            var request = new HiCreditsRestRequest();
-
-            AddAuthentication(userId, password);
-            request.Method = Method.POST;
-            request.ForceResource(AddOptionalParameters(Consts.CREATE_NEW_TRANSACTION_PATH));
-            request.AddBody(reqNewTrans);
-            var response = await ExecuteAsync<dtoMposNewTransactionResponse>(request).ConfigureAwait(false);
-            return response?.Data;
-        }
-
-        public async Task<Data.dtoStatus> SaveTransaction(string userId, string password, dtoMposTransactionDataToStoreRequest transData)
-        {
-            Require.Argument("userId", userId);
-            Require.Argument("password", password);
-            Require.Argument("transData", transData);
-
-            var request = new HiCreditsRestRequest();
-
-            AddAuthentication(userId, password);
-            request.Method = Method.POST;
-            request.ForceResource(AddOptionalParameters(Consts.MPOS_SAVE_TRANSACTION_PATH));
-            request.AddBody(transData);
-
-            var response = await ExecuteAsync<Data.dtoStatus>(request).ConfigureAwait(false);
-            return response?.Data;
-        }
-
-        public async Task<dtoMposTransactionResponse> GetTransaction(string userId, string password, string transId)
-        {
-            Require.Argument("userId", userId);
-            Require.Argument("password", password);
-            Require.Argument("transId", transId);
-
-            var request = new HiCreditsRestRequest();
-
-            AddAuthentication(userId, password);
-            request.Method = Method.POST;
-            request.ForceResource(AddOptionalParameters(Consts.MPOS_GET_TRANSACTION_PATH));
-            request.AddBody(new dtoMposGetTransactionRequest()
+            get
             {
-                key = transId
-            });
-
-            var response = await ExecuteAsync<dtoMposTransactionResponse>(request).ConfigureAwait(false);
-            return response?.Data;
-        }
-
-        public async Task<Data.dtoStatus> ReverseTransaction(string userId, string password, dtoMposTransactionDataToStoreRequest transData)
-        {
-            Require.Argument("userId", userId);
-            Require.Argument("password", password);
-            Require.Argument("transData", transData);
-
-            var request = new HiCreditsRestRequest();
-
-            AddAuthentication(userId, password);
-            request.Method = Method.POST;
-            request.ForceResource(AddOptionalParameters(Consts.MPOS_REVERSE_TRANSACTIION_PATH));
-            request.AddBody(transData);
-            var response = await ExecuteAsync<Data.dtoStatus>(request).ConfigureAwait(false);
-            return response?.Data;
-        }
-
-        public async Task<dtoTransactionsReportResponse> ReportTransactions(string userId, string password, DateTime date_from, DateTime date_to)
-        {
-            Require.Argument("userId", userId);
-            Require.Argument("password", password);
-
-            var request = new HiCreditsRestRequest();
-            AddAuthentication(userId, password);
-
-            request.Method = Method.POST;
-            request.ForceResource(AddOptionalParameters(Consts.PAYMENTS_REPORT_PATH));
-
-            request.AddBody(new dtoMposReport()
-            {
-                date_from = date_from,
-                date_to = date_to
-            });
-
-            var response = await ExecuteAsync<dtoTransactionsReportResponse>(request).ConfigureAwait(false);
-            return response?.Data;
-        }
-
-        public async Task<dtoMposTransactionResponse> GetReversibleTransaction(string userId, string password)
-        {
-            Require.Argument("userId", userId);
-            Require.Argument("password", password);
-
-            var request = new HiCreditsRestRequest();
-
-            AddAuthentication(userId, password);
-            request.Method = Method.POST;
-            request.ForceResource(AddOptionalParameters(Consts.MPOS_GET_REVERSIBLE_TRANSACTION_PATH));
-
-            var response = await ExecuteAsync<dtoMposTransactionResponse>(request).ConfigureAwait(false);
-            return response?.Data;
-        }
-
-        public async Task<Data.dtoStatus> RecoverTransaction(string userId, string password, dtoMposRecoverTransactionRequest recTransactionRequest)
-        {
-            Require.Argument("userId", userId);
-            Require.Argument("password", password);
-            Require.Argument("recTransactionRequest", recTransactionRequest);
-
-            var request = new HiCreditsRestRequest();
-
-            AddAuthentication(userId, password);
-            request.Method = Method.POST;
-            request.ForceResource(AddOptionalParameters(Consts.MPOS_RECOVER_TRANSACTIION_PATH));
-            request.AddBody(recTransactionRequest);
-            var response = await ExecuteAsync<Data.dtoStatus>(request).ConfigureAwait(false);
-            return response?.Data;
-        }
-
-        /*
-         * Change password
-         */
-        public async Task<Data.dtoStatus> ChangePassword(string userId, string password, dtoChangePasswordRequest reqChangePass)
-        {
-            Require.Argument("userId", userId);
-            Require.Argument("password", password);
-            Require.Argument("reqChangePass", reqChangePass);
-
-            var request = new HiCreditsRestRequest();
-            AddAuthentication(userId, password);
-
-            request.Method = Method.POST;
-            request.ForceResource(AddOptionalParameters(Consts.CHANGE_PASS_PATH));
-            request.AddBody(reqChangePass);
-            var response = await ExecuteAsync<Data.dtoStatus>(request).ConfigureAwait(false);
-            return response?.Data;
-        }
-
-
-        public async Task<byte[]> QRimageUrl(string imgUrl)
-        {
-            var request = new HiCreditsRestRequest();
-            request.Method = Method.POST;
-            request.ForceResource(imgUrl);
-            return await ConnectionLayerUniversal.Service.Get().executeRequestAndGetBytes(request);
-
-        }
-
-        public async Task<it.reply.pay.mobile.windows.lib.Enums.checkUpdateResult> checkForUpdate(string userId, string password,
-           string prodCode, string prodRel, string posId, string termId, string cb2name)
-        {
-            Require.Argument("userId", userId);
-            Require.Argument("password", password);
-            Require.Argument("prodRel", prodRel);
-            Require.Argument("posId", posId);
-            Require.Argument("termId", termId);
-            Require.Argument("prodCode", prodCode);
-
-            dtoMposFirmwareRequest req = new dtoMposFirmwareRequest();
-            req.firmwareVersion = prodRel;
-            req.productName = prodCode;
-            req.posId = posId;
-            req.termId = termId;
-            req.cb2Name= cb2name;
-
-
-            var request = new HiCreditsRestRequest();
-
-            AddAuthentication(userId, password);
-            request.Method = Method.POST;
-            request.ForceResource(AddOptionalParameters(Consts.SW_UPDATE_PATH));
-            request.AddBody(req);
-
-            var response = await ExecuteAsync<dtoMposFirmwareResponse>(request).ConfigureAwait(false);
-            if (response == null) return Enums.checkUpdateResult.FAILED;
-            if (response.Data == null) return Enums.checkUpdateResult.FAILED;
-            if (response.Data.IsError())
-            {
-                if (response.Data.errorCode.Equals(ReturnCode.ERROR_NO_UPDATE_FOUND)) return Enums.checkUpdateResult.NO_UPDATE_AVAILABLE;
-                else return Enums.checkUpdateResult.FAILED;
+                return _client;
             }
-            else return Enums.checkUpdateResult.NEW_UPDATE_AVAILABLE;
+
+        }
+        public Dictionary<string, RestResponseCookie> CookieDict { get; set; }
+        public string OSVersion { get { return myDevInfo.OperatingSystem + " 8.1"; } }
+        public string DeviceModel { get { return myDevInfo.SystemProductName; } }
+        public string AppVersion { get; set; }
+        public event RestResponseEventHandler RestResponseEvent;
+        RestClient _client;
+        dtoMposInitResponse _accessHiCredits = new dtoMposInitResponse();
+
+
+        public HiCreditsRestClient(int req_timeout_millis)
+        {
+            CookieDict = new Dictionary<string, RestResponseCookie>();
+            _client = NewRestClient();
+            _client.CookieContainer = new CookieContainer();
+            _client.Timeout = req_timeout_millis;
         }
 
-        public async Task<bool> downloadUpdate(string userId, string password,
-          string prodCode, string prodRel, string posId, string termId, string cb2name)
+        public RestClient NewRestClient(bool ignoreHandlers = false)
         {
-            Require.Argument("userId", userId);
-            Require.Argument("password", password);
-            Require.Argument("prodRel", prodRel);
-            Require.Argument("posId", posId);
-            Require.Argument("termId", termId);
-            Require.Argument("prodCode", prodCode);
+            RestClient clienttMP = new RestClient();
+            clienttMP.BaseUrl = new Uri(Consts.baseIP);
+            clienttMP.AddDefaultHeader("Accept-Charset", "utf-8");
+            clienttMP.ClearHandlers();
 
-            dtoMposFirmwareRequest req = new dtoMposFirmwareRequest();
-            req.firmwareVersion = prodRel;
-            req.productName = prodCode;
-            req.posId = posId;
-            req.termId = termId;
-            req.cb2Name = cb2name;
+            if (!ignoreHandlers)
+            {
+                clienttMP.AddHandler("text/json", new DynamicJsonDeserializer());
+                clienttMP.AddHandler("text/x-json", new DynamicJsonDeserializer());
+                clienttMP.AddHandler("text/javascript", new DynamicJsonDeserializer());
+
+                clienttMP.AddHandler("text/xml", new DynamicXmlDeserializer());
+                clienttMP.AddHandler("application/xml", new DynamicXmlDeserializer());
+                clienttMP.AddHandler("*", new DynamicXmlDeserializer());
+
+                clienttMP.AddHandler("text/plain", new DynamicTextDeserializer());
+                clienttMP.AddHandler("application/x-www-form-urlencoded", new DynamicTextDeserializer());
+                clienttMP.AddHandler("application/json", new DynamicJsonDeserializer());
+            }
+            
+            return clienttMP;
+        }
+
+        public void AddAuthentication(string user, string pwd)
+        {
+            _client.Authenticator = new HttpBasicAuthenticator(user, pwd);
+        }
+
+        public bool CheckResponse(IRestResponse resp)
+        {
+            // a refusal comes with the back-end's own JSON or XML answer; an error page or no answer is no result
+            bool res = resp != null && resp.StatusCode != HttpStatusCode.Unauthorized
+                && (resp.IsSuccessful || (resp.ContentType ?? "").Contains("json") || (resp.ContentType ?? "").Contains("xml"));
+            
+            if (!res && RestResponseEvent != null)
+                RestResponseEvent(resp, new RestResponseEventArgs(resp != null ? (int)resp.StatusCode : 0));
+            
+            return res;
+        }
 
 
-            var request = new HiCreditsRestRequest();
+        
 
+        private string AddOptionalParameters(string url)
+        {
+            string OSV = OSVersion;
+            string DM = DeviceModel;
+            string AV = AppVersion;
+            string query = Uri.EscapeUriString("osVer=" + OSV + "&model=" + DM + "&appVer=" + AV + "&dbVer=" + DB_VERSION);
+
+            return url.Contains("?") ? url + "&" + query : url + "?" + query;
+        }
+
+        /// <summary>
+        /// Effettua giustifica dell'accesso allo store e restituisce utils
+        /// </summary>
+        public async Task<dtoMposInitResponse> InitAccess(string username, string password)
+        {
+            return await GetAccessAsync(Consts.baseIPInitAccess, username, password);
+        }
+
+        /// <summary>
+        /// Logs in at the back-end and keeps the session's access data; a refusal comes back with its error code
+        /// </summary>
+        public async Task<dtoMposInitResponse> GetAccessAsync(string baseUrl, string username, string password)
+        {
+            var request = new RestRequest(baseUrl + "api.php/mposLogin", Method.POST)
+            {
+                RequestFormat = DataFormat.Json,
+                JsonSerializer = new Serializers.JSON()
+            };
+            _client.Authenticator = null;
+            request.AddParameter("username", username);
+            request.AddParameter("password", password);
+
+            var resp = await _client.ExecuteAsync<dtoMposInitResponse>(request);
+            if (CheckResponse(resp) && resp.Data != null)
+            {
+                if (!resp.Data.IsError())
+                    _accessHiCredits = resp.Data;
+                return resp.Data;
+            }
+            return null;
+        }
+
+        public async Task<dtoStatus> CloseAccess(string userId,string password, dtoMposLogoutRequest logoutRequest = null )
+        {
+            var url = "api.php/mposLogout";
+
+            var request = new RestRequest(url, Method.POST)
+            {
+                RequestFormat = DataFormat.Json,
+                JsonSerializer = new Serializers.JSON()
+            };
             AddAuthentication(userId, password);
-            request.Method = Method.POST;
-            request.ForceResource(AddOptionalParameters(Consts.DOWNLOAD_SW_UPDATE_PATH));
-            request.AddBody(req);
+            if (logoutRequest != null)
+                request.AddBody(logoutRequest);
+            dtoStatus info;
 
-            var response = await ExecuteAsync<Data.dtoStatus>(request).ConfigureAwait(false);
-            if (response == null) return false;
-            if (response.Data == null) return false;
-            if (response.Data.IsOk()) return true; 
-            return false;
+            var resp = await _client.ExecuteAsync(request);
+            System.Diagnostics.Debug.WriteLine("CloseAccess" + resp.Content);
+            if (CheckResponse(resp))
+            {
+                var x = SimpleJson.DeserializeObject<dtoStatus>(resp.Content);
+                info = new dtoStatus(x);
+                return info;
+            }
+
+            return null;
         }
 
-        /*
-         * QR
-         */
-
-        public async Task<dtoPaymentItemStatus> QRCreateAmount(string price, string currency, string note)
+        public async Task<dtoPosSettingsResponse> posSettingRequest(string userid, string password)
         {
-            return await PostQrCodeAsync(price, currency, note);
-        }
+            var url = Consts.baseIPGCMServices2;
 
-        public async Task<DtoMobilePOS> QRMerchantInfo()
-        {
-            var request = new HiCreditsRestRequest();
+            var request = new RestRequest(url, Method.POST)
+            {
+                RequestFormat = DataFormat.Json,
+                JsonSerializer = new Serializers.JSON()
+            };
 
-            request.Method = Method.POST;
-            request.ForceResource(AddOptionalParameters(Consts.QR_MERCHANT_INFO_PATH));
-
-            AddAuthentication(Consts.IAMPQR_USER_ID, Consts.IAMPQR_USER_PASS);
-
-            var response = await ExecuteAsync<DtoMobilePOS>(request).ConfigureAwait(false);
-            return response?.Data;
-        }
-
-        public async Task<dtoTransaction> QRTransactionDetail(string qrCode)
-        {
-            var request = new HiCreditsRestRequest();
-
-            request.Method = Method.POST;
-            request.ForceResource(AddOptionalParameters(Consts.QR_TRANSACTION_DETAIL_PATH));
-
-            AddAuthentication(Consts.IAMPQR_USER_ID, Consts.IAMPQR_USER_PASS);
-
-            dtoMobilePayStatus body = new dtoMobilePayStatus();
-            body.qrCode = qrCode;
-
-            request.AddBody(body);
-
-            var response = await ExecuteAsync<dtoTransaction>(request).ConfigureAwait(false);
-            return response?.Data;
-        }
-
-        public async Task<DataQr.dtoStatus> QRMoveTransaction(string trxid)
-        {
-            var request = new HiCreditsRestRequest();
-
-            request.Method = Method.POST;
-            request.ForceResource(AddOptionalParameters(Consts.QR_MOVE_TRANSACTION_PATH));
-
-            AddAuthentication(Consts.IAMPQR_USER_ID, Consts.IAMPQR_USER_PASS);
-
-            DtoId body = new DtoId();
-            body.id = trxid;
-
-            request.AddBody(body);
-
-            var response = await ExecuteAsync<DataQr.dtoStatus>(request).ConfigureAwait(false);
-            return response?.Data;
-        }
-
-        public async Task<DataQr.dtoStatus> QRCancelTransaction(string trxid)
-        {
-            var request = new HiCreditsRestRequest();
-
-            request.Method = Method.POST;
-            request.ForceResource(AddOptionalParameters(Consts.QR_CANCEL_TRANSACTION_PATH));
+            AddAuthentication(userid, password);
             
+            var resp = await _client.ExecuteAsync<dtoPosSettingsResponse>(request);
+            if (resp.ResponseStatus != ResponseStatus.Aborted)
+            {
+                if (CheckResponse(resp))
+                {
+                    try
+                    {
 
-            AddAuthentication(Consts.IAMPQR_USER_ID, Consts.IAMPQR_USER_PASS);
+                        dtoPosSettingsResponse content = resp.Data;
+                        return content;
+                    }
+                    catch (Exception ex)
+                    {
 
-            DtoId body = new DtoId();
-            body.id = trxid;
+                        System.Diagnostics.Debug.WriteLine(ex.Message);
+                    }
+                }
+            }
+            return null;
 
-            request.AddBody(body);
-
-            var response = await ExecuteAsync<DataQr.dtoStatus>(request).ConfigureAwait(false);
-            return response?.Data;
         }
 
-        public async Task<DataQr.dtoStatus> QRRevertTransaction(string trxid)
+        /// <summary>
+        /// Restituisce le info del merchant
+        /// </summary>
+        public async Task<dtoDetailMerchantResponse> GetProfileMerchant(String userId, string password)
         {
-            var request = new HiCreditsRestRequest();
+            var url = Consts.baseIPConfigMerchant + "api.php/configure";
 
-            request.Method = Method.POST;
-            request.ForceResource(AddOptionalParameters(Consts.QR_CANCEL_REVERSE_PATH));
-
-            AddAuthentication(Consts.IAMPQR_USER_ID, Consts.IAMPQR_USER_PASS);
-
-            DtoId body = new DtoId();
-            body.id = trxid;
-
-            request.AddBody(body);
-
-            var response = await ExecuteAsync<DataQr.dtoStatus>(request).ConfigureAwait(false);
+            var request = new RestRequest(url, Method.GET)
+            {
+                RequestFormat = DataFormat.Json,
+                JsonSerializer = new Serializers.JSON()
+            };
             
-            return response?.Data;
+            AddAuthentication(userId, password);
+
+            var resp = await _client.ExecuteAsync<dtoDetailMerchantResponse>(request);
+            if (CheckResponse(resp))
+            {
+                try
+                {
+
+                    dtoDetailMerchantResponse content = resp.Data;
+                    return content;
+                }
+                catch(Exception ex)
+                {
+                    System.Diagnostics.Debug.WriteLine(ex.Message);
+                }
+            }
+
+            return null;
         }
+
+        /// <summary>
+        /// Restituisce l'immagine dell'icona customizzata
+        /// </summary>
+        public async Task<dtoReturnData> GetLogoMerchant(String userId, string password)
+        {
+            var url = Consts.baseIPLogoMerchant + "api.php/downloadPicture?type=logo";
+
+            var request = new RestRequest(url, Method.GET)
+            {
+                RequestFormat = DataFormat.Json,
+                JsonSerializer = new Serializers.JSON()
+            };
+            AddAuthentication(userId, password);
+
+            var resp = await _client.ExecuteAsync(request);
+            if (CheckResponse(resp) && resp.RawBytes != null)
+            {
+                var y = SimpleJson.DeserializeObject<dtoReturnData>(resp.Content);
+                dtoReturnData content = new dtoReturnData(y);
+                return content;
+            }
+            return null;
+            
+        }
+
+        /// <summary>
+        /// Cancella tutti i dati del merchant
+        /// </summary>
+        public async Task<dtoStatus> DeleteProfile(String userId, string password)
+        {
+            var url = Consts.baseIPDeleteMerchant + "api.php/deleteMerchant";
+
+            var request = new RestRequest(url, Method.GET)
+            {
+                RequestFormat = DataFormat.Json,
+                JsonSerializer = new Serializers.JSON()
+            };
+            AddAuthentication(userId, password);
+
+            var resp = await _client.ExecuteAsync(request);
+            if (CheckResponse(resp))
+            {
+                var y = SimpleJson.DeserializeObject<dtoStatus>(resp.Content);
+                dtoStatus content = new dtoStatus(y);       
+                return content;
+            }
+            return null;
+        }
+
+
+        /// <summary>
+        /// Restituisce la lista degli scenari abilitati x il merchant
+        /// </summary>
+        public async Task<dtoMerchantScenEnabledListResponse> GetScenaryEnabledMerchant(String userId, string password)
+        {
+            var url = Consts.BaseIPMerchantScenarios + "api.php/scenariList";
+
+            var request = new RestRequest(url, Method.GET)
+            {
+                RequestFormat = DataFormat.Json,
+                JsonSerializer = new Serializers.JSON()
+            };
+            AddAuthentication(userId, password);
+
+            var resp = await _client.ExecuteAsync<dtoMerchantScenEnabledListResponse>(request);
+            if (CheckResponse(resp))
+            {
+                var res = resp.Content;
+                System.Diagnostics.Debug.WriteLine(res);
+                try
+                {
+
+                    dtoMerchantScenEnabledListResponse content = resp.Data;
+                    return content;
+                }
+                catch (Exception ex)
+                {
+                    System.Diagnostics.Debug.WriteLine(ex.Message);
+                }
+            }
+            return null;
+
+           
+        }
+
+        /// <summary>
+        /// Scarica il messaggio promozionale
+        /// </summary>
+        public async Task<dtoMsgPromoResponse> GetMessagePromoMerchant(String userId, string password)
+        {
+            var url = Consts.baseIPMsgPromoMerchant + "api.php/mposPromoMessageDownload";
+
+
+            var request = new RestRequest(url, Method.GET)
+            {
+                RequestFormat = DataFormat.Json,
+                JsonSerializer = new Serializers.JSON()
+            };
+            AddAuthentication(userId, password);
+
+            var resp = await _client.ExecuteAsync<dtoMsgPromoResponse>(request);
+            if (CheckResponse(resp))
+            {
+                var res = resp.Content;
+                System.Diagnostics.Debug.WriteLine(res);
+                try
+                {
+
+                    dtoMsgPromoResponse content = resp.Data;
+                    return content;
+                }
+                catch (Exception ex)
+                {
+                    System.Diagnostics.Debug.WriteLine(ex.Message);
+                }
+            }
+            return null;
+
+           
+        }
+
+        /// <summary>
+        /// Scarica l'immagine customizzata
+        /// </summary>
+        public async Task<dtoReturnData> GetImagePromoMerchant(String userId, string password)
+        {
+            var url = Consts.baseIPImagePromoMerchant + "api.php/downloadPicture?type=promo";
+
+            var request = new RestRequest(url, Method.GET)
+            {
+                RequestFormat = DataFormat.Json,
+                JsonSerializer = new Serializers.JSON()
+            };
+            AddAuthentication(userId, password);
+
+
+            var resp = await _client.ExecuteAsync(request);
+            if (CheckResponse(resp))
+            {
+                var y = SimpleJson.DeserializeObject<dtoReturnData>(resp.Content);
+                dtoReturnData content = new dtoReturnData(y);
+                return content;
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// Impostas mesaggio scontrino
+        /// </summary>
+
+        public async Task<dtoStatus> SetMessagePromoMerchant(String userId, string password, dtoMsgPromoRequest reqMsgPromo)
+        {
+            var url = Consts.baseIPMsgPromoMerchant + "api.php/mposPromoMessageSend";
+            var request = new RestRequest(url, Method.POST)
+            {
+                RequestFormat = DataFormat.Json,
+                JsonSerializer = new Serializers.JSON()
+            };
+            AddAuthentication(userId, password);
+            request.AddParameter("passportMessage", reqMsgPromo.passportMessage);
+            request.AddParameter("posId", reqMsgPromo.posId);
+
+            var resp = await _client.ExecuteAsync(request);
+            if (CheckResponse(resp))
+            {
+                var y = SimpleJson.DeserializeObject<dtoStatus>(resp.Content);
+                dtoStatus content = new dtoStatus(y);       
+                return content;
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// Effettua upload immagine scontrino
+        /// </summary>
+        public async Task<dtoStatus> SetImagePromoMerchant(String userId, string password, byte[] image)
+        {
+            var url = Consts.baseIPImagePromoMerchant + "api.php/uploadPicture";
+ 
+            var request = new RestRequest(url, Method.POST)
+            {
+                RequestFormat = DataFormat.Json,
+                JsonSerializer = new Serializers.JSON()
+            };
+            AddAuthentication(userId, password);
+            request.AddParameter("type", "promo");
+            request.AddFile("picture",image, "", "application/octet-stream");
+
+            var resp = await _client.ExecuteAsync(request);
+            if (CheckResponse(resp))
+            {
+                var y = SimpleJson.DeserializeObject<dtoStatus>(resp.Content);
+                dtoStatus content = new dtoStatus(y);      
+                return content;
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// Invia lo scontrino x mail
+        /// </summary>
+        public async Task<dtoStatus> SendReceiptByEmail(String userId, string password, string transId, string customer_email, string customer_sms)
+        {
+            var url = Consts.baseIPEmailMerchant + "api.php/sendToResponder";
+
+
+            var request = new RestRequest(url, Method.POST)
+            {
+                RequestFormat = DataFormat.Json,
+                JsonSerializer = new Serializers.JSON()
+            };
+            AddAuthentication(userId, password);
+            request.AddParameter("customer_email", customer_email);
+            request.AddParameter("customer_sms", customer_sms);
+            
+            request.AddParameter("transid", transId);
+
+            var resp = await _client.ExecuteAsync(request);
+            if (CheckResponse(resp))
+            {
+                var y = SimpleJson.DeserializeObject<dtoStatus>(resp.Content);
+                dtoStatus content = new dtoStatus(y);       
+                return content;
+            }
+            return null;
+        }
+
+
+
+        /// <summary>
+        /// Restituisce lo scontrino in formato PDF
+        /// </summary>
+        public async Task<dtoReturnData> GetReceiptPDF(String userId, string password, string transId)
+        {
+            var url = Consts.baseIPPdfScontrino + "api.php/transactionPdf";
+
+            var request = new RestRequest(url, Method.POST)
+            {
+                RequestFormat = DataFormat.Json,
+                JsonSerializer = new Serializers.JSON()
+            };
+            AddAuthentication(userId, password);
+            request.AddParameter("transid", transId);
+
+            var resp = await _client.ExecuteAsync(request);
+
+            if (CheckResponse(resp) && resp.RawBytes != null)
+            {
+                var y = SimpleJson.DeserializeObject<dtoReturnData>(resp.Content);
+                dtoReturnData content = new dtoReturnData(y);
+                return content;
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// Salva lo scontrino
+        /// </summary>
+        public async Task<dtoStatus> SaveServiceReceipt(String userId, string password, dtoReceipt receipt)
+        {
+            var url = Consts.baseIPSaveReceipt + "api.php/saveTransaction";
+
+            var request = new RestRequest(url, Method.POST)
+            {
+                RequestFormat = DataFormat.Json,
+                JsonSerializer = new Serializers.JSON()
+            };
+            AddAuthentication(userId, password);
+            request.AddBody(receipt);
+
+            var resp = await _client.ExecuteAsync(request);
+            if (CheckResponse(resp))
+            {
+                var y = SimpleJson.DeserializeObject<dtoStatus>(resp.Content);
+                dtoStatus content = new dtoStatus(y);
+                return content;
+            }
+
+            return null;
+        }
+
+        /// <summary>
+        /// Salava su server firma scontrino
+        /// </summary>
+        public async Task<dtoStatus> SaveSignature(String userId, string password, string transId, Byte[] imageBytes)
+        {
+            var url = Consts.baseIPSignReceipt + "api.php/signPayment";
+
+            var request = new RestRequest(url, Method.POST)
+            {
+                RequestFormat = DataFormat.Json,
+                JsonSerializer = new Serializers.JSON()
+            };
+            AddAuthentication(userId, password);
+            request.AddParameter("transId", transId);
+            request.AddFile("picture", imageBytes, "", "application/octet-stream");
+
+            var resp = await _client.ExecuteAsync(request);
+            if (CheckResponse(resp))
+            {
+                var y = SimpleJson.DeserializeObject<dtoStatus>(resp.Content);
+                dtoStatus content = new dtoStatus(y);       
+                return content;
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// Scarica dal server firma scontrino
+        /// </summary>
+        public async Task<dtoReturnData> GetSignature(String userId, string password, string transId)
+        {
+            var url = Consts.baseIPSignReceipt + "api.php/downloadSign";
+
+            var request = new RestRequest(url, Method.POST)
+            {
+                RequestFormat = DataFormat.Json,
+                JsonSerializer = new Serializers.JSON()
+            };
+            AddAuthentication(userId, password);
+            request.AddParameter("transId", transId);
+
+            var resp = await _client.ExecuteAsync(request);
+            if (CheckResponse(resp) && resp.RawBytes != null)
+            {
+                var y = SimpleJson.DeserializeObject<dtoReturnData>(resp.Content);
+                dtoReturnData content = new dtoReturnData(y);
+                return content;
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// Richiesta di supporto
+        /// </summary>
+        public async Task<dtoStatus> SupportRequest(String userId, string password, dtoSupportPageRequest supportReq)
+        {
+            var url = Consts.baseIPSupportRequest + "api.php/requestSupport";
+
+            var request = new RestRequest(url, Method.POST)
+            {
+                RequestFormat = DataFormat.Json,
+                JsonSerializer = new Serializers.JSON()
+            };
+            AddAuthentication(userId, password);
+            request.AddParameter("id_category", supportReq.id_category);
+            request.AddParameter("customer_email", supportReq.customer_email);
+            request.AddParameter("customer_sms", supportReq.customer_sms);
+            request.AddParameter("customer_user", supportReq.customer_user);
+            request.AddParameter("subject", supportReq.subject);
+            request.AddParameter("comments", supportReq.comments);
+            request.AddParameter("appVer", supportReq.appVer);
+
+            var resp = await _client.ExecuteAsync(request);
+            if (CheckResponse(resp))
+            {
+                var y = SimpleJson.DeserializeObject<dtoStatus>(resp.Content);
+                dtoStatus content = new dtoStatus(y);      
+                return content;
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// Richiesta delle domande
+        /// </summary>
+        public async Task<dtoQuestionsListResponse> GetSupportQuestionList(String userId, string password)
+        {
+            var url = Consts.baseIPSupportRequest + "api.php/requestList";
+
+            var request = new RestRequest(url, Method.GET)
+            {
+                RequestFormat = DataFormat.Json,
+                JsonSerializer = new Serializers.JSON()
+            };
+            AddAuthentication(userId, password);
+
+            var resp = await _client.ExecuteAsync<dtoQuestionsListResponse>(request);
+            if (CheckResponse(resp))
+            {
+                var res = resp.Content;
+                System.Diagnostics.Debug.WriteLine(res);
+                try
+                {
+
+                    dtoQuestionsListResponse content = resp.Data; ;
+                    return content;
+                }
+                catch (Exception ex)
+                {
+                    System.Diagnostics.Debug.WriteLine(ex.Message);
+                }
+            }
+            return null;
+
+        }
+
+        // GET TRANSACTION LIST
+        public async Task<dtoMposTransactionsResponse> GetTransactionList(String userId, string password, int page, int page_size, DateTime date_from, DateTime date_to)
+        {
+            var url = Consts.baseIPTransListPos + "app_api.php/getTransactionList";
+            var request = new RestRequest(url, Method.POST)
+            {
+                RequestFormat = DataFormat.Json,
+                JsonSerializer = new Serializers.JSON()
+            };
+            AddAuthentication(userId, password);
+            request.AddParameter("page", page);
+            request.AddParameter("page_size", page_size);
+            if (date_from != DateTime.MinValue && date_to != DateTime.MinValue)   // no dates given: the latest transactions
+            {
+                request.AddParameter("date_from", String.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:yyyy-MM-dd HH:mm:ss}", date_from));
+                request.AddParameter("date_to", String.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:yyyy-MM-dd HH:mm:ss}", date_to));
+            }
+            var resp = await _client.ExecuteAsync(request);
+            if (CheckResponse(resp))
+            {
+                var y = JsonConvert.DeserializeObject<dtoMposTransactionsResponse>(resp.Content);
+                dtoMposTransactionsResponse content = new dtoMposTransactionsResponse(y);
+
+                return content;
+            }
+
+            return null;
+        }
+
+        
+
     }
+
 }
