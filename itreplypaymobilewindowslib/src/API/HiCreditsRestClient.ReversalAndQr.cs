@@ -94,11 +94,11 @@ namespace it.reply.pay.mobile.windows.lib.API
 
             request.AddBody(destination);
 
-            request.OnBeforeDeserialization = (resp1) =>
+            request.OnBeforeDeserialization = (rawResponse) =>
             {
-                if (resp1.Content.Contains("DtoPaymentItemStatus"))
+                if (rawResponse.Content.Contains("DtoPaymentItemStatus"))
                 {
-                    resp1.Content = resp1.Content.Replace("DtoPaymentItemStatus", "dtoPaymentItemStatus");
+                    rawResponse.Content = rawResponse.Content.Replace("DtoPaymentItemStatus", "dtoPaymentItemStatus");
                 }
             };
 
@@ -174,16 +174,16 @@ namespace it.reply.pay.mobile.windows.lib.API
         public async Task<DataQr.dtoStatus> PreAuthTransactionAsync(string trxid)
         {
             AddAuthentication(_accessHiCredits.userid, _accessHiCredits.password);
-            dtoMoveTransaction mt = new dtoMoveTransaction();
-            mt.id = trxid;
-            mt.moveTransaction = true;
+            dtoMoveTransaction moveRequest = new dtoMoveTransaction();
+            moveRequest.id = trxid;
+            moveRequest.moveTransaction = true;
 
             QrRestRequest request = new QrRestRequest();
             request.Method = Method.POST;
 
             request.ForceResource(this.AddOptionalParameters(ConstsQr.MOVE_TRANSACTION_PATH));
 
-            request.AddBody(mt);
+            request.AddBody(moveRequest);
             var response = await this.ExecuteAsync<DataQr.dtoStatus>(request).ConfigureAwait(false);
 
             return response == null ? null : response.Data;

@@ -118,12 +118,12 @@ namespace it.reply.pay.mobile.windows.lib.API
 
             request.ForceResource(urlTransactionPath);
             request.AddParameter("transId", transId, ParameterType.UrlSegment);
-            request.OnBeforeDeserialization = (resp1) =>
+            request.OnBeforeDeserialization = (rawResponse) =>
             {
-                if (!resp1.Content.Contains("dtoMposTransactionsResponse"))
+                if (!rawResponse.Content.Contains("dtoMposTransactionsResponse"))
                 {
-                    resp1.Content = resp1.Content.Replace("<dtoMposTransactionResponse>", "<dtoMposTransactionsResponse><transaction>");
-                    resp1.Content = resp1.Content.Replace("</dtoMposTransactionResponse>", "</transaction></dtoMposTransactionsResponse>");
+                    rawResponse.Content = rawResponse.Content.Replace("<dtoMposTransactionResponse>", "<dtoMposTransactionsResponse><transaction>");
+                    rawResponse.Content = rawResponse.Content.Replace("</dtoMposTransactionResponse>", "</transaction></dtoMposTransactionsResponse>");
                 }
             };
 

@@ -48,27 +48,27 @@ namespace it.reply.pay.mobile.windows.lib.API
 
         public RestClient NewRestClient(bool ignoreHandlers = false)
         {
-            RestClient clienttMP = new RestClient();
-            clienttMP.BaseUrl = new Uri(Consts.baseIP);
-            clienttMP.AddDefaultHeader("Accept-Charset", "utf-8");
-            clienttMP.ClearHandlers();
+            RestClient restClient = new RestClient();
+            restClient.BaseUrl = new Uri(Consts.baseIP);
+            restClient.AddDefaultHeader("Accept-Charset", "utf-8");
+            restClient.ClearHandlers();
 
             if (!ignoreHandlers)
             {
-                clienttMP.AddHandler("text/json", new DynamicJsonDeserializer());
-                clienttMP.AddHandler("text/x-json", new DynamicJsonDeserializer());
-                clienttMP.AddHandler("text/javascript", new DynamicJsonDeserializer());
+                restClient.AddHandler("text/json", new DynamicJsonDeserializer());
+                restClient.AddHandler("text/x-json", new DynamicJsonDeserializer());
+                restClient.AddHandler("text/javascript", new DynamicJsonDeserializer());
 
-                clienttMP.AddHandler("text/xml", new DynamicXmlDeserializer());
-                clienttMP.AddHandler("application/xml", new DynamicXmlDeserializer());
-                clienttMP.AddHandler("*", new DynamicXmlDeserializer());
+                restClient.AddHandler("text/xml", new DynamicXmlDeserializer());
+                restClient.AddHandler("application/xml", new DynamicXmlDeserializer());
+                restClient.AddHandler("*", new DynamicXmlDeserializer());
 
-                clienttMP.AddHandler("text/plain", new DynamicTextDeserializer());
-                clienttMP.AddHandler("application/x-www-form-urlencoded", new DynamicTextDeserializer());
-                clienttMP.AddHandler("application/json", new DynamicJsonDeserializer());
+                restClient.AddHandler("text/plain", new DynamicTextDeserializer());
+                restClient.AddHandler("application/x-www-form-urlencoded", new DynamicTextDeserializer());
+                restClient.AddHandler("application/json", new DynamicJsonDeserializer());
             }
             
-            return clienttMP;
+            return restClient;
         }
 
         public void AddAuthentication(string user, string pwd)
