@@ -76,13 +76,13 @@ namespace Enterprise.Tests
             Assert.Equal("A1B2C3D4", settings.paxClientKey);
             Assert.Equal(new[] { codeScenarioType.CHIP, codeScenarioType.QR }, settings.merchantScenEnableList.Select(s => s.code).ToArray());
             Assert.Equal("A1B2C3D4", (await client.GetPosSettingAsync(access.userid, access.password)).paxClientKey);
-            Assert.Equal("1001", (await client.InitAisync("demo", "demo1234")).userid);
+            Assert.Equal("1001", (await client.InitAccessAsync("demo", "demo1234")).userid);
             Assert.Equal("Demo Shop", (await client.GetProfileMerchant(access.userid, access.password)).businessName);
             Assert.False((await client.CloseAccess(access.userid, access.password)).IsError());
 
             var refused = await client.InitAccess("demo", "wrong");
             Assert.Equal(ReturnCode.ERROR_CREDENTIALS_WRONG, refused.errorCode);
-            Assert.Equal(ReturnCode.ERROR_CREDENTIALS_WRONG, (await client.InitAisync("demo", "wrong")).errorCode);
+            Assert.Equal(ReturnCode.ERROR_CREDENTIALS_WRONG, (await client.InitAccessAsync("demo", "wrong")).errorCode);
         }
 
         [Fact]

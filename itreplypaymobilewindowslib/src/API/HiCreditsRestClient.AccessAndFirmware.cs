@@ -48,7 +48,7 @@ namespace it.reply.pay.mobile.windows.lib.API
 
         }
 
-        public async Task<dtoMposInitResponse> InitAisync(string username, string password)
+        public async Task<dtoMposInitResponse> InitAccessAsync(string username, string password)
         {
             RestSharp.Validation.Require.Argument("username", username);
             RestSharp.Validation.Require.Argument("password", password);
@@ -82,7 +82,7 @@ namespace it.reply.pay.mobile.windows.lib.API
 
 
 
-        public async Task<dtoStatus> CloseAiSync(string userId, string password, dtoMposLogoutRequest logoutRequest)
+        public async Task<dtoStatus> CloseAccessAsync(string userId, string password, dtoMposLogoutRequest logoutRequest)
         {
             RestSharp.Validation.Require.Argument("username", userId);
             RestSharp.Validation.Require.Argument("password", password);

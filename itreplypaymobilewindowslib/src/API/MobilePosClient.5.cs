@@ -140,7 +140,7 @@ namespace it.reply.pay.mobile.windows.lib.API
                     for (int i = 0; i < NUM_RETRY_REQUEST_HICREDITS; i++)
                     {
                         // user login at hicredits
-                        dtoMposInitResponse login_result = await myClientHiCredits.InitAisync(_accessDataHiCredits.username, _accessDataHiCredits.password);
+                        dtoMposInitResponse login_result = await myClientHiCredits.InitAccessAsync(_accessDataHiCredits.username, _accessDataHiCredits.password);
 
                         if (login_result == null)
                         {
