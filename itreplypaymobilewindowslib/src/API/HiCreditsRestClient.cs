@@ -93,10 +93,7 @@ namespace it.reply.pay.mobile.windows.lib.API
 
         private string AddOptionalParameters(string url)
         {
-            string OSV = OSVersion;
-            string DM = DeviceModel;
-            string AV = AppVersion;
-            string query = Uri.EscapeUriString("osVer=" + OSV + "&model=" + DM + "&appVer=" + AV + "&dbVer=" + DB_VERSION);
+            string query = Uri.EscapeUriString("osVer=" + OSVersion + "&model=" + DeviceModel + "&appVer=" + AppVersion + "&dbVer=" + DB_VERSION);
 
             return url.Contains("?") ? url + "&" + query : url + "?" + query;
         }
@@ -145,15 +142,13 @@ namespace it.reply.pay.mobile.windows.lib.API
             AddAuthentication(userId, password);
             if (logoutRequest != null)
                 request.AddBody(logoutRequest);
-            dtoStatus info;
 
             var resp = await _client.ExecuteAsync(request);
             System.Diagnostics.Debug.WriteLine("CloseAccess" + resp.Content);
             if (CheckResponse(resp))
             {
-                var x = SimpleJson.DeserializeObject<dtoStatus>(resp.Content);
-                info = new dtoStatus(x);
-                return info;
+                var parsed = SimpleJson.DeserializeObject<dtoStatus>(resp.Content);
+                return new dtoStatus(parsed);
             }
 
             return null;
@@ -179,8 +174,7 @@ namespace it.reply.pay.mobile.windows.lib.API
                     try
                     {
 
-                        dtoPosSettingsResponse content = resp.Data;
-                        return content;
+                        return resp.Data;
                     }
                     catch (Exception ex)
                     {
@@ -214,8 +208,7 @@ namespace it.reply.pay.mobile.windows.lib.API
                 try
                 {
 
-                    dtoDetailMerchantResponse content = resp.Data;
-                    return content;
+                    return resp.Data;
                 }
                 catch(Exception ex)
                 {
@@ -243,9 +236,8 @@ namespace it.reply.pay.mobile.windows.lib.API
             var resp = await _client.ExecuteAsync(request);
             if (CheckResponse(resp) && resp.RawBytes != null)
             {
-                var y = SimpleJson.DeserializeObject<dtoReturnData>(resp.Content);
-                dtoReturnData content = new dtoReturnData(y);
-                return content;
+                var parsed = SimpleJson.DeserializeObject<dtoReturnData>(resp.Content);
+                return new dtoReturnData(parsed);
             }
             return null;
             
@@ -268,9 +260,8 @@ namespace it.reply.pay.mobile.windows.lib.API
             var resp = await _client.ExecuteAsync(request);
             if (CheckResponse(resp))
             {
-                var y = SimpleJson.DeserializeObject<dtoStatus>(resp.Content);
-                dtoStatus content = new dtoStatus(y);       
-                return content;
+                var parsed = SimpleJson.DeserializeObject<dtoStatus>(resp.Content);
+                return new dtoStatus(parsed);
             }
             return null;
         }
@@ -293,13 +284,11 @@ namespace it.reply.pay.mobile.windows.lib.API
             var resp = await _client.ExecuteAsync<dtoMerchantScenEnabledListResponse>(request);
             if (CheckResponse(resp))
             {
-                var res = resp.Content;
-                System.Diagnostics.Debug.WriteLine(res);
+                System.Diagnostics.Debug.WriteLine(resp.Content);
                 try
                 {
 
-                    dtoMerchantScenEnabledListResponse content = resp.Data;
-                    return content;
+                    return resp.Data;
                 }
                 catch (Exception ex)
                 {
@@ -329,13 +318,11 @@ namespace it.reply.pay.mobile.windows.lib.API
             var resp = await _client.ExecuteAsync<dtoMsgPromoResponse>(request);
             if (CheckResponse(resp))
             {
-                var res = resp.Content;
-                System.Diagnostics.Debug.WriteLine(res);
+                System.Diagnostics.Debug.WriteLine(resp.Content);
                 try
                 {
 
-                    dtoMsgPromoResponse content = resp.Data;
-                    return content;
+                    return resp.Data;
                 }
                 catch (Exception ex)
                 {
@@ -365,9 +352,8 @@ namespace it.reply.pay.mobile.windows.lib.API
             var resp = await _client.ExecuteAsync(request);
             if (CheckResponse(resp))
             {
-                var y = SimpleJson.DeserializeObject<dtoReturnData>(resp.Content);
-                dtoReturnData content = new dtoReturnData(y);
-                return content;
+                var parsed = SimpleJson.DeserializeObject<dtoReturnData>(resp.Content);
+                return new dtoReturnData(parsed);
             }
             return null;
         }
@@ -391,9 +377,8 @@ namespace it.reply.pay.mobile.windows.lib.API
             var resp = await _client.ExecuteAsync(request);
             if (CheckResponse(resp))
             {
-                var y = SimpleJson.DeserializeObject<dtoStatus>(resp.Content);
-                dtoStatus content = new dtoStatus(y);       
-                return content;
+                var parsed = SimpleJson.DeserializeObject<dtoStatus>(resp.Content);
+                return new dtoStatus(parsed);
             }
             return null;
         }
@@ -417,9 +402,8 @@ namespace it.reply.pay.mobile.windows.lib.API
             var resp = await _client.ExecuteAsync(request);
             if (CheckResponse(resp))
             {
-                var y = SimpleJson.DeserializeObject<dtoStatus>(resp.Content);
-                dtoStatus content = new dtoStatus(y);      
-                return content;
+                var parsed = SimpleJson.DeserializeObject<dtoStatus>(resp.Content);
+                return new dtoStatus(parsed);
             }
             return null;
         }
@@ -446,9 +430,8 @@ namespace it.reply.pay.mobile.windows.lib.API
             var resp = await _client.ExecuteAsync(request);
             if (CheckResponse(resp))
             {
-                var y = SimpleJson.DeserializeObject<dtoStatus>(resp.Content);
-                dtoStatus content = new dtoStatus(y);       
-                return content;
+                var parsed = SimpleJson.DeserializeObject<dtoStatus>(resp.Content);
+                return new dtoStatus(parsed);
             }
             return null;
         }
@@ -474,9 +457,8 @@ namespace it.reply.pay.mobile.windows.lib.API
 
             if (CheckResponse(resp) && resp.RawBytes != null)
             {
-                var y = SimpleJson.DeserializeObject<dtoReturnData>(resp.Content);
-                dtoReturnData content = new dtoReturnData(y);
-                return content;
+                var parsed = SimpleJson.DeserializeObject<dtoReturnData>(resp.Content);
+                return new dtoReturnData(parsed);
             }
             return null;
         }
@@ -499,9 +481,8 @@ namespace it.reply.pay.mobile.windows.lib.API
             var resp = await _client.ExecuteAsync(request);
             if (CheckResponse(resp))
             {
-                var y = SimpleJson.DeserializeObject<dtoStatus>(resp.Content);
-                dtoStatus content = new dtoStatus(y);
-                return content;
+                var parsed = SimpleJson.DeserializeObject<dtoStatus>(resp.Content);
+                return new dtoStatus(parsed);
             }
 
             return null;
@@ -526,9 +507,8 @@ namespace it.reply.pay.mobile.windows.lib.API
             var resp = await _client.ExecuteAsync(request);
             if (CheckResponse(resp))
             {
-                var y = SimpleJson.DeserializeObject<dtoStatus>(resp.Content);
-                dtoStatus content = new dtoStatus(y);       
-                return content;
+                var parsed = SimpleJson.DeserializeObject<dtoStatus>(resp.Content);
+                return new dtoStatus(parsed);
             }
             return null;
         }
@@ -551,9 +531,8 @@ namespace it.reply.pay.mobile.windows.lib.API
             var resp = await _client.ExecuteAsync(request);
             if (CheckResponse(resp) && resp.RawBytes != null)
             {
-                var y = SimpleJson.DeserializeObject<dtoReturnData>(resp.Content);
-                dtoReturnData content = new dtoReturnData(y);
-                return content;
+                var parsed = SimpleJson.DeserializeObject<dtoReturnData>(resp.Content);
+                return new dtoReturnData(parsed);
             }
             return null;
         }
@@ -582,9 +561,8 @@ namespace it.reply.pay.mobile.windows.lib.API
             var resp = await _client.ExecuteAsync(request);
             if (CheckResponse(resp))
             {
-                var y = SimpleJson.DeserializeObject<dtoStatus>(resp.Content);
-                dtoStatus content = new dtoStatus(y);      
-                return content;
+                var parsed = SimpleJson.DeserializeObject<dtoStatus>(resp.Content);
+                return new dtoStatus(parsed);
             }
             return null;
         }
@@ -606,13 +584,11 @@ namespace it.reply.pay.mobile.windows.lib.API
             var resp = await _client.ExecuteAsync<dtoQuestionsListResponse>(request);
             if (CheckResponse(resp))
             {
-                var res = resp.Content;
-                System.Diagnostics.Debug.WriteLine(res);
+                System.Diagnostics.Debug.WriteLine(resp.Content);
                 try
                 {
 
-                    dtoQuestionsListResponse content = resp.Data; ;
-                    return content;
+                    return resp.Data;
                 }
                 catch (Exception ex)
                 {
@@ -643,10 +619,8 @@ namespace it.reply.pay.mobile.windows.lib.API
             var resp = await _client.ExecuteAsync(request);
             if (CheckResponse(resp))
             {
-                var y = JsonConvert.DeserializeObject<dtoMposTransactionsResponse>(resp.Content);
-                dtoMposTransactionsResponse content = new dtoMposTransactionsResponse(y);
-
-                return content;
+                var parsed = JsonConvert.DeserializeObject<dtoMposTransactionsResponse>(resp.Content);
+                return new dtoMposTransactionsResponse(parsed);
             }
 
             return null;
