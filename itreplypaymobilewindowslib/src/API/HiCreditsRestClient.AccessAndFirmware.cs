@@ -20,7 +20,7 @@ namespace it.reply.pay.mobile.windows.lib.API
             RestSharp.Validation.Require.Argument("prodRel", prodRel);
             RestSharp.Validation.Require.Argument("posId", posId);
             RestSharp.Validation.Require.Argument("termId", termId);
-            RestSharp.Validation.Require.Argument("prodCode", prodCode);;
+            RestSharp.Validation.Require.Argument("prodCode", prodCode);
 
 
 
@@ -157,8 +157,7 @@ namespace it.reply.pay.mobile.windows.lib.API
 
         private async Task<RestSharp.IRestResponse<T>> ExecuteAsync<T>(IRestRequest request) where T : new()
         {
-            RestSharp.IRestResponse<T> r = null;
-            r = (await this._client.ExecuteAsync<T>(request));
+            RestSharp.IRestResponse<T> r = await this._client.ExecuteAsync<T>(request);
 
             this.CheckResponse(r);
             return r;
@@ -166,8 +165,7 @@ namespace it.reply.pay.mobile.windows.lib.API
 
         private async Task<RestSharp.IRestResponse> ExecuteAsync(IRestRequest request)
         {
-            RestSharp.IRestResponse r = null;
-            r = (await this._client.ExecuteAsync(request));
+            RestSharp.IRestResponse r = await this._client.ExecuteAsync(request);
 
             this.CheckResponse(r);
             return r;
@@ -181,7 +179,7 @@ namespace it.reply.pay.mobile.windows.lib.API
             RestSharp.Validation.Require.Argument("prodRel", prodRel);
             RestSharp.Validation.Require.Argument("posId", posId);
             RestSharp.Validation.Require.Argument("termId", termId);
-            RestSharp.Validation.Require.Argument("prodCode", prodCode); ;
+            RestSharp.Validation.Require.Argument("prodCode", prodCode);
 			
 
             dtoMposFirmwareRequest request = new dtoMposFirmwareRequest();

@@ -18,7 +18,7 @@ namespace it.reply.pay.mobile.windows.lib.API
             Require.Argument("userId", userId);
             Require.Argument("password", password);
 
-            var request = new HiCreditsRestRequest() { };
+            var request = new HiCreditsRestRequest();
             this.AddAuthentication(userId, password);
 
             /* Build of the request*/
@@ -51,7 +51,7 @@ namespace it.reply.pay.mobile.windows.lib.API
             Require.Argument("userId", userId);
             Require.Argument("password", password);
 
-            var request = new HiCreditsRestRequest() { };
+            var request = new HiCreditsRestRequest();
             this.AddAuthentication(userId, password);
 
             request.Method = Method.PUT;
@@ -69,7 +69,7 @@ namespace it.reply.pay.mobile.windows.lib.API
             Require.Argument("userId", userId);
             Require.Argument("password", password);
 
-            var request = new HiCreditsRestRequest() { };
+            var request = new HiCreditsRestRequest();
             this.AddAuthentication(userId, password);
             request.Method = Method.POST;
             request.ForceResource(this.AddOptionalParameters(Consts.SCEN_ENABLED_MERCHANT_PATH));
@@ -85,7 +85,7 @@ namespace it.reply.pay.mobile.windows.lib.API
             Require.Argument("userId", userId);
             Require.Argument("password", password);
 
-            var request = new HiCreditsRestRequest() { };
+            var request = new HiCreditsRestRequest();
             this.AddAuthentication(userId, password);
 
             /* Build of the request*/
@@ -102,7 +102,7 @@ namespace it.reply.pay.mobile.windows.lib.API
             Require.Argument("userId", userId);
             Require.Argument("password", password);
 
-            var request = new HiCreditsRestRequest() { };
+            var request = new HiCreditsRestRequest();
             this.AddAuthentication(userId, password);
 
             request.Method = Method.POST;
@@ -135,7 +135,7 @@ namespace it.reply.pay.mobile.windows.lib.API
             Require.Argument("password", password);
             Require.Argument("reqMsgPromo", reqMsgPromo);
 
-            var request = new HiCreditsRestRequest() { };
+            var request = new HiCreditsRestRequest();
             this.AddAuthentication(userId, password);
 
             /* Build of the request*/
@@ -157,7 +157,7 @@ namespace it.reply.pay.mobile.windows.lib.API
             Require.Argument("password", password);
             Require.Argument("image", image);
 
-            var request = new HiCreditsRestRequest() { };
+            var request = new HiCreditsRestRequest();
             this.AddAuthentication(userId, password);
 
             /* Build of the request*/
@@ -181,7 +181,7 @@ namespace it.reply.pay.mobile.windows.lib.API
             Require.Argument("transId", transId);
             Require.Argument("customer_email", customer_email);
             Require.Argument("customer_sms", customer_sms);
-            var request = new HiCreditsRestRequest() { };
+            var request = new HiCreditsRestRequest();
             this.AddAuthentication(userId, password);
             request.Method = Method.POST;
             request.ForceResource(this.AddOptionalParameters(Consts.SEND_TRANS_NOTIF_PATH));

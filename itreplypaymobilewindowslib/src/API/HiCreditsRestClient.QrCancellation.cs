@@ -25,9 +25,7 @@ namespace it.reply.pay.mobile.windows.lib.API
 
          var response = await this.ExecuteAsync<dtoStatus>(request).ConfigureAwait(false);
 
-         dtoStatus data = response?.Data;
-
-         return data;
+         return response?.Data;
       }
 
       public async Task<dtoStatus> cancelHiCreditsTransaction(string trxid)
@@ -47,9 +45,7 @@ namespace it.reply.pay.mobile.windows.lib.API
 
          var response = await this.ExecuteAsync<dtoStatus>(request).ConfigureAwait(false);
 
-         dtoStatus data = response?.Data;
-
-         return data;
+         return response?.Data;
       }
 
    }

@@ -161,9 +161,7 @@ namespace it.reply.pay.mobile.windows.lib.API
             request.AddParameter("qrCode", qrCode, ParameterType.UrlSegment);
 
             var response = await this.ExecuteAsync<dtoTransactions>(request).ConfigureAwait(false);
-            var t = response?.Data != null ? response.Data.dtoTransaction.FirstOrDefault() : null;
-
-            return t;
+            return response?.Data != null ? response.Data.dtoTransaction.FirstOrDefault() : null;
         }
 
         /// <summary>
