@@ -44,7 +44,7 @@ namespace it.reply.pay.mobile.windows.lib.API
             return null;
         }
 
-        public async Task<dtoStatus> DelMsgLogo(String userId, String password)
+        public async Task<dtoStatus> DeleteProfileAsync(String userId, String password)
         {
             /* Argument checker */
 
