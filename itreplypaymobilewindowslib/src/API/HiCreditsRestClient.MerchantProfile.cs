@@ -62,7 +62,7 @@ namespace it.reply.pay.mobile.windows.lib.API
 
         }
 
-        public async Task<dtoMerchantScenEnabledListResponse> GetMerchantListEnabled(String userId, String password)
+        public async Task<dtoMerchantScenEnabledListResponse> GetMerchantScenariosEnabled(String userId, String password)
         {
             /* Argument checker */
 
