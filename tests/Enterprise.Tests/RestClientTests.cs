@@ -218,7 +218,7 @@ namespace Enterprise.Tests
             var id = await NewPayment(7.25m);
             Assert.Equal("201", (await client.SendReceiptByEmail("1001", "demo1234", id, "client@example.org", "")).statusCode);
             Assert.Equal("201", (await client.SendEmailAsync("1001", "demo1234", id, "client@example.org", "3331234567")).statusCode);
-            Assert.Equal("10028", (await client.SendTransNotif("1001", "demo1234", id, "not-an-address", "")).errorCode);
+            Assert.Equal(ReturnCode.ERROR_CUSTOMER_EMAIL_INVALID, (await client.SendTransNotif("1001", "demo1234", id, "not-an-address", "")).errorCode);
 
             var pdf = Encoding.ASCII.GetString((await client.GetReceiptPDF("1001", "demo1234", id)).RawData);
             Assert.StartsWith("%PDF-", pdf);
@@ -230,7 +230,7 @@ namespace Enterprise.Tests
         [Fact]
         public async Task MerchantContent_IsStoredAndGivenBack()
         {
-            Assert.Equal("10040", (await client.GetLogo("1001", "demo1234")).errorCode);
+            Assert.Equal(ReturnCode.ERROR_IMAGE_NOT_FOUND, (await client.GetLogo("1001", "demo1234")).errorCode);
             await client.SetMessagePromoMerchant("1001", "demo1234", new dtoMsgPromoRequest { passportMessage = "Sale -10%", posId = "12345678" });
             Assert.Equal("Sale -10%", (await client.GetMsgPromo("1001", "demo1234")).passportMessage);
             await client.SetMsgPromoImg("1001", "demo1234", new byte[] { 4, 5, 6 });
@@ -281,7 +281,7 @@ namespace Enterprise.Tests
             Assert.Equal("MOVED", (await client.GetTransactionAsync(item.qrCode)).status);
             Assert.Equal("200", (await client.cancelHiCreditsTransaction(item.trans_id)).statusCode);
             Assert.Equal("CANCELLED", (await client.GetTransactionAsync(item.qrCode)).status);
-            Assert.Equal("10008", (await client.revertHiCreditsTransaction("QR999999")).errorCode);
+            Assert.Equal(ReturnCode.ERROR_TRANSACTION_MISSING, (await client.revertHiCreditsTransaction("QR999999")).errorCode);
         }
     }
 }
