@@ -8,7 +8,7 @@ namespace PortableImagingLibrary.Convertors
         /// <summary>
         /// The number of samples that make one pixel of the color type
         /// </summary>
-        public static int ElementsPerSample(this ColorType colorType)
+        public static int SamplesPerPixel(this ColorType colorType)
         {
             switch (colorType)
             {
@@ -38,7 +38,7 @@ namespace PortableImagingLibrary.Convertors
         /// The opaque ARGB color of three big-endian 16-bit samples (R, G, B) from the offset;
         /// samples of images up to 8 bits deep hold their value in the low byte, deeper ones are cut to the high byte
         /// </summary>
-        public static uint Conver16BitArrayTo8BitColor(this byte[] data, int offset, bool lowByteSamples)
+        public static uint Convert16BitArrayTo8BitColor(this byte[] data, int offset, bool lowByteSamples)
         {
             var i = lowByteSamples ? offset + 1 : offset;
             return 0xFF000000u | (uint) data[i] << 16 | (uint) data[i + 2] << 8 | data[i + 4];

@@ -40,7 +40,7 @@ namespace PortableImagingLibrary.Png
                 _currentLine = 0;
                 using (var decompressor = CompressorFactory.CreateDecompressor(_header.CompressionType))
                 {
-                    var elements = _header.ColorType.ElementsPerSample();
+                    var elements = _header.ColorType.SamplesPerPixel();
                     decompressor.BytesPerLine = _header.BitDepth >= 8
                         ? 1 + _header.Width*_header.BitDepth*elements/8
                         : 1 + (int) Math.Ceiling(_header.Width*_header.BitDepth*elements/8d);
@@ -126,7 +126,7 @@ namespace PortableImagingLibrary.Png
             {
                 throw new NotSupportedException("Interlaced images are not supported at this time.");
             }
-            if ((long) _header.Width*_header.BitDepth*_header.ColorType.ElementsPerSample() > int.MaxValue)
+            if ((long) _header.Width*_header.BitDepth*_header.ColorType.SamplesPerPixel() > int.MaxValue)
             {
                 throw new InvalidImageHeaderException("Invalid image width.");
             }
@@ -143,9 +143,9 @@ namespace PortableImagingLibrary.Png
 
         private void ProcessPaletteChunk(PngChunk chunk)
         {
-            var elementSize = chunk.Data.Length/3;
-            _palette = new uint[elementSize];
-            for (var i = 0; i < elementSize; i++)
+            var entryCount = chunk.Data.Length/3;
+            _palette = new uint[entryCount];
+            for (var i = 0; i < entryCount; i++)
             {
                 _palette[i] = chunk.Data.RgbBytesTo8BitColor(i*3);
             }
@@ -164,7 +164,7 @@ namespace PortableImagingLibrary.Png
                     {
                         throw new InvalidImageFormatException("Invalid background chunk length");
                     }
-                    _image.BackgroundColor = chunk.Data.Conver16BitArrayTo8BitColor(0,  _header.BitDepth <= 8);
+                    _image.BackgroundColor = chunk.Data.Convert16BitArrayTo8BitColor(0,  _header.BitDepth <= 8);
                     break;
                 case ColorType.IndexedColor:
                     if (chunk.Data.Length < 1)
@@ -214,7 +214,7 @@ namespace PortableImagingLibrary.Png
                 {
                     throw new InvalidImageFormatException("Image data exceeds the declared height.");
                 }
-                filter.ReconstructLine(decompressor.OutputBuffer, (byte)_header.ColorType.ElementsPerSample());
+                filter.ReconstructLine(decompressor.OutputBuffer, (byte)_header.ColorType.SamplesPerPixel());
                 for (var row = 0; row < _header.Width; row++)
                 {
                     pixels[row + line * _header.Width] = readerFunction(row, decompressor.OutputBuffer);

@@ -103,16 +103,16 @@ namespace PortableImagingLibrary.Png
 
         private byte[] BuildImageDataChunk(Image image, PngHeader header, IFilter filter, ICompressor compressor)
         {
-            var elementsPerSample = header.ColorType.ElementsPerSample();
-            var line = new byte[elementsPerSample * header.Width + 1];
+            var samplesPerPixel = header.ColorType.SamplesPerPixel();
+            var line = new byte[samplesPerPixel * header.Width + 1];
             var argbArray = image.Pixels;
             for (int i = 0; i < header.Height; i++)
             {
                 for (int j = 0; j < header.Width; j++)
                 {
                     var argbColor = argbArray[i * header.Width + j];
-                    int lineIndex = 1 + j * elementsPerSample;
-                    if (elementsPerSample == 4)
+                    int lineIndex = 1 + j * samplesPerPixel;
+                    if (samplesPerPixel == 4)
                     {
                         line[lineIndex + 3] = ByteConvertor.GetByte(argbColor, 3);
                     }
@@ -121,7 +121,7 @@ namespace PortableImagingLibrary.Png
                     line[lineIndex + 2] = ByteConvertor.GetByte(argbColor, 0);
                 }
 
-                filter.FilterLine(line, (byte)elementsPerSample);
+                filter.FilterLine(line, (byte)samplesPerPixel);
                 compressor.AddLine(line);
             }
 

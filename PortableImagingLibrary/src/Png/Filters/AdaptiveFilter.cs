@@ -14,7 +14,7 @@ namespace PortableImagingLibrary.Png.Filters
         private byte[] _candidate;
         private byte[] _best;
 
-        public void ReconstructLine(byte[] sourceLine, byte bytesPerSample)
+        public void ReconstructLine(byte[] sourceLine, byte bytesPerPixel)
         {
             var previous = GetPreviousLine(sourceLine.Length);
             var filter = sourceLine[0];
@@ -24,8 +24,8 @@ namespace PortableImagingLibrary.Png.Filters
             }
             for (var i = 1; i < sourceLine.Length; i++)
             {
-                var left = i > bytesPerSample ? sourceLine[i - bytesPerSample] : 0;
-                var upperLeft = i > bytesPerSample ? previous[i - bytesPerSample] : 0;
+                var left = i > bytesPerPixel ? sourceLine[i - bytesPerPixel] : 0;
+                var upperLeft = i > bytesPerPixel ? previous[i - bytesPerPixel] : 0;
                 sourceLine[i] = (byte) (sourceLine[i] + Predict(filter, left, previous[i], upperLeft));
             }
             Buffer.BlockCopy(sourceLine, 0, previous, 0, sourceLine.Length);
@@ -34,7 +34,7 @@ namespace PortableImagingLibrary.Png.Filters
         /// <summary>
         /// Filters the line in place with the filter that gives the smallest sum of absolute differences
         /// </summary>
-        public void FilterLine(byte[] sourceLine, byte bytesPerSample)
+        public void FilterLine(byte[] sourceLine, byte bytesPerPixel)
         {
             var previous = GetPreviousLine(sourceLine.Length);
             if (_best == null || _best.Length != sourceLine.Length)
@@ -49,8 +49,8 @@ namespace PortableImagingLibrary.Png.Filters
                 long sum = 0;
                 for (var i = 1; i < sourceLine.Length; i++)
                 {
-                    var left = i > bytesPerSample ? sourceLine[i - bytesPerSample] : 0;
-                    var upperLeft = i > bytesPerSample ? previous[i - bytesPerSample] : 0;
+                    var left = i > bytesPerPixel ? sourceLine[i - bytesPerPixel] : 0;
+                    var upperLeft = i > bytesPerPixel ? previous[i - bytesPerPixel] : 0;
                     _candidate[i] = (byte) (sourceLine[i] - Predict(filter, left, previous[i], upperLeft));
                     sum += Math.Abs((int)(sbyte) _candidate[i]);
                 }

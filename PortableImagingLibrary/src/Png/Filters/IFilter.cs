@@ -2,7 +2,7 @@ namespace PortableImagingLibrary.Png.Filters
 {
     internal interface IFilter
     {
-        void ReconstructLine(byte[] sourceLine, byte bytesPerSample);
-        void FilterLine(byte[] sourceLine, byte bytesPerSample);
+        void ReconstructLine(byte[] sourceLine, byte bytesPerPixel);
+        void FilterLine(byte[] sourceLine, byte bytesPerPixel);
     }
 }
