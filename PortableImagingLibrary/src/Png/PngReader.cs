@@ -118,7 +118,7 @@ namespace PortableImagingLibrary.Png
             {
                 throw new NotSupportedException("Images with BitDepth more then 8 are not supported at this time.");
             }
-            if (_header.ColorType == 0 || _header.ColorType == ColorType.GreyscaleWithAlpha)
+            if (_header.ColorType == ColorType.Greyscale || _header.ColorType == ColorType.GreyscaleWithAlpha)
             {
                 throw new NotSupportedException("Grayscale images are not supported at this time.");
             }
@@ -215,9 +215,9 @@ namespace PortableImagingLibrary.Png
                     throw new InvalidImageFormatException("Image data exceeds the declared height.");
                 }
                 filter.ReconstructLine(decompressor.OutputBuffer, (byte)_header.ColorType.SamplesPerPixel());
-                for (var row = 0; row < _header.Width; row++)
+                for (var x = 0; x < _header.Width; x++)
                 {
-                    pixels[row + line * _header.Width] = readerFunction(row, decompressor.OutputBuffer);
+                    pixels[x + line * _header.Width] = readerFunction(x, decompressor.OutputBuffer);
                 }
                 line++;
             }
