@@ -2,7 +2,7 @@ using PortableImagingLibrary.Png;
 namespace PortableImagingLibrary
 {
     /// <summary>
-    /// Providing specific for Png file format information
+    /// Options for writing a Png file
     /// </summary>
     public class PngSaveOptions
     {

@@ -125,9 +125,7 @@ namespace PortableImagingLibrary.Png
                 compressor.AddLine(line);
             }
 
-            var imageData = compressor.GetChunkData();
-
-            return imageData;
+            return compressor.GetChunkData();
         }
 
         private byte[] BuildBackgroundColorData(Image image, PngHeader header)

@@ -51,8 +51,7 @@ namespace PortableImagingLibrary.Png.Compressors {
                 throw new ObjectDisposedException("DeflateCompressor");
 
             _zlibStream.Close();
-            var returnValue = _memoryStream.ToArray();
-            return returnValue;
+            return _memoryStream.ToArray();
         }
 
 
