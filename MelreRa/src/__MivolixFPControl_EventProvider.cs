@@ -14,9 +14,9 @@ namespace MelreRa {
             m_FPErrorDelegate = null;
         }
         
-        public void FPError(ref short a, ref int b) {
+        public void FPError(ref short errorLevel, ref int errorCode) {
             if ((m_FPErrorDelegate != null)) {
-                m_FPErrorDelegate(ref a, ref b);
+                m_FPErrorDelegate(ref errorLevel, ref errorCode);
             }
         }
     }
@@ -33,8 +33,8 @@ namespace MelreRa {
         private System.Runtime.InteropServices.ComTypes.IConnectionPoint m_ConnectionPoint;
         
         private void Init() {
-            System.Runtime.InteropServices.ComTypes.IConnectionPoint tmp0 = null;
-            System.Guid tmp1 = new System.Guid(new byte[] {
+            System.Runtime.InteropServices.ComTypes.IConnectionPoint connectionPoint = null;
+            System.Guid eventInterfaceId = new System.Guid(new byte[] {
                         7,
                         87,
                         79,
@@ -51,8 +51,8 @@ namespace MelreRa {
                         236,
                         182,
                         169});
-            m_ConnectionPointContainer.FindConnectionPoint(ref tmp1, out tmp0);
-            m_ConnectionPoint = ((System.Runtime.InteropServices.ComTypes.IConnectionPoint)(tmp0));
+            m_ConnectionPointContainer.FindConnectionPoint(ref eventInterfaceId, out connectionPoint);
+            m_ConnectionPoint = connectionPoint;
             m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
         
@@ -63,9 +63,9 @@ namespace MelreRa {
                     Init();
                 }
                 __MivolixFPControl_SinkHelper helper = new __MivolixFPControl_SinkHelper();
-                int tmp0_dwCookie = 0;
-                m_ConnectionPoint.Advise(helper, out tmp0_dwCookie);
-                helper.m_dwCookie = tmp0_dwCookie;
+                int adviseCookie = 0;
+                m_ConnectionPoint.Advise(helper, out adviseCookie);
+                helper.m_dwCookie = adviseCookie;
                 helper.m_FPErrorDelegate = handler;
                 m_aEventSinkHelpers.Add(helper);
             }
@@ -78,17 +78,17 @@ namespace MelreRa {
             System.Threading.Monitor.Enter(this);
             try {
                 if ((m_aEventSinkHelpers != null)) {
-                    int tmp0 = m_aEventSinkHelpers.Count;
-                    int tmp1 = 0;
-                    if ((0 < tmp0)) {
+                    int helperCount = m_aEventSinkHelpers.Count;
+                    int helperIndex = 0;
+                    if ((0 < helperCount)) {
                         do {
-                            __MivolixFPControl_SinkHelper helper = ((__MivolixFPControl_SinkHelper)(m_aEventSinkHelpers[tmp1]));
+                            __MivolixFPControl_SinkHelper helper = ((__MivolixFPControl_SinkHelper)(m_aEventSinkHelpers[helperIndex]));
                             if ((((helper.m_FPErrorDelegate != null) 
                                         && helper.m_FPErrorDelegate.Equals(handler)) 
                                         == true)) {
-                                m_aEventSinkHelpers.RemoveAt(tmp1);
+                                m_aEventSinkHelpers.RemoveAt(helperIndex);
                                 m_ConnectionPoint.Unadvise(helper.m_dwCookie);
-                                if ((tmp0 > 1)) {
+                                if ((helperCount > 1)) {
                                     break;
                                 }
                                 System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
@@ -96,9 +96,9 @@ namespace MelreRa {
                                 m_aEventSinkHelpers = null;
                                 break;
                             }
-                            tmp1 = (tmp1 + 1);
+                            helperIndex = (helperIndex + 1);
                         }
-                        while ((tmp1 < tmp0));
+                        while ((helperIndex < helperCount));
                     }
                 }
             }
