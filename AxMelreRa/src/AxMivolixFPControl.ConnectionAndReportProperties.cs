@@ -50,11 +50,10 @@ public virtual MelreRa.enumSubRim LastTipoRichiestaSubTotal	 {
 				{
 					throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("LastTipoRichiestaSubTotal",System.Windows.Forms.AxHost.ActiveXInvokeKind.PropertyGet);
 				}
-				System.Int32 t = (System.Int32) this.ocx.LastTipoRichiestaSubTotal;
-				// An enum cast never validates. If the control reports a code with no named member
+				// An enum value is never validated. If the control reports a code with no named member
 				// in enumSubRim, it comes back as a bare number rather than throwing, so a switch
 				// over this value needs a default branch.
-				return (MelreRa.enumSubRim) t;
+				return this.ocx.LastTipoRichiestaSubTotal;
 			}
 		
 
@@ -141,10 +140,9 @@ public virtual MelreRa.enumEPS_PROMO_TYPE LastTypePromo	 {
 				{
 					throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("LastTypePromo",System.Windows.Forms.AxHost.ActiveXInvokeKind.PropertyGet);
 				}
-				System.Int32 t = (System.Int32) this.ocx.LastTypePromo;
-				// This is the same unchecked conversion as the other enum getters. A promotion
+				// As with the other enum getters, a promotion
 				// type the enum does not name is returned as its raw number.
-				return (MelreRa.enumEPS_PROMO_TYPE) t;
+				return this.ocx.LastTypePromo;
 			}
 		
 
@@ -258,10 +256,9 @@ public virtual MelreRa.enumEPS_COMM_MODALITY COMM_Modality	 {
 				{
 					throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("COMM_Modality",System.Windows.Forms.AxHost.ActiveXInvokeKind.PropertyGet);
 				}
-				System.Int32 t = (System.Int32) this.ocx.COMM_Modality;
-				// This is the same unchecked conversion as the other enum getters. The mode
+				// As with the other enum getters, the mode
 				// returned is whatever the control currently holds.
-				return (MelreRa.enumEPS_COMM_MODALITY) t;
+				return this.ocx.COMM_Modality;
 			}
 			// The setter has the same guard, but reports PropertySet. A failed assignment then
 			// shows up as a set in the exception, not as a get.
@@ -272,15 +269,10 @@ public virtual MelreRa.enumEPS_COMM_MODALITY COMM_Modality	 {
 					throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("COMM_Modality",System.Windows.Forms.AxHost.ActiveXInvokeKind.PropertySet);
 				}
 				
-				int num0;
-				// value is already the enum. The double cast only exposes its underlying integer,
-				// so a member numbered 1 becomes 1, and an unnamed value such as 42 stays 42.
-				num0 =(System.Int32)((System.Int32) (value));
-				
-// The round trip through int does not check the value against the members of
+// The value is not checked against the members of
 // enumEPS_COMM_MODALITY. Any integer a caller casts to that enum reaches the control unchanged,
 // and whatever the control does with an unknown mode applies.
-this.ocx.COMM_Modality = (MelreRa.enumEPS_COMM_MODALITY) num0;
+this.ocx.COMM_Modality = value;
 				}
 		
 
@@ -311,10 +303,9 @@ public virtual System.String RemotePrinterIPAddress	 {
 					throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("RemotePrinterIPAddress",System.Windows.Forms.AxHost.ActiveXInvokeKind.PropertySet);
 				}
 				
-// The cast is an identity conversion. The string goes to the control exactly as given, null or
+// The string goes to the control exactly as given, null or
 // empty included, and no address format is checked here.
-System.String p = (System.String) value;
-this.ocx.RemotePrinterIPAddress = p;
+this.ocx.RemotePrinterIPAddress = value;
 				}
 		
 
@@ -341,8 +332,7 @@ public virtual System.Int16 RemotePrinterTCPPortNumber	 {
 				
 // The port is an Int16, so only -32768 to 32767 can be expressed. A value such as 9100 fits
 // directly. No range check is made before the assignment.
-System.Int16 p = (System.Int16) value;
-this.ocx.RemotePrinterTCPPortNumber = p;
+this.ocx.RemotePrinterTCPPortNumber = value;
 				}
 		
 
@@ -467,8 +457,7 @@ public virtual System.Int16 TCPConnTimeOut	 {
 				
 // The timeout is passed through as given. Zero and negative values are not rejected here; the
 // control's own handling of them applies.
-System.Int16 p = (System.Int16) value;
-this.ocx.TCPConnTimeOut = p;
+this.ocx.TCPConnTimeOut = value;
 				}
 		
 
@@ -495,8 +484,7 @@ public virtual System.String ExtendedLicenseProgramming	 {
 				
 // The license string is passed unchanged, null included. Because the property is designer-hidden,
 // it is never written into form code and has to be supplied at runtime.
-System.String p = (System.String) value;
-this.ocx.ExtendedLicenseProgramming = p;
+this.ocx.ExtendedLicenseProgramming = value;
 				}
 		
 
@@ -598,10 +586,9 @@ public virtual MelreRa.enum_EPS_MAINTENANCE_COUNTER LastMaintenanceCounterType	 
 				{
 					throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("LastMaintenanceCounterType",System.Windows.Forms.AxHost.ActiveXInvokeKind.PropertyGet);
 				}
-				System.Int32 t = (System.Int32) this.ocx.LastMaintenanceCounterType;
-				// The conversion is unchecked, so a counter type code missing from
+				// The value is not checked, so a counter type code missing from
 				// enum_EPS_MAINTENANCE_COUNTER is returned as a plain integer.
-				return (MelreRa.enum_EPS_MAINTENANCE_COUNTER) t;
+				return this.ocx.LastMaintenanceCounterType;
 			}
 		
 
@@ -635,10 +622,9 @@ public virtual MelreRa.enum_EPS_MEMORY_DUMP LastMemoryDumpType	 {
 				{
 					throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("LastMemoryDumpType",System.Windows.Forms.AxHost.ActiveXInvokeKind.PropertyGet);
 				}
-				System.Int32 t = (System.Int32) this.ocx.LastMemoryDumpType;
-				// The conversion is unchecked, so a dump type code missing from
+				// The value is not checked, so a dump type code missing from
 				// enum_EPS_MEMORY_DUMP is returned as a plain integer.
-				return (MelreRa.enum_EPS_MEMORY_DUMP) t;
+				return this.ocx.LastMemoryDumpType;
 			}
 		
 
