@@ -20,7 +20,7 @@ public virtual System.Int16 LastNKey	 {
 				// instead of a NullReferenceException. The exception names the member and whether
 				// it was a get or a set. No property, read-only or editable, may be touched before
 				// the ActiveX control is attached to this host.
-				if ((object)(this.ocx) == null)
+				if (this.ocx == null)
 				{
 					throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("LastNKey",System.Windows.Forms.AxHost.ActiveXInvokeKind.PropertyGet);
 				}
@@ -46,7 +46,7 @@ public virtual MelreRa.enumSubRim LastTipoRichiestaSubTotal	 {
 		
 			get 
 			{
-				if ((object)(this.ocx) == null)
+				if (this.ocx == null)
 				{
 					throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("LastTipoRichiestaSubTotal",System.Windows.Forms.AxHost.ActiveXInvokeKind.PropertyGet);
 				}
@@ -65,7 +65,7 @@ public virtual System.Decimal LastSubRim	 {
 		
 			get 
 			{
-				if ((object)(this.ocx) == null)
+				if (this.ocx == null)
 				{
 					throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("LastSubRim",System.Windows.Forms.AxHost.ActiveXInvokeKind.PropertyGet);
 				}
@@ -81,7 +81,7 @@ public virtual System.Double LastTotItemPLU	 {
 		
 			get 
 			{
-				if ((object)(this.ocx) == null)
+				if (this.ocx == null)
 				{
 					throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("LastTotItemPLU",System.Windows.Forms.AxHost.ActiveXInvokeKind.PropertyGet);
 				}
@@ -99,7 +99,7 @@ public virtual System.Decimal LastTotAmountPLU	 {
 		
 			get 
 			{
-				if ((object)(this.ocx) == null)
+				if (this.ocx == null)
 				{
 					throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("LastTotAmountPLU",System.Windows.Forms.AxHost.ActiveXInvokeKind.PropertyGet);
 				}
@@ -117,7 +117,7 @@ public virtual System.Int16 LastNumPromo	 {
 		
 			get 
 			{
-				if ((object)(this.ocx) == null)
+				if (this.ocx == null)
 				{
 					throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("LastNumPromo",System.Windows.Forms.AxHost.ActiveXInvokeKind.PropertyGet);
 				}
@@ -136,7 +136,7 @@ public virtual MelreRa.enumEPS_PROMO_TYPE LastTypePromo	 {
 		
 			get 
 			{
-				if ((object)(this.ocx) == null)
+				if (this.ocx == null)
 				{
 					throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("LastTypePromo",System.Windows.Forms.AxHost.ActiveXInvokeKind.PropertyGet);
 				}
@@ -154,7 +154,7 @@ public virtual System.Int16 LastCodKeyPromo	 {
 		
 			get 
 			{
-				if ((object)(this.ocx) == null)
+				if (this.ocx == null)
 				{
 					throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("LastCodKeyPromo",System.Windows.Forms.AxHost.ActiveXInvokeKind.PropertyGet);
 				}
@@ -170,7 +170,7 @@ public virtual System.String LastBarcodePromo	 {
 		
 			get 
 			{
-				if ((object)(this.ocx) == null)
+				if (this.ocx == null)
 				{
 					throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("LastBarcodePromo",System.Windows.Forms.AxHost.ActiveXInvokeKind.PropertyGet);
 				}
@@ -188,7 +188,7 @@ public virtual System.String LastDescPromo	 {
 		
 			get 
 			{
-				if ((object)(this.ocx) == null)
+				if (this.ocx == null)
 				{
 					throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("LastDescPromo",System.Windows.Forms.AxHost.ActiveXInvokeKind.PropertyGet);
 				}
@@ -204,7 +204,7 @@ public virtual System.Decimal LastPricePromo	 {
 		
 			get 
 			{
-				if ((object)(this.ocx) == null)
+				if (this.ocx == null)
 				{
 					throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("LastPricePromo",System.Windows.Forms.AxHost.ActiveXInvokeKind.PropertyGet);
 				}
@@ -220,7 +220,7 @@ public virtual System.Int16 LastNRepPromo	 {
 		
 			get 
 			{
-				if ((object)(this.ocx) == null)
+				if (this.ocx == null)
 				{
 					throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("LastNRepPromo",System.Windows.Forms.AxHost.ActiveXInvokeKind.PropertyGet);
 				}
@@ -236,7 +236,7 @@ public virtual System.Int16 LastCodPLUPromo	 {
 		
 			get 
 			{
-				if ((object)(this.ocx) == null)
+				if (this.ocx == null)
 				{
 					throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("LastCodPLUPromo",System.Windows.Forms.AxHost.ActiveXInvokeKind.PropertyGet);
 				}
@@ -252,7 +252,7 @@ public virtual MelreRa.enumEPS_COMM_MODALITY COMM_Modality	 {
 		
 			get 
 			{
-				if ((object)(this.ocx) == null)
+				if (this.ocx == null)
 				{
 					throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("COMM_Modality",System.Windows.Forms.AxHost.ActiveXInvokeKind.PropertyGet);
 				}
@@ -264,7 +264,7 @@ public virtual MelreRa.enumEPS_COMM_MODALITY COMM_Modality	 {
 			// shows up as a set in the exception, not as a get.
 			set 
 			{
-				if ((object)(this.ocx) == null)
+				if (this.ocx == null)
 				{
 					throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("COMM_Modality",System.Windows.Forms.AxHost.ActiveXInvokeKind.PropertySet);
 				}
@@ -290,7 +290,7 @@ public virtual System.String RemotePrinterIPAddress	 {
 		
 			get 
 			{
-				if ((object)(this.ocx) == null)
+				if (this.ocx == null)
 				{
 					throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("RemotePrinterIPAddress",System.Windows.Forms.AxHost.ActiveXInvokeKind.PropertyGet);
 				}
@@ -298,7 +298,7 @@ public virtual System.String RemotePrinterIPAddress	 {
 			}
 			set 
 			{
-				if ((object)(this.ocx) == null)
+				if (this.ocx == null)
 				{
 					throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("RemotePrinterIPAddress",System.Windows.Forms.AxHost.ActiveXInvokeKind.PropertySet);
 				}
@@ -317,7 +317,7 @@ public virtual System.Int16 RemotePrinterTCPPortNumber	 {
 		
 			get 
 			{
-				if ((object)(this.ocx) == null)
+				if (this.ocx == null)
 				{
 					throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("RemotePrinterTCPPortNumber",System.Windows.Forms.AxHost.ActiveXInvokeKind.PropertyGet);
 				}
@@ -325,7 +325,7 @@ public virtual System.Int16 RemotePrinterTCPPortNumber	 {
 			}
 			set 
 			{
-				if ((object)(this.ocx) == null)
+				if (this.ocx == null)
 				{
 					throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("RemotePrinterTCPPortNumber",System.Windows.Forms.AxHost.ActiveXInvokeKind.PropertySet);
 				}
@@ -344,7 +344,7 @@ public virtual System.Int16 LastPS2Key	 {
 		
 			get 
 			{
-				if ((object)(this.ocx) == null)
+				if (this.ocx == null)
 				{
 					throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("LastPS2Key",System.Windows.Forms.AxHost.ActiveXInvokeKind.PropertyGet);
 				}
@@ -360,7 +360,7 @@ public virtual System.Int16 LastPS2Fun	 {
 		
 			get 
 			{
-				if ((object)(this.ocx) == null)
+				if (this.ocx == null)
 				{
 					throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("LastPS2Fun",System.Windows.Forms.AxHost.ActiveXInvokeKind.PropertyGet);
 				}
@@ -376,7 +376,7 @@ public virtual System.Int16 LastTotOp1	 {
 		
 			get 
 			{
-				if ((object)(this.ocx) == null)
+				if (this.ocx == null)
 				{
 					throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("LastTotOp1",System.Windows.Forms.AxHost.ActiveXInvokeKind.PropertyGet);
 				}
@@ -394,7 +394,7 @@ public virtual System.Decimal LastTotImp1	 {
 		
 			get 
 			{
-				if ((object)(this.ocx) == null)
+				if (this.ocx == null)
 				{
 					throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("LastTotImp1",System.Windows.Forms.AxHost.ActiveXInvokeKind.PropertyGet);
 				}
@@ -410,7 +410,7 @@ public virtual System.Int16 LastTotOp2	 {
 		
 			get 
 			{
-				if ((object)(this.ocx) == null)
+				if (this.ocx == null)
 				{
 					throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("LastTotOp2",System.Windows.Forms.AxHost.ActiveXInvokeKind.PropertyGet);
 				}
@@ -426,7 +426,7 @@ public virtual System.Decimal LastTotImp2	 {
 		
 			get 
 			{
-				if ((object)(this.ocx) == null)
+				if (this.ocx == null)
 				{
 					throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("LastTotImp2",System.Windows.Forms.AxHost.ActiveXInvokeKind.PropertyGet);
 				}
@@ -442,7 +442,7 @@ public virtual System.Int16 TCPConnTimeOut	 {
 		
 			get 
 			{
-				if ((object)(this.ocx) == null)
+				if (this.ocx == null)
 				{
 					throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("TCPConnTimeOut",System.Windows.Forms.AxHost.ActiveXInvokeKind.PropertyGet);
 				}
@@ -450,7 +450,7 @@ public virtual System.Int16 TCPConnTimeOut	 {
 			}
 			set 
 			{
-				if ((object)(this.ocx) == null)
+				if (this.ocx == null)
 				{
 					throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("TCPConnTimeOut",System.Windows.Forms.AxHost.ActiveXInvokeKind.PropertySet);
 				}
@@ -469,7 +469,7 @@ public virtual System.String ExtendedLicenseProgramming	 {
 		
 			get 
 			{
-				if ((object)(this.ocx) == null)
+				if (this.ocx == null)
 				{
 					throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("ExtendedLicenseProgramming",System.Windows.Forms.AxHost.ActiveXInvokeKind.PropertyGet);
 				}
@@ -477,7 +477,7 @@ public virtual System.String ExtendedLicenseProgramming	 {
 			}
 			set 
 			{
-				if ((object)(this.ocx) == null)
+				if (this.ocx == null)
 				{
 					throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("ExtendedLicenseProgramming",System.Windows.Forms.AxHost.ActiveXInvokeKind.PropertySet);
 				}
@@ -496,7 +496,7 @@ public virtual System.Decimal LastGranTotaleNoteDiCredito	 {
 		
 			get 
 			{
-				if ((object)(this.ocx) == null)
+				if (this.ocx == null)
 				{
 					throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("LastGranTotaleNoteDiCredito",System.Windows.Forms.AxHost.ActiveXInvokeKind.PropertyGet);
 				}
@@ -512,7 +512,7 @@ public virtual System.Decimal LastImportoContanteDesc	 {
 		
 			get 
 			{
-				if ((object)(this.ocx) == null)
+				if (this.ocx == null)
 				{
 					throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("LastImportoContanteDesc",System.Windows.Forms.AxHost.ActiveXInvokeKind.PropertyGet);
 				}
@@ -528,7 +528,7 @@ public virtual System.Int32 INVALID_SOCKET	 {
 		
 			get 
 			{
-				if ((object)(this.ocx) == null)
+				if (this.ocx == null)
 				{
 					throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("INVALID_SOCKET",System.Windows.Forms.AxHost.ActiveXInvokeKind.PropertyGet);
 				}
@@ -546,7 +546,7 @@ public virtual System.DateTime LastDatePeriodicalCheck	 {
 		
 			get 
 			{
-				if ((object)(this.ocx) == null)
+				if (this.ocx == null)
 				{
 					throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("LastDatePeriodicalCheck",System.Windows.Forms.AxHost.ActiveXInvokeKind.PropertyGet);
 				}
@@ -564,7 +564,7 @@ public virtual System.Boolean LastMaintenanceCounterReset	 {
 		
 			get 
 			{
-				if ((object)(this.ocx) == null)
+				if (this.ocx == null)
 				{
 					throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("LastMaintenanceCounterReset",System.Windows.Forms.AxHost.ActiveXInvokeKind.PropertyGet);
 				}
@@ -582,7 +582,7 @@ public virtual MelreRa.enum_EPS_MAINTENANCE_COUNTER LastMaintenanceCounterType	 
 		
 			get 
 			{
-				if ((object)(this.ocx) == null)
+				if (this.ocx == null)
 				{
 					throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("LastMaintenanceCounterType",System.Windows.Forms.AxHost.ActiveXInvokeKind.PropertyGet);
 				}
@@ -600,7 +600,7 @@ public virtual System.Int32 LastMaintenanceCounterValue	 {
 		
 			get 
 			{
-				if ((object)(this.ocx) == null)
+				if (this.ocx == null)
 				{
 					throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("LastMaintenanceCounterValue",System.Windows.Forms.AxHost.ActiveXInvokeKind.PropertyGet);
 				}
@@ -618,7 +618,7 @@ public virtual MelreRa.enum_EPS_MEMORY_DUMP LastMemoryDumpType	 {
 		
 			get 
 			{
-				if ((object)(this.ocx) == null)
+				if (this.ocx == null)
 				{
 					throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("LastMemoryDumpType",System.Windows.Forms.AxHost.ActiveXInvokeKind.PropertyGet);
 				}
@@ -636,7 +636,7 @@ public virtual System.String LastMemoryDumpHexInitAddressToRead	 {
 		
 			get 
 			{
-				if ((object)(this.ocx) == null)
+				if (this.ocx == null)
 				{
 					throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("LastMemoryDumpHexInitAddressToRead",System.Windows.Forms.AxHost.ActiveXInvokeKind.PropertyGet);
 				}
@@ -652,7 +652,7 @@ public virtual System.Int16 LastMemoryDumpBytesToRead	 {
 		
 			get 
 			{
-				if ((object)(this.ocx) == null)
+				if (this.ocx == null)
 				{
 					throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("LastMemoryDumpBytesToRead",System.Windows.Forms.AxHost.ActiveXInvokeKind.PropertyGet);
 				}
@@ -670,7 +670,7 @@ public virtual System.String LastMemoryDump	 {
 		
 			get 
 			{
-				if ((object)(this.ocx) == null)
+				if (this.ocx == null)
 				{
 					throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("LastMemoryDump",System.Windows.Forms.AxHost.ActiveXInvokeKind.PropertyGet);
 				}
@@ -688,7 +688,7 @@ public virtual System.Int16 LastFiscalDocNumber	 {
 		
 			get 
 			{
-				if ((object)(this.ocx) == null)
+				if (this.ocx == null)
 				{
 					throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("LastFiscalDocNumber",System.Windows.Forms.AxHost.ActiveXInvokeKind.PropertyGet);
 				}
@@ -706,7 +706,7 @@ public virtual System.Int16 LastFiscalDocNumberOfLines	 {
 		
 			get 
 			{
-				if ((object)(this.ocx) == null)
+				if (this.ocx == null)
 				{
 					throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("LastFiscalDocNumberOfLines",System.Windows.Forms.AxHost.ActiveXInvokeKind.PropertyGet);
 				}
@@ -722,7 +722,7 @@ public virtual System.Int16 LastFiscalDocNumberOfHeaderLines	 {
 		
 			get 
 			{
-				if ((object)(this.ocx) == null)
+				if (this.ocx == null)
 				{
 					throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("LastFiscalDocNumberOfHeaderLines",System.Windows.Forms.AxHost.ActiveXInvokeKind.PropertyGet);
 				}
@@ -738,7 +738,7 @@ public virtual System.Boolean LastFiscalDocPrintHeader	 {
 		
 			get 
 			{
-				if ((object)(this.ocx) == null)
+				if (this.ocx == null)
 				{
 					throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("LastFiscalDocPrintHeader",System.Windows.Forms.AxHost.ActiveXInvokeKind.PropertyGet);
 				}
@@ -756,7 +756,7 @@ public virtual System.Boolean LastFiscalDocDefaultPrintFiscalDoc	 {
 		
 			get 
 			{
-				if ((object)(this.ocx) == null)
+				if (this.ocx == null)
 				{
 					throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("LastFiscalDocDefaultPrintFiscalDoc",System.Windows.Forms.AxHost.ActiveXInvokeKind.PropertyGet);
 				}
@@ -772,7 +772,7 @@ public virtual System.Int16 LastTrailerLineNumber	 {
 		
 			get 
 			{
-				if ((object)(this.ocx) == null)
+				if (this.ocx == null)
 				{
 					throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("LastTrailerLineNumber",System.Windows.Forms.AxHost.ActiveXInvokeKind.PropertyGet);
 				}
@@ -788,7 +788,7 @@ public virtual System.String LastTrailerLineDescription	 {
 		
 			get 
 			{
-				if ((object)(this.ocx) == null)
+				if (this.ocx == null)
 				{
 					throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("LastTrailerLineDescription",System.Windows.Forms.AxHost.ActiveXInvokeKind.PropertyGet);
 				}
@@ -804,7 +804,7 @@ public virtual System.String LastFSN	 {
 		
 			get 
 			{
-				if ((object)(this.ocx) == null)
+				if (this.ocx == null)
 				{
 					throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("LastFSN",System.Windows.Forms.AxHost.ActiveXInvokeKind.PropertyGet);
 				}
@@ -820,7 +820,7 @@ public virtual System.String LastAPPROVAL	 {
 		
 			get 
 			{
-				if ((object)(this.ocx) == null)
+				if (this.ocx == null)
 				{
 					throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("LastAPPROVAL",System.Windows.Forms.AxHost.ActiveXInvokeKind.PropertyGet);
 				}
@@ -836,7 +836,7 @@ public virtual System.String LastAREAID	 {
 		
 			get 
 			{
-				if ((object)(this.ocx) == null)
+				if (this.ocx == null)
 				{
 					throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("LastAREAID",System.Windows.Forms.AxHost.ActiveXInvokeKind.PropertyGet);
 				}
@@ -852,7 +852,7 @@ public virtual System.Int16 LastSec	 {
 		
 			get 
 			{
-				if ((object)(this.ocx) == null)
+				if (this.ocx == null)
 				{
 					throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("LastSec",System.Windows.Forms.AxHost.ActiveXInvokeKind.PropertyGet);
 				}
@@ -868,7 +868,7 @@ public virtual System.Int16 LastZReportNumber	 {
 		
 			get 
 			{
-				if ((object)(this.ocx) == null)
+				if (this.ocx == null)
 				{
 					throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("LastZReportNumber",System.Windows.Forms.AxHost.ActiveXInvokeKind.PropertyGet);
 				}
@@ -886,7 +886,7 @@ public virtual System.Int16 LastTicketNumber	 {
 		
 			get 
 			{
-				if ((object)(this.ocx) == null)
+				if (this.ocx == null)
 				{
 					throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("LastTicketNumber",System.Windows.Forms.AxHost.ActiveXInvokeKind.PropertyGet);
 				}
@@ -902,7 +902,7 @@ public virtual System.Int16 LastDocType	 {
 		
 			get 
 			{
-				if ((object)(this.ocx) == null)
+				if (this.ocx == null)
 				{
 					throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("LastDocType",System.Windows.Forms.AxHost.ActiveXInvokeKind.PropertyGet);
 				}
@@ -918,7 +918,7 @@ public virtual System.Int16 LastRowFont	 {
 		
 			get 
 			{
-				if ((object)(this.ocx) == null)
+				if (this.ocx == null)
 				{
 					throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("LastRowFont",System.Windows.Forms.AxHost.ActiveXInvokeKind.PropertyGet);
 				}
@@ -934,7 +934,7 @@ public virtual System.Int16 LastOperationType	 {
 		
 			get 
 			{
-				if ((object)(this.ocx) == null)
+				if (this.ocx == null)
 				{
 					throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("LastOperationType",System.Windows.Forms.AxHost.ActiveXInvokeKind.PropertyGet);
 				}
@@ -950,7 +950,7 @@ public virtual System.Int16 LastEJRowNumber	 {
 		
 			get 
 			{
-				if ((object)(this.ocx) == null)
+				if (this.ocx == null)
 				{
 					throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("LastEJRowNumber",System.Windows.Forms.AxHost.ActiveXInvokeKind.PropertyGet);
 				}
@@ -966,7 +966,7 @@ public virtual System.DateTime LastTimeStamp	 {
 		
 			get 
 			{
-				if ((object)(this.ocx) == null)
+				if (this.ocx == null)
 				{
 					throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("LastTimeStamp",System.Windows.Forms.AxHost.ActiveXInvokeKind.PropertyGet);
 				}
@@ -984,7 +984,7 @@ public virtual System.String LastFMData	 {
 		
 			get 
 			{
-				if ((object)(this.ocx) == null)
+				if (this.ocx == null)
 				{
 					throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("LastFMData",System.Windows.Forms.AxHost.ActiveXInvokeKind.PropertyGet);
 				}
@@ -1002,7 +1002,7 @@ public virtual System.String LastReportData	 {
 		
 			get 
 			{
-				if ((object)(this.ocx) == null)
+				if (this.ocx == null)
 				{
 					throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("LastReportData",System.Windows.Forms.AxHost.ActiveXInvokeKind.PropertyGet);
 				}
