@@ -297,10 +297,9 @@ namespace AxMelreRa
             paramsArray[0] = operatorCode;
             paramsArray[1] = currencyCode;
             paramsArray[2] = 0m;
-            object[] temp_ParamsArray = paramsArray;
-            System.Type temp_type = typeof(MelreRa._MivolixFPControl);
-            System.Reflection.MethodInfo temp_methodinfo = temp_type.GetMethod("opAssegnoVal");
-            short returnValue = (short)(temp_methodinfo.Invoke(this.ocx, temp_ParamsArray));
+            System.Type controlType = typeof(MelreRa._MivolixFPControl);
+            System.Reflection.MethodInfo methodToCall = controlType.GetMethod("opAssegnoVal");
+            short returnValue = (short)(methodToCall.Invoke(this.ocx, paramsArray));
             return returnValue;
         }
 

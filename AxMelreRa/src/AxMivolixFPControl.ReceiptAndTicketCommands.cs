@@ -117,10 +117,9 @@ namespace AxMelreRa
             paramsArray[3] = rowFont;
             paramsArray[4] = rowText;
             paramsArray[5] = "";
-            object[] _p5 = paramsArray;
             System.Type type = typeof(MelreRa._MivolixFPControl);
             System.Reflection.MethodInfo methodInfo = type.GetMethod("PrintRecText");
-            short result = (short)(methodInfo.Invoke(this.ocx, _p5));
+            short result = (short)(methodInfo.Invoke(this.ocx, paramsArray));
             return result;
         }
         public virtual short PrintRecText(short operatorCode, short rowType, short rowIndex, short rowFont, string rowText, string extra)
@@ -550,10 +549,9 @@ namespace AxMelreRa
             paramsArray[3] = rowFont;
             paramsArray[4] = rowText;
             paramsArray[5] = "";
-            object[] _p5 = paramsArray;
             System.Type type = typeof(MelreRa._MivolixFPControl);
             System.Reflection.MethodInfo methodInfo = type.GetMethod("opAddRowDesc");
-            short result = (short)(methodInfo.Invoke(this.ocx, _p5));
+            short result = (short)(methodInfo.Invoke(this.ocx, paramsArray));
             return result;
         }
         public virtual short opAddRowDesc(short operatorCode, short rowType, short rowIndex, short rowFont, string rowText, string extra)
