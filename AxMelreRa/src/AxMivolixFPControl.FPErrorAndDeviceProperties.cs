@@ -3,12 +3,9 @@ namespace AxMelreRa
     using MelreRa;
     using System;
     using System.ComponentModel;
-    using System.ComponentModel.Design;
-    using System.Drawing.Design;
     using System.Runtime.CompilerServices;
     using System.Runtime.InteropServices;
     using System.Windows.Forms;
-    using System.Windows.Forms.Design;
 
     public partial class AxMivolixFPControl : AxHost
     {
