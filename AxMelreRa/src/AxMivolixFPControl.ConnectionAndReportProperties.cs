@@ -2,7 +2,7 @@ namespace AxMelreRa{
 
 
 	///<summary>
-	///A managed wrapper for the ActiveX Control "MivolixFPControl Class"  supporting  "AxInterop.MelreRa.dll"
+	///A managed wrapper for the ActiveX Control "MivolixFPControl Class"  supporting  "AxMelreRa.dll"
 	///</summary>
 	public partial class AxMivolixFPControl: System.Windows.Forms.AxHost
 	{
