@@ -762,8 +762,7 @@ namespace AxMelreRa
             {
                 throw new AxHost.InvalidActiveXStateException("checkAvailabilityReceiptImage", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            short num = this.ocx.checkAvailabilityReceiptImage(operatorCode, customerID);
-            return num;
+            return this.ocx.checkAvailabilityReceiptImage(operatorCode, customerID);
         }
 
         public virtual short sendReceiptImage(short operatorCode, string customerID)
@@ -772,8 +771,7 @@ namespace AxMelreRa
             {
                 throw new AxHost.InvalidActiveXStateException("sendReceiptImage", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            short num = this.ocx.sendReceiptImage(operatorCode, customerID);
-            return num;
+            return this.ocx.sendReceiptImage(operatorCode, customerID);
         }
     }
 }
