@@ -53,7 +53,7 @@ namespace MPos.ConnectionLayer
         private PosSoftwareUpdateResultCode posSoftwareUpdateResultCode;
         private bool posSoftwareUpdateRunning;
 
-        private bool UseBluetooth = true;
+        private bool useBluetooth = true;
 
         private class BufferedTransactionParameters
         {
@@ -69,9 +69,9 @@ namespace MPos.ConnectionLayer
             ConnectionLayerUniversal.MPos.ConnectionLayer.PosConfig config = new ConnectionLayerUniversal.MPos.ConnectionLayer.PosConfig();
 
             config.ReadConfig();
-            UseBluetooth = !config.UsbMode;
+            useBluetooth = !config.UsbMode;
 
-            if (UseBluetooth)
+            if (useBluetooth)
             {
                 bluetooth = new Bluetooth();
                 bluetooth.ConnectionDroppedEvent += onBluetoothConnectionDropped;
@@ -134,7 +134,7 @@ namespace MPos.ConnectionLayer
 
         public ConnectionErrorCode getConnectionErrorCode()
         {
-            if (UseBluetooth)
+            if (useBluetooth)
             {
                 if (bluetooth.getConnectionErrorCode() == ConnectionErrorCode.CONNECTION_ERROR_SERVICE_NONE)
                     return ConnectionErrorCode.CONNECTION_ERROR_SERVICE_NOT_FOUND;
@@ -161,7 +161,7 @@ namespace MPos.ConnectionLayer
         {
             bool openRes = false;
 
-            if (UseBluetooth) {
+            if (useBluetooth) {
                 openRes = false;
                 try
                 {
@@ -885,7 +885,7 @@ namespace MPos.ConnectionLayer
         private Task sendRawMessageToPos(byte[] rawMessageByteArray)
         {
             logByteArray(rawMessageByteArray, "message to pos");
-            if (UseBluetooth)
+            if (useBluetooth)
             {
                 return bluetooth.send(rawMessageByteArray);
             }
@@ -1030,7 +1030,7 @@ namespace MPos.ConnectionLayer
 
         public async void onDataReceived()
         {
-            if (UseBluetooth)
+            if (useBluetooth)
                 logger.info("onBluetoothDataReceived enter");
             else
                 logger.info("onUSBDataReceived enter");
@@ -1038,7 +1038,7 @@ namespace MPos.ConnectionLayer
             while (true)
             {
                 byte[] byteArray;
-                if (UseBluetooth)
+                if (useBluetooth)
                 {
                     byteArray = bluetooth.read();
                 }
@@ -1459,13 +1459,13 @@ namespace MPos.ConnectionLayer
 
         private void logReceivedMessageFields()
         {
-            String tmpStr = "";
+            String fieldsText = "";
             for (int i = 0; i < receivedMessage.numberOfFields(); i++)
             {
                 String curFieldName = receivedMessage.fieldNameByIndex(i);
-                tmpStr += curFieldName + "=" + receivedMessage.getStringFieldValue(curFieldName) + "\n";
+                fieldsText += curFieldName + "=" + receivedMessage.getStringFieldValue(curFieldName) + "\n";
             }
-            logger.debug("received message fields:\n" + tmpStr);
+            logger.debug("received message fields:\n" + fieldsText);
         }
 
         /////////////////////////////////////////////////////////////////////////////////////

@@ -50,8 +50,8 @@ namespace MPos.ConnectionLayer
             try
             {
                 HostName aHostName = new HostName(_ipAddress);
-                String aString = "" + _tcpPort;
-                await aSocket.ConnectAsync(aHostName, aString);
+                String serviceName = "" + _tcpPort;
+                await aSocket.ConnectAsync(aHostName, serviceName);
                 _logger.info("USB connection established");
                 return true;
             }

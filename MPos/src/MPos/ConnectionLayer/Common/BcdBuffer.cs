@@ -175,9 +175,9 @@ namespace MPos.ConnectionLayer.Common
 				bcdBuffer [i] = 0;
 				for (int j = 0; j < 2; j++) {
 
-					String subStr = Utility.Substring (fieldValue, i * 2 + j, i * 2 + 1 + j);
-					int subValu = Convert.ToInt32 (subStr, 16);
-					bcdBuffer [i] += (byte) (subValu << (j == 0 ? 4 : 0));
+					String hexDigit = Utility.Substring (fieldValue, i * 2 + j, i * 2 + 1 + j);
+					int hexDigitValue = Convert.ToInt32 (hexDigit, 16);
+					bcdBuffer [i] += (byte) (hexDigitValue << (j == 0 ? 4 : 0));
 				}
 			}
 		}

@@ -123,14 +123,14 @@ namespace MPos.ConnectionLayer.Common {
 
 		public static int buildIntegerValueFromByteArray(byte[] numericFieldByteArray) {
 			int numericFieldLengthInByte = numericFieldByteArray.Length;
-			int decade = 1;
+			int placeValue = 1;
 			int numericValue = 0;
 			int i;
 
 			for(i=numericFieldLengthInByte - 1; i>=0; i--) {
 				int nextByteValue = numericFieldByteArray[i];
-				numericValue += (decade * nextByteValue);
-				decade *= 256;
+				numericValue += (placeValue * nextByteValue);
+				placeValue *= 256;
 			}
 
 			return numericValue;

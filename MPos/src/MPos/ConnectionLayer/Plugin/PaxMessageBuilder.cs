@@ -154,18 +154,18 @@ namespace MPos.ConnectionLayer.Plugin {
 			addBerEncodedAsciiHexValueWithFiller(new byte[] { 0xDF, 0x11 }, paxMessage.getStringFieldValue("gtId"), 6);
 
 			CLBuffer buffer1 = new CLBuffer();
-			builConnectionParametersTag(new byte[] { 0xFF, 0x05 }, buffer1, paxMessage);
+			buildConnectionParametersTag(new byte[] { 0xFF, 0x05 }, buffer1, paxMessage);
 			berTlv.append(berBuffer, new TlvDataObject(new byte[] { 0xFF, 0x05 }, buffer1.getDataBuffer()));
 
 			CLBuffer buffer2 = new CLBuffer();
-			builConnectionParametersTag(new byte[] { 0xFF, 0x06 }, buffer2, paxMessage);
+			buildConnectionParametersTag(new byte[] { 0xFF, 0x06 }, buffer2, paxMessage);
 			berTlv.append(berBuffer, new TlvDataObject(new byte[] { 0xFF, 0x06 }, buffer2.getDataBuffer()));
 
 			addBerEncodedAsciiHexValue(new byte[] { 0x9F, 0x86, 0x12 }, paxMessage.getStringFieldValue("flagsTid"));
 			addBerEncodedAsciiHexValue(new byte[] { 0x9F, 0x82, 0x05 }, paxMessage.getStringFieldValue("bitmapPersonalizzazione2"));
 		}
 
-		private void builConnectionParametersTag(byte[] tagId, CLBuffer tagBuffer, PaxMessage paxMessage) {
+		private void buildConnectionParametersTag(byte[] tagId, CLBuffer tagBuffer, PaxMessage paxMessage) {
 			String ipAddress = paxMessage.getStringFieldValue("hostIpAddress");
 		                    	
 		                    	ipAddress = fillStringWithBlanks(ipAddress, 15);

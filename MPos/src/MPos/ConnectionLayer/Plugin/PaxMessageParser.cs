@@ -161,22 +161,22 @@ namespace MPos.ConnectionLayer.Plugin
                     break;
 
                 case 0x0017:
-                    parseParseEndSessionBody(paxMessage);
+                    parseEndSessionBody(paxMessage);
                     break;
 
                 case 0x8012:
-                    parseParseLogUploadBody(paxMessage);
+                    parseLogUploadBody(paxMessage);
                     break;
 
                 case 0x8018:
-                    parseParseNotifyErrorBody(paxMessage);
+                    parseNotifyErrorBody(paxMessage);
                     break;
 
                 case 0x8019:
-                    parseParseOfflineOperationsBody(paxMessage);
+                    parseOfflineOperationsBody(paxMessage);
                     break;
                 case 0x801A:
-                    parseParseChipDataBody(paxMessage);
+                    parseChipDataBody(paxMessage);
                     break;
                 case 0x801B:
                     parseReversalInfoResultBody(paxMessage);
@@ -203,26 +203,26 @@ namespace MPos.ConnectionLayer.Plugin
             paxMessage.addStringFieldValue("aid", parseBerEncodedAsciiHexValue(new byte[] { 0x9F, 0x06 }));
         }
 
-        private void parseParseChipDataBody(PaxMessage paxMessage)
+        private void parseChipDataBody(PaxMessage paxMessage)
         {
             parseReceipt(paxMessage);
         }
 
-        private void parseParseOfflineOperationsBody(PaxMessage paxMessage)
+        private void parseOfflineOperationsBody(PaxMessage paxMessage)
         {
             parseReceipt(paxMessage);
         }
 
-        private void parseParseNotifyErrorBody(PaxMessage paxMessage)
+        private void parseNotifyErrorBody(PaxMessage paxMessage)
         {
             parseReceipt(paxMessage);
         }
 
-        private void parseParseLogUploadBody(PaxMessage paxMessage)
+        private void parseLogUploadBody(PaxMessage paxMessage)
         {
             parseReceipt(paxMessage);
         }
-        private void parseParseEndSessionBody(PaxMessage paxMessage)
+        private void parseEndSessionBody(PaxMessage paxMessage)
         {
             paxMessage.addStringFieldValue("softwareVersion",
                 parseBerEncodedStringValue(new byte[] {0xDF, 0x05}));
@@ -233,8 +233,8 @@ namespace MPos.ConnectionLayer.Plugin
 
             // Terminal id and tid status are nested inside this container, not at the top level.
             // Without it the lookups search an empty list and fall back to the missing-tag value.
-            var postIdData = findTag(_berTlvDataObjects, new byte[] {0xBF, 0x86, 0x81, 0x00});
-            var posIdData = postIdData != null ? postIdData.getChildrenTlvDataObject() : new TlvDataObject[0];
+            var posIdContainer = findTag(_berTlvDataObjects, new byte[] {0xBF, 0x86, 0x81, 0x00});
+            var posIdData = posIdContainer != null ? posIdContainer.getChildrenTlvDataObject() : new TlvDataObject[0];
             paxMessage.addStringFieldValue("terminalId",
                 parseBerEncodedAsciiHexValue(posIdData,
                     new byte[] {0x9F, 0x82, 0x01}));
@@ -346,8 +346,8 @@ namespace MPos.ConnectionLayer.Plugin
         
         private void parseGetStatusResultBody(PaxMessage paxMessage)
         {
-            var postIdData = findTag(_berTlvDataObjects, new byte[] { 0xBF, 0x86, 0x81, 0x00 });
-            var posIdData = postIdData != null ? postIdData.getChildrenTlvDataObject() : new TlvDataObject[0];
+            var posIdContainer = findTag(_berTlvDataObjects, new byte[] { 0xBF, 0x86, 0x81, 0x00 });
+            var posIdData = posIdContainer != null ? posIdContainer.getChildrenTlvDataObject() : new TlvDataObject[0];
 
             paxMessage.addStringFieldValue("terminalId",
                 parseBerEncodedAsciiHexValue(posIdData, new byte[] { 0x9F, 0x82, 0x01 }));
