@@ -797,7 +797,7 @@ namespace MPos.ConnectionLayer
             {
                 int paxMposResult = operationResponseMessage.getIntegerFieldValue("result", 16);
                 logger.info("received 8001 message with paxMposResult=" + paxMposResult);
-                if (paxMposResult == 0)
+                if (paxMposResult == PaxMposResult.MPOS_OPERATION_SUCCESS)
                     authenticationCompleted = true;
             };
 
@@ -834,14 +834,14 @@ namespace MPos.ConnectionLayer
             TransactionResultCode result;
             switch (paxMposResult)
             {
-                case 0:
+                case PaxMposResult.MPOS_OPERATION_SUCCESS:
                     result = TransactionResultCode.RESULT_TRANSACTION_PERFORMED;
                     break;
-                case 12: // sap error
-                case 13: // lthn error
+                case PaxMposResult.MPOS_CONNECTION_ERROR: // sap error
+                case PaxMposResult.MPOS_CONNECTION_LOST: // lthn error
                     result = TransactionResultCode.RESULT_BANK_HOST_COMMUNICATION_ERROR;
                     break;
-                case 2: // aborted by user
+                case PaxMposResult.MPOS_ABORTED_BY_USER: // aborted by user
                     result = TransactionResultCode.RESULT_ABORTED_BY_USER;
                     break;
                 default:
@@ -1442,11 +1442,11 @@ namespace MPos.ConnectionLayer
             {
                 ReceiptRow receiptRow = receipt.getReceiptRowByRowNumber(i);
                 curReceipt += "[";
-                if ((receiptRow.getAttribute() & 0x01) != 0)
+                if ((receiptRow.getAttribute() & ReceiptRow.ROW_ATTRIBUTE_DOUBLE_HEIGHT) != 0)
                     curReceipt += "D";
-                if ((receiptRow.getAttribute() & 0x02) != 0)
+                if ((receiptRow.getAttribute() & ReceiptRow.ROW_ATTRIBUTE_COMPRESSED) != 0)
                     curReceipt += "C";
-                if ((receiptRow.getAttribute() & 0x04) != 0)
+                if ((receiptRow.getAttribute() & ReceiptRow.ROW_ATTRIBUTE_SIGNATURE) != 0)
                     curReceipt += "S";
                 curReceipt += "]";
                 curReceipt += " <";
@@ -1491,7 +1491,7 @@ namespace MPos.ConnectionLayer
             if (String.IsNullOrEmpty(ipAddress) || tcpPort == 0)
             {
                 logger.error("connection parameters invalid");
-                await sendConnectionResultToPos(12).ConfigureAwait(false);
+                await sendConnectionResultToPos(PaxMposResult.MPOS_CONNECTION_ERROR).ConfigureAwait(false);
                 return false;
             }
             else
@@ -1504,13 +1504,13 @@ namespace MPos.ConnectionLayer
                 {
                     wlan.Close();
                     logger.error("manageConnectionRequest: errore apertura comunicazione wlan");
-                    await sendConnectionResultToPos(12).ConfigureAwait(false);
+                    await sendConnectionResultToPos(PaxMposResult.MPOS_CONNECTION_ERROR).ConfigureAwait(false);
                     return false;
                 }
                 else
                 {
                     logger.info("manageConnectionRequest: comunicazione wlan attiva");
-                    await sendConnectionResultToPos(0).ConfigureAwait(false);
+                    await sendConnectionResultToPos(PaxMposResult.MPOS_OPERATION_SUCCESS).ConfigureAwait(false);
                     return true;
                 }
                 

@@ -17,19 +17,19 @@ namespace MPos.ConnectionLayer
 				ReceiptRow row = getReceiptRowByRowNumber (i);
 
 				stringValue = stringValue + "[";
-				if ((row.getAttribute () & 1) != 0) {
+				if ((row.getAttribute () & ReceiptRow.ROW_ATTRIBUTE_DOUBLE_HEIGHT) != 0) {
 					stringValue = stringValue + "D";
 				}
-				if ((row.getAttribute () & 2) != 0) {
+				if ((row.getAttribute () & ReceiptRow.ROW_ATTRIBUTE_COMPRESSED) != 0) {
 					stringValue = stringValue + "C";
 				}
-				if ((row.getAttribute () & 4) != 0) {
+				if ((row.getAttribute () & ReceiptRow.ROW_ATTRIBUTE_SIGNATURE) != 0) {
 					stringValue = stringValue + "S";
 				}
-				if ((row.getAttribute () & 8) != 0) {
+				if ((row.getAttribute () & ReceiptRow.ROW_ATTRIBUTE_CLIENT) != 0) {
 					stringValue = stringValue + "L";
 				}
-				if ((row.getAttribute () & 16) != 0) {
+				if ((row.getAttribute () & ReceiptRow.ROW_ATTRIBUTE_MERCHANT) != 0) {
 					stringValue = stringValue + "M";
 				}
 				stringValue = stringValue + "]";
@@ -58,7 +58,7 @@ namespace MPos.ConnectionLayer
 			bool isSignature = false;
 
 			foreach (ReceiptRow row in rows) {
-				if ((row.getAttribute () & 4) != 0) {
+				if ((row.getAttribute () & ReceiptRow.ROW_ATTRIBUTE_SIGNATURE) != 0) {
 					isSignature = true;
 					break;
 				}
