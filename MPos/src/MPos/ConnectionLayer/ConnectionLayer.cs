@@ -270,8 +270,7 @@ namespace MPos.ConnectionLayer
 
         private void logStartBackgroundTask(DeviceTriggerResult deviceTriggerResult)
         {
-            DeviceTriggerResult deviceTriggerResult2 = deviceTriggerResult;
-            switch (deviceTriggerResult2)
+            switch (deviceTriggerResult)
             {
                 case DeviceTriggerResult.Allowed:
                     logger.info("device background task operation allowed");

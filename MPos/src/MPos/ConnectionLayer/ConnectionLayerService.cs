@@ -592,9 +592,7 @@ namespace MPos.ConnectionLayer
         //
         public TransactionResult getLastTransactionResult()
         {
-            var transactionResult = posPlugin?.getLastTransactionResult();
-
-            return transactionResult;
+            return posPlugin?.getLastTransactionResult();
         }
 
         //
@@ -602,8 +600,7 @@ namespace MPos.ConnectionLayer
         //
         public ReversalInfoResult getReverseInfoResult()
         {
-            var lastReversalInfoResult = this.posPlugin?.reverseInfoPayment();
-            return lastReversalInfoResult;
+            return this.posPlugin?.reverseInfoPayment();
         }
 
 

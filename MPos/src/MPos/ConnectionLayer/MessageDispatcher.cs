@@ -786,8 +786,6 @@ namespace MPos.ConnectionLayer
 
         private bool authentication(String paxClientKey)
         {
-            bool authenticationResult;
-
             Action sendRequestBlock = async () =>
             {
                 await sendAuthenticationRequestToPos(paxClientKey).ConfigureAwait(false);
@@ -825,8 +823,7 @@ namespace MPos.ConnectionLayer
                                     responseReceivedBlock,
                                     timeoutBlock, failedLockBlock, 5, true));
 
-            authenticationResult = authenticationCompleted;
-            return authenticationResult;
+            return authenticationCompleted;
         }
 
         private TransactionResultCode remapPaxMposResult(int paxMposResult)

@@ -83,7 +83,7 @@ namespace MPos.ConnectionLayer
 
 		public bool isReceiptPresent ()
 		{
-			return !(receipt == null);
+			return receipt != null;
 		}
 
 		public void setPosId (String posId)

@@ -111,7 +111,7 @@ namespace MPos.ConnectionLayer.Ber
 
 		public TlvDataObject [] parse (byte [] buffer)
 		{
-			List<MPos.ConnectionLayer.Ber.TlvDataObject> tlvDataObjects = new List<MPos.ConnectionLayer.Ber.TlvDataObject> ();
+			List<TlvDataObject> tlvDataObjects = new List<TlvDataObject> ();
 
 			CLBuffer dataBuffer = new CLBuffer (buffer);
 			while (dataBuffer.leftDataBytes () > 0) {
@@ -133,7 +133,7 @@ namespace MPos.ConnectionLayer.Ber
 
 		private bool isCompoundTag (byte [] tag)
 		{
-			return ((tag [0] & 0x20) == 0) == false;
+			return (tag [0] & 0x20) != 0;
 
 		}
 

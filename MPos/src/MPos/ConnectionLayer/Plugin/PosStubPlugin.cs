@@ -238,8 +238,7 @@ namespace MPos.ConnectionLayer.Plugin
 
 				StorageFile file = await Windows.Storage.ApplicationData.Current.LocalFolder.GetFileAsync(PERSISTENT_DATA_FILENAME);
 
-				string text = await FileIO.ReadTextAsync(file);
-				lastOperationId = text;
+				lastOperationId = await FileIO.ReadTextAsync(file);
 
 				logger.info("retrieved lastOperationId=" + lastOperationId);
 
