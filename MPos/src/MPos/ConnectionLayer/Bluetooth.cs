@@ -32,11 +32,11 @@ namespace MPos.ConnectionLayer
 
             try
             {
-                var result = this.LoadLastConnectedDevice();
-                if (result != null)
+                var lastDeviceId = this.LoadLastConnectedDevice();
+                if (lastDeviceId != null)
                 {
-                    deviceService = await RfcommDeviceService.FromIdAsync(result);
-                    _deviceId = result;
+                    deviceService = await RfcommDeviceService.FromIdAsync(lastDeviceId);
+                    _deviceId = lastDeviceId;
                 }
             }
             catch (Exception e)

@@ -590,17 +590,17 @@ namespace MPos.ConnectionLayer
 
         private ReversalResult buildNullReversalResult(TransactionResultCode transactionResultCode, BufferedTransactionParameters bufferedTransactionParameters)
         {
-            ReversalResult paymentResult = new ReversalResult();
-            buildNullTransactionResult(paymentResult, transactionResultCode, bufferedTransactionParameters);
-            paymentResult.setAmount(bufferedAmount);
-            paymentResult.setPan("************0000");
-            paymentResult.setCardType(CardTypeCode.CARD_TYPE_PAGOBANCOMAT);
-            paymentResult.setTechnologyType(TechnologyTypeCode.TECHNOLOGY_TYPE_CONTACT_CHIP);
-            paymentResult.setAcquirerId("00000000000");
-            paymentResult.setAcquirerName("");
-            paymentResult.setMerchantId("000000000000000");
-            paymentResult.setActionCode("000"); // stampe effettuate
-            return paymentResult;
+            ReversalResult result = new ReversalResult();
+            buildNullTransactionResult(result, transactionResultCode, bufferedTransactionParameters);
+            result.setAmount(bufferedAmount);
+            result.setPan("************0000");
+            result.setCardType(CardTypeCode.CARD_TYPE_PAGOBANCOMAT);
+            result.setTechnologyType(TechnologyTypeCode.TECHNOLOGY_TYPE_CONTACT_CHIP);
+            result.setAcquirerId("00000000000");
+            result.setAcquirerName("");
+            result.setMerchantId("000000000000000");
+            result.setActionCode("000"); // stampe effettuate
+            return result;
         }
 
         private ReversalResult buildReversalResult(TransactionResultCode transactionResultCode, BufferedTransactionParameters bufferedTransactionParameters)

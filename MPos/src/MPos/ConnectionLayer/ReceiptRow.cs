@@ -13,10 +13,10 @@ namespace MPos.ConnectionLayer
         private String text;
         private int attribute;
 
-        public ReceiptRow(String text, int flag)
+        public ReceiptRow(String text, int attribute)
         {
             this.text = text;
-            this.attribute = flag;
+            this.attribute = attribute;
         }
 
         public String getText()

@@ -16,9 +16,9 @@ namespace MPos.ConnectionLayer
         private int _tcpPort = 3000;
 
         //---------------------------------------------------
-        public UsbSerial(int Porta)
+        public UsbSerial(int tcpPort)
         {
-            _tcpPort = Porta;
+            _tcpPort = tcpPort;
         }
 
         //---------------------------------------------------
