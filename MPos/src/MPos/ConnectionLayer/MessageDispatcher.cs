@@ -20,7 +20,7 @@ namespace MPos.ConnectionLayer
         private readonly static SemaphoreSlim requestAcknowledgedLock = new SemaphoreSlim(1);
 
         private Bluetooth bluetooth;
-        private UsbSerial UsbSerial;
+        private UsbSerial usbSerial;
         private Wlan wlan;
         
         private Logger logger = new Logger("ConnectionLayer:MessageDispatcher");
@@ -79,9 +79,9 @@ namespace MPos.ConnectionLayer
             }
             else
             {
-                UsbSerial = new UsbSerial(config.PortaTCP);
-                UsbSerial.ConnectionDroppedEvent += onBluetoothConnectionDropped;
-                UsbSerial.DataReceivedEvent += onDataReceived;
+                usbSerial = new UsbSerial(config.PortaTCP);
+                usbSerial.ConnectionDroppedEvent += onBluetoothConnectionDropped;
+                usbSerial.DataReceivedEvent += onDataReceived;
             }
             wlan = new Wlan();
             wlan.ConnectionDroppedEvent += onWlanConnectionDropped;
@@ -143,10 +143,10 @@ namespace MPos.ConnectionLayer
             }
             else
             {
-                if (UsbSerial.getConnectionErrorCode() == ConnectionErrorCode.CONNECTION_ERROR_SERVICE_NONE)
+                if (usbSerial.getConnectionErrorCode() == ConnectionErrorCode.CONNECTION_ERROR_SERVICE_NONE)
                     return ConnectionErrorCode.CONNECTION_ERROR_SERVICE_NOT_FOUND;
                 else
-                    return UsbSerial.getConnectionErrorCode();
+                    return usbSerial.getConnectionErrorCode();
             }
         }
 
@@ -179,7 +179,7 @@ namespace MPos.ConnectionLayer
                 openRes = false;
                 try
                 {
-                    openRes = await UsbSerial.OpenAsync(this).ConfigureAwait(false);
+                    openRes = await usbSerial.OpenAsync(this).ConfigureAwait(false);
                 }
                 catch (Exception e)
                 {
@@ -232,9 +232,9 @@ namespace MPos.ConnectionLayer
             {
                 bluetooth.Close();
             }
-            if (UsbSerial != null)
+            if (usbSerial != null)
             {
-                UsbSerial.Close();
+                usbSerial.Close();
             }            
             if (wlan != null)
             {
@@ -886,7 +886,7 @@ namespace MPos.ConnectionLayer
             {
                 return bluetooth.send(rawMessageByteArray);
             }
-            return UsbSerial.send(rawMessageByteArray);
+            return usbSerial.send(rawMessageByteArray);
         }
 
 
@@ -1041,7 +1041,7 @@ namespace MPos.ConnectionLayer
                 }
                 else
                 {
-                    byteArray = UsbSerial.read();
+                    byteArray = usbSerial.read();
                 }
                 if (byteArray.Length == 0)
                     break;
