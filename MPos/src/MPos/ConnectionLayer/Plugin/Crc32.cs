@@ -41,11 +41,11 @@ namespace MPos.ConnectionLayer.Plugin {
 		}
 
 		static long crc32Update(long crc32, byte b) {
-			long i = (crc32 >> 8) & 0x00FFFFFF;
-			long j = unsigned(b);
-			long k = (j ^ crc32) & 0x000000FF;
-			long m = crc32Tab[(int) k];
-			return i ^ m;
+			long shiftedCrc = (crc32 >> 8) & 0x00FFFFFF;
+			long byteValue = unsigned(b);
+			long tableIndex = (byteValue ^ crc32) & 0x000000FF;
+			long tableEntry = crc32Tab[(int) tableIndex];
+			return shiftedCrc ^ tableEntry;
 		}
 	}
 }

@@ -65,7 +65,7 @@ namespace MPos.ConnectionLayer.Plugin
         {
             int textSize = text.Length;
             int leftFillerSize = (rowSize - textSize) / 2;
-            format(text, (rowSize - textSize) / 2, rowSize - leftFillerSize - textSize);
+            format(text, leftFillerSize, rowSize - leftFillerSize - textSize);
         }
 
         private void format(String text, int leftFillerSize, int rightFillerSize)
