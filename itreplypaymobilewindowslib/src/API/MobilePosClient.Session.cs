@@ -169,8 +169,8 @@ namespace it.reply.pay.mobile.windows.lib.API
                 logger.info("Error in parameter for SupportRequest");
                 return null;
             }
-			dtoStatus rez = await myClientHiCredits.SupportRequest( _accessDataHiCredits.userid, _accessDataHiCredits.password, supportReq );
-			return rez;
+			dtoStatus supportResponse = await myClientHiCredits.SupportRequest( _accessDataHiCredits.userid, _accessDataHiCredits.password, supportReq );
+			return supportResponse;
 		}
 		#endregion
 

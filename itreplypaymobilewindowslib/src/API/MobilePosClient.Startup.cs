@@ -93,7 +93,7 @@ namespace it.reply.pay.mobile.windows.lib.API
         private void NotifyAndSetStatus(MobilePosStatusCode code)
         {
             _mobilePosStatusCode = code;
-            _prevPosStatusCode2 = code;
+            _prevMobilePosStatusCode = code;
             NotifyStatus(code);
         }
 

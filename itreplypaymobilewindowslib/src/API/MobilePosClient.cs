@@ -37,7 +37,7 @@ namespace it.reply.pay.mobile.windows.lib.API
         private RecoverTransactionInfo transToRecover;
         private MobilePosStatusCode _mobilePosStatusCode = MobilePosStatusCode.NO_POS_CONFIG;
         
-        private MobilePosStatusCode _prevPosStatusCode2 = MobilePosStatusCode.NO_POS_CONFIG;  //se cambiato, deve effettura una callback mobilePosstatuschangedEVENT
+        private MobilePosStatusCode _prevMobilePosStatusCode = MobilePosStatusCode.NO_POS_CONFIG;  //se cambiato, deve effettura una callback mobilePosstatuschangedEVENT
 
         #endregion
 
@@ -175,7 +175,7 @@ namespace it.reply.pay.mobile.windows.lib.API
                 _active = true;
                 _mobilePosStatusCode = MobilePosStatusCode.POS_INIZIALIZZATO;
                 NotifyStatus(_mobilePosStatusCode);
-                _prevPosStatusCode2 = _mobilePosStatusCode;
+                _prevMobilePosStatusCode = _mobilePosStatusCode;
                 logger.info("POS Connected to:" + this.clWrapper.PosId);                
             }
             this.startingConnection = false;
@@ -256,11 +256,11 @@ namespace it.reply.pay.mobile.windows.lib.API
                 connErrStatus.ResetConnErr();
 
 
-            if (this._mobilePosStatusCode != this._prevPosStatusCode2 || bForceNotify)
+            if (this._mobilePosStatusCode != this._prevMobilePosStatusCode || bForceNotify)
             {
-                logger.info("CallBackClass :: OnPosConnectionEvent :: attivazione punto 4 - _prevPosStatusCode2:" +this._prevPosStatusCode2 +" _mobilePosStatusCode: "+this._mobilePosStatusCode);
+                logger.info("CallBackClass :: OnPosConnectionEvent :: attivazione punto 4 - _prevMobilePosStatusCode:" +this._prevMobilePosStatusCode +" _mobilePosStatusCode: "+this._mobilePosStatusCode);
                 NotifyStatus(this._mobilePosStatusCode);
-                this._prevPosStatusCode2 = this._mobilePosStatusCode;
+                this._prevMobilePosStatusCode = this._mobilePosStatusCode;
             }
 
             

@@ -8,7 +8,7 @@ namespace it.reply.pay.mobile.windows.lib.Data
         {
             int rowCount = receipt.getNumReceiptRows();
             List<MPos.ConnectionLayer.ReceiptRow> rows = receipt.getRows();
-            cb2ReceiptRow[] rtr = new cb2ReceiptRow[rowCount];
+            cb2ReceiptRow[] receiptRows = new cb2ReceiptRow[rowCount];
 
             int rowNumber;
             MPos.ConnectionLayer.ReceiptRow receiptRow;
@@ -22,10 +22,10 @@ namespace it.reply.pay.mobile.windows.lib.Data
                 cb2RecRow.attribute = "" + receiptRow.getAttribute();
                 cb2RecRow.Value = receiptRow.getText();
 
-                rtr[i] = cb2RecRow;
+                receiptRows[i] = cb2RecRow;
             }
 
-            return rtr;
+            return receiptRows;
         }
     }
 }

@@ -46,10 +46,10 @@ namespace it.reply.pay.mobile.windows.lib.Data
             }
         }
 
-        public static Enums.technologyType CreateTechnologyType(MPos.ConnectionLayer.TechnologyTypeCode card_type_code)
+        public static Enums.technologyType CreateTechnologyType(MPos.ConnectionLayer.TechnologyTypeCode technology_type_code)
         {
 
-            switch (card_type_code)
+            switch (technology_type_code)
             {
                 case MPos.ConnectionLayer.TechnologyTypeCode.TECHNOLOGY_TYPE_CONTACT_CHIP:
                     return Enums.technologyType.CONTACT;
@@ -83,44 +83,44 @@ namespace it.reply.pay.mobile.windows.lib.Data
 
         public static MPos.ConnectionLayer.HostTransportProtocol CreateHostTransportProtocol(Enums.hostTransportProtocol host_tp)
         {
-            MPos.ConnectionLayer.HostTransportProtocol rtr;
+            MPos.ConnectionLayer.HostTransportProtocol protocol;
 
             switch (host_tp)
             {
                 case Enums.hostTransportProtocol.TCPIP:
-                    rtr = MPos.ConnectionLayer.HostTransportProtocol.HOST_TRANSPORT_PROTOCOL_IP_HEADER;
+                    protocol = MPos.ConnectionLayer.HostTransportProtocol.HOST_TRANSPORT_PROTOCOL_IP_HEADER;
                 break;
 
                 case Enums.hostTransportProtocol.None:
-                    rtr = MPos.ConnectionLayer.HostTransportProtocol.HOST_TRANSPORT_PROTOCOL_NONE;
+                    protocol = MPos.ConnectionLayer.HostTransportProtocol.HOST_TRANSPORT_PROTOCOL_NONE;
                 break;
                 default:
-                    rtr = MPos.ConnectionLayer.HostTransportProtocol.HOST_TRANSPORT_PROTOCOL_NONE;
+                    protocol = MPos.ConnectionLayer.HostTransportProtocol.HOST_TRANSPORT_PROTOCOL_NONE;
                 break;
             }
 
-            return rtr;
+            return protocol;
         }
 
         public static MPos.ConnectionLayer.HostConnectionType CreateHostConnectionType(Enums.connectionType conn_type)
         {
-            MPos.ConnectionLayer.HostConnectionType rtr;
+            MPos.ConnectionLayer.HostConnectionType hostConnectionType;
             switch (conn_type)
             {
                 case Enums.connectionType.Direct:
-                    rtr = MPos.ConnectionLayer.HostConnectionType.HOST_CONNECTION_TYPE_TCP;
+                    hostConnectionType = MPos.ConnectionLayer.HostConnectionType.HOST_CONNECTION_TYPE_TCP;
                 break;
 
                 case Enums.connectionType.LAN:
-                    rtr = MPos.ConnectionLayer.HostConnectionType.HOST_CONNECTION_TYPE_TCP;
+                    hostConnectionType = MPos.ConnectionLayer.HostConnectionType.HOST_CONNECTION_TYPE_TCP;
                 break;
 
                 default:
-                    rtr = MPos.ConnectionLayer.HostConnectionType.HOST_CONNECTION_TYPE_TCP;
+                    hostConnectionType = MPos.ConnectionLayer.HostConnectionType.HOST_CONNECTION_TYPE_TCP;
                 break;
             }
 
-            return rtr;
+            return hostConnectionType;
         }
 
 
