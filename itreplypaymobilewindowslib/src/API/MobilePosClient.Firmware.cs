@@ -39,8 +39,6 @@ namespace it.reply.pay.mobile.windows.lib.API
         {
             this.logger.info("DoCheckFirmwareUpdate");
 
-            var currentFirmwareVersion = this.clWrapper.PosSoftwareVersion;
-
             string posId = clWrapper.PosId;
             string terminalId = clWrapper.TerminalId;
             string description = clWrapper.GetPosInfo().getSoftwareRelease();
@@ -106,8 +104,6 @@ namespace it.reply.pay.mobile.windows.lib.API
                     if (downloadUpdateRequestCode == MobilePosDownloadUpdateRequestCode.UPDATE_DONE)
                     {
                         // Operazione di conferma update dello stato dei dati al Service 
-
-                        var currentFirmwareVersion = this.clWrapper.PosSoftwareVersion;
 
                         string posId = clWrapper.PosId;
                         string terminalId = clWrapper.TerminalId;
@@ -184,8 +180,6 @@ namespace it.reply.pay.mobile.windows.lib.API
         private async Task<bool> DownloadFirmwareFileToLocalFolder(string aFilename)
         {
             this.logger.info("DownloadFirmwareUpdate");
-
-            var currentFirmwareVersion = this.clWrapper.PosSoftwareVersion;
 
             string posId = clWrapper.PosId;
             string terminalId = clWrapper.TerminalId;
