@@ -102,7 +102,7 @@ namespace it.reply.pay.mobile.windows.lib.API
                 return MobilePosSendReceiptRequestCode.SEND_RECEIPT_NETWORK_ERROR;
             }
 
-            if(result != null && !result.statusCode.Equals("201"))
+            if(!result.statusCode.Equals("201"))
             {
                 return MobilePosSendReceiptRequestCode.SEND_RECEIPT_GENERIC_ERROR;
             }

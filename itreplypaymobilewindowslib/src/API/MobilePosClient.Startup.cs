@@ -11,7 +11,7 @@ namespace it.reply.pay.mobile.windows.lib.API
 {
     /// <summary>
     /// Creation of the client and its joins to the connection layer wrapper, the back-end client
-    /// and the recovery record, and the status and transaction helpers the other parts call.
+    /// and the recovery record, and the status and transaction helpers used throughout the class.
     /// </summary>
     public sealed partial class MobilePosClient
     {

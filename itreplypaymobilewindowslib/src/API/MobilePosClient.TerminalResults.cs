@@ -65,7 +65,7 @@ namespace it.reply.pay.mobile.windows.lib.API
                 {
                     saveStatus = MobilePosSaveTransactionCode.SAVE_NETWORK_ERROR;
                 }
-                else if ((saveResult != null && saveResult.IsError()) || (saveResult != null && !saveResult.statusCode.Equals("201")))
+                else if (saveResult.IsError() || !saveResult.statusCode.Equals("201"))
 				{
                     saveStatus = MobilePosSaveTransactionCode.SAVE_FAILED;
 				}
@@ -135,7 +135,7 @@ namespace it.reply.pay.mobile.windows.lib.API
                MobilePosSaveTransactionCode saveStatus = MobilePosSaveTransactionCode.SAVE_SUCCESS;
 				if(saveResult == null){
 					saveStatus = MobilePosSaveTransactionCode.SAVE_NETWORK_ERROR;
-				}else if((saveResult != null && saveResult.IsError()) || (saveResult != null && !saveResult.statusCode.Equals("201"))){
+				}else if(saveResult.IsError() || !saveResult.statusCode.Equals("201")){
 					saveStatus = MobilePosSaveTransactionCode.SAVE_FAILED;
 				}
 				

@@ -57,10 +57,7 @@ namespace it.reply.pay.mobile.windows.lib.API
             {
                 logger.info("GetTransactionReport From:" + date_from + " To:" + date_to);
                 res = await myClientHiCredits.ReportTransactions(_accessDataHiCredits.userid, _accessDataHiCredits.password, date_from, date_to);
-                if (res != null)
-                    return res;
-                else
-                    return null;
+                return res;
             }
             catch (Exception ex)
             {
@@ -77,10 +74,7 @@ namespace it.reply.pay.mobile.windows.lib.API
 
                 res = await myClientHiCredits.RecoverTransaction(_accessDataHiCredits.userid, _accessDataHiCredits.password, recTransactionRequest);
 
-                if (res != null)
-                    return res;
-                else
-                    return null;
+                return res;
             }
             catch (Exception ex)
             {

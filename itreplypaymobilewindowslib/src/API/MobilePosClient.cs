@@ -170,7 +170,7 @@ namespace it.reply.pay.mobile.windows.lib.API
             logger.info("MPos clWrapper.getPosStatusCode():" + clWrapper.PosStatus.getPosStatusCode().ToString());
             connErrStatus.CheckAndReset();
 
-            if ((_mobilePosStatusCode != MobilePosStatusCode.INIZIO_SESSIONE || _active == false) && _active == false)
+            if (_active == false)
             {
                 _active = true;
                 _mobilePosStatusCode = MobilePosStatusCode.POS_INIZIALIZZATO;
