@@ -18,9 +18,9 @@ namespace it.reply.pay.mobile.windows.lib.Data
         private static readonly Object recover_synch = new Object();
         private bool recovering = false;
 
-        public RecoverTransactionInfo(StorageFolder sfolder)
+        public RecoverTransactionInfo(StorageFolder storageFolder)
         {
-            this.folder = sfolder;
+            this.folder = storageFolder;
             LastNewTransactionId = null;
             LastNewTransactionTotal = 0;
             Operation = null;
